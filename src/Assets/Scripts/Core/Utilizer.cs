@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class DispenserAndUtilizerManager : MonoBehaviour
+{
+    private void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+
+}

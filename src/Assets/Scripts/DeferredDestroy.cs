@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class DeferredDestroy : MonoBehaviour
+{
+	public float timer;
+
+	void Start ()
+	{
+		Destroy(gameObject,timer);
+	}
+}

@@ -1,0 +1,102 @@
+using UnityEngine;
+
+public class DestructorFly : MonoBehaviour
+{
+    public Transform Bullet;
+    public Transform ExplosionPrefab;
+    public Light DestructorLight;
+    public AudioSource audioS;
+    public ParticleSystem DestructorTrailParticleSystem;
+
+    public Rigidbody rb;
+
+    float TimerDetanation;
+    bool TimerDetanationTumbler;
+    bool CollidionTumbler;
+    bool SoundActivateOneShot;
+    float TorqueSpeed;
+    float StartSpeed;
+    float UpSpeed;
+    public bool Sticky;
+    public bool Freez;
+    bool InLavaOneShot;
+    void Start()
+    {
+        audioS.volume = @global.GeneralVolume * 0.05f;
+        TorqueSpeed = 150f;
+        StartSpeed = 2500f;
+        TimerDetanation = 3.5f;
+        rb.AddForce(transform.forward * StartSpeed);
+        rb.AddTorque(transform.right * TorqueSpeed*100);
+        CollidionTumbler = true;
+    }
+    private void Update()
+    {
+        audioS.volume = @global.GeneralVolume * 0.05f;
+        audioS.pitch = @global.timeScaleG * @global.timeScaleF;
+
+        TimerDetanation -= Time.deltaTime;
+        if(TimerDetanation<=0 && !TimerDetanationTumbler)
+        {
+            TimerDetanationTumbler = true;
+            if (DestructorTrailParticleSystem != null)
+            {
+                DestructorTrailParticleSystem.Stop();
+            }
+            audioS.Stop();
+            Instantiate(ExplosionPrefab, transform.position, transform.rotation);
+            DestroyEx();
+        }
+    }
+    void DeletionOutsideLevel() //отлавливает выход за пределы вулка
+    {
+        if (transform.position.y < -4)
+        {
+            DestroyEx();
+        }
+    }
+
+    void Damage(float damage)
+    {
+        if (damage>1)
+        {
+            TimerDetanation = 0.1f;
+            CollidionTumbler = false;
+        }
+        else
+        {
+            TimerDetanation = 0.1f;
+            CollidionTumbler = false;
+        }
+    }
+    void OnCollisionEnter(Collision info)
+    {
+        CollidionTumbler = false;
+        if (!SoundActivateOneShot)
+        {
+            SoundActivateOneShot = true;
+            audioS.Stop();
+            Instantiate(ExplosionPrefab, transform.position, transform.rotation);
+            DestroyEx();
+        }
+    }
+    void DestroyEx()
+    {
+        if (DestructorTrailParticleSystem != null)
+        {
+            DestructorTrailParticleSystem.transform.parent = null;
+            DestructorTrailParticleSystem.Stop();
+        }
+        Destroy(this.gameObject);
+    }
+	public void InLava()
+	{
+		if (!InLavaOneShot) 
+		{
+			InLavaOneShot = true;
+			TimerDetanation = 0;
+			CollidionTumbler = false;
+		}
+
+	}
+}

@@ -1,0 +1,22 @@
+using UnityEngine;
+
+public class DoorOpenAnim : MonoBehaviour
+{
+    public Animation _Animation;
+
+    private bool OneShotAnim;
+
+    void Start()
+    {
+
+    }
+
+    void DoorOpen()
+    {
+        if (OneShotAnim == false)
+        {
+            OneShotAnim = true;
+            _Animation.Play();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class EnemyRagdollMainObject : MonoBehaviour
+{
+    void Start()
+    {
+
+    }
+}

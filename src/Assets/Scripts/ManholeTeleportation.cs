@@ -1,0 +1,69 @@
+using UnityEngine;
+
+public class ManholeTeleportation : MonoBehaviour
+{
+    public Transform TeleportPoint;
+    public Transform TeleportAnotherPoint;
+    private Rigidbody rb;
+    [SerializeField]public AudioSource audioS;
+    [SerializeField]public AudioClip BlackTeleportSound;
+    public float RateSound;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        audioS.volume = global.GeneralVolume * 0.05f;
+        if (RateSound >= 0)
+        {
+            RateSound -= Time.deltaTime;
+        }
+    }
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.gameObject.tag == "Player")
+        {
+            global.BlackPortalCountConract += 1;
+            global.PlayerTimerInAir = 0;
+
+            rb = other.gameObject.GetComponent<Rigidbody>();
+            rb.velocity = new Vector3(0, rb.velocity.y, 0);
+            if (global.BlackPortalCountConract <= 2){
+                other.gameObject.transform.position = TeleportPoint.position;
+            }
+            else{
+                other.gameObject.transform.position = TeleportAnotherPoint.position;
+                global.BlackPortalCountConract = 0;
+                global.Ach18 = true;
+                global.FoundSecretPlaceTextAlpha = 2;
+            }
+        }
+        else{
+            rb = other.gameObject.GetComponent<Rigidbody>();
+            if (rb!= null){
+                if(rb.velocity.y < -100){
+                    rb.velocity = new Vector3(0, -100, 0);
+                }
+                else{
+                    rb.velocity = new Vector3(0, rb.velocity.y, 0);
+                }
+            }
+            if (other.gameObject.GetComponent<TeleportEnabled>() != null){
+                other.gameObject.transform.position = TeleportPoint.position;
+            }
+            if (other.gameObject.GetComponent<EnemyRagdollMainObject>() != null){
+                other.gameObject.transform.position = TeleportPoint.position;
+            }
+        }
+        if (RateSound < 0){
+            RateSound = 0.1f;
+            audioS.pitch = global.timeScaleG * global.timeScaleF * global.timeScaleWeapon + (rb.velocity.y * -0.01f);
+            audioS.PlayOneShot(BlackTeleportSound);
+        }
+    }
+}

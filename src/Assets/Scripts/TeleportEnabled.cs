@@ -1,0 +1,17 @@
+using UnityEngine;
+
+
+public class TeleportEnabled : MonoBehaviour {
+    
+ 
+
+ 
+	void Start () {	
+	
+	}
+	
+	void Update () {
+	
+	}	
+	
+}

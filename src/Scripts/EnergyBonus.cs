@@ -1,0 +1,178 @@
+using UnityEngine;
+using System.Collections;
+
+public class EnergyBonus : MonoBehaviour 
+{
+
+
+private GameObject Player;
+public GameObject Mesh;
+
+public Renderer MeshRenderer;
+public Light BonusLight;
+
+private float LightIntensityValue;
+
+private float Distance;
+
+private float DistanceTimer;
+
+private float RandomTimeSpawn;
+
+private Rigidbody _Rigidbody;
+
+private bool Onetime;
+
+public float ImpossiblePickUpTimer;
+
+
+private Transform PlayerDistancePoint;
+
+public float DeletionTimer;
+private bool DeletionBonusOneshot;
+
+
+
+
+	void Awake()
+	{
+
+		global.EnergyTotalCount++;
+		if (global.EnergyTotalCount > 50)
+			Destroy(gameObject, 0);
+
+	}
+
+void Start () 
+{
+
+	
+	PlayerDistancePoint = GameObject.Find("PlayerDistancePoint").transform;
+
+	Distance = 9000;
+
+
+	if (ImpossiblePickUpTimer == 0) 
+	{
+	ImpossiblePickUpTimer = 0.3f;
+	}
+	
+DeletionTimer = 120;
+
+	_Rigidbody = GetComponent<Rigidbody> ();
+	_Rigidbody.drag = 22;
+
+
+}
+
+
+
+void Update () 
+{
+
+	DistanceToPlayer();
+	DeletionBonus();
+
+	if (ImpossiblePickUpTimer > 0) ImpossiblePickUpTimer -= Time.deltaTime;
+	if (ImpossiblePickUpTimer <= 0) _Rigidbody.drag = 0.5f;
+	
+	
+	
+if(global.Health > 0 && global.Energy < global.EnergyMax && Distance < 2.1f && ImpossiblePickUpTimer <= 0)
+	{
+	Onetime = true;
+	global.Energy++;
+	global.PlayerBonusesCollectedCounts++;
+	global.KeyImageScale = 1.5f;
+ 		global.DrawEnergyPlus = true;
+ 		global.WhitePanelFadeAlpha = 0.15f;
+ 		global.PlaySoundPickUpEnergy = true;
+ 		Destroy(gameObject, 0);
+ 		}
+	
+}
+
+
+
+
+private void SetLightIntensity()
+	{
+	if (LightIntensityValue > 0) LightIntensityValue -= Time.deltaTime * 100;
+		else
+		{
+	BonusLight.enabled = false;
+		}
+		
+	BonusLight.intensity = LightIntensityValue;
+
+	}
+	
+		void OnDestroy()
+	{
+		global.EnergyTotalCount--;
+	}
+
+
+		void DistanceToPlayer()
+	{
+	
+	
+		if (global.Health > 0)
+		{
+	
+		
+		if (DistanceTimer >= 0) DistanceTimer -= Time.deltaTime;
+	
+		if (DistanceTimer < 0)
+		{
+		
+		Distance = Vector3.Distance(transform.position, PlayerDistancePoint.transform.position);
+		
+		if (Distance >= 0 && Distance < 10) DistanceTimer = 0.02f;
+		if (Distance >= 10 && Distance < 30) DistanceTimer = 0.1f;
+		if (Distance >= 30) DistanceTimer = 0.75f;
+		}
+		
+		}
+		else
+		{
+		Distance = 9000f;
+		}
+	
+	
+	}
+	
+	
+	
+	
+	
+IEnumerator WaitAndBlink() {
+
+	yield return new WaitForSeconds(0.1f);
+	
+	for (int i=0;i<10;i++)
+{
+MeshRenderer.enabled = false;
+
+     yield return new WaitForSeconds(0.1f);
+     
+MeshRenderer.enabled = true;
+
+     yield return new WaitForSeconds(0.1f);
+}	 
+	
+}
+
+private void DeletionBonus()
+	{
+	
+	DeletionTimer -= Time.deltaTime;
+	
+	if(DeletionTimer <= 0 && !DeletionBonusOneshot)
+		{
+		DeletionBonusOneshot = true;
+		StartCoroutine(WaitAndBlink());
+		Destroy(gameObject, 1);
+		}
+	}
+}
