@@ -1,6 +1,4 @@
 using System;
-using DG.Tweening;
-using I2.Loc;
 using UnityEngine;
 using UnityEngine.UI;
 

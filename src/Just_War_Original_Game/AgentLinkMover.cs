@@ -2,6 +2,12 @@ using System.Collections;
 using UnityEngine;
 using UnityEngine.AI;
 
+public enum OffMeshLinkMoveMethod {
+	NormalSpeed,
+	Parabola,
+	Curve
+}
+
 [RequireComponent(typeof(NavMeshAgent))]
 public class AgentLinkMover : MonoBehaviour {
 

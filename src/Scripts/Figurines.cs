@@ -1,15 +1,9 @@
 using UnityEngine;
-using UnityEngine.Audio;
 using System.Security.Cryptography;
 using UnityEngine.SceneManagement;
-using AntiCheat;
 using UnityEngine.UI;
 using TMPro;
-using DG.Tweening;
-using UnityStandardAssets.ImageEffects;
-using Steamworks;
 using UnityEngine.EventSystems;
-using UnityEngine.Rendering.PostProcessing;
 
 public class Figurines : MonoBehaviour
 {

@@ -1,10 +1,8 @@
 using System;
 using System.ComponentModel.Design.Serialization;
 using System.Runtime.CompilerServices;
-using DG.Tweening;
 using UnityEngine;
 using UnityEngine.EventSystems;
-using UnityStandardAssets.ImageEffects;
 using System.IO;
 using TMPro;
 using UnityEngine.UI;

@@ -1,11 +1,6 @@
-using AntiCheatSDK;
-using DG.Tweening;
 using UnityEngine;
-using UnityEngine.Rendering;
-using UnityEngine.Rendering.PostProcessing;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using Tools;
 using TMPro;
 
 public partial class Menu : MonoBehaviour

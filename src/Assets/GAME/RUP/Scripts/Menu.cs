@@ -1,10 +1,7 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
-using UnityEngine.Networking;
-using DG.Tweening;
 using TMPro;
-using UnityEngine.Rendering;
 
 public partial class Menu : MonoBehaviour
 {
