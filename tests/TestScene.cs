@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using UnityEngine;
+
+/// <summary>A fresh scene for each test: the engine stand-in, `global` and `LANG` back to their start, a new save folder.</summary>
+public abstract class TestScene : IDisposable
+{
+    protected readonly string Dir = Path.Combine(Path.GetTempPath(), "arena-test-" + Guid.NewGuid().ToString("N"));
+
+    protected TestScene()
+    {
+        Engine.Reset();
+        typeof(global).TypeInitializer.Invoke(null, null);
+        typeof(LANG).TypeInitializer.Invoke(null, null);
+        Directory.CreateDirectory(Dir);
+        Application.persistentDataPath = Dir;
+        Application.dataPath = Path.Combine(AppContext.BaseDirectory, "Data");
+        Application.streamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "Data", "StreamingAssets");
+        Application.OpenedURLs.Clear();
+        Application.QuitRequested = false;
+        UnityEngine.Random.InitState(1);
+    }
+
+    /// <summary>A new active object with the given components, as a scene holds it.</summary>
+    protected static GameObject Make(string name, params Type[] components) => new GameObject(name, components);
+
+    /// <summary>A prefab: kept under an inactive holder so that it never runs; Instantiate copies it.</summary>
+    protected static GameObject Prefab(string name, params Type[] components)
+    {
+        if (!prefabs) { prefabs = new GameObject("Prefabs"); prefabs.SetActive(false); }
+        var go = new GameObject(name);
+        go.transform.SetParent(prefabs.transform, false);
+        foreach (var c in components) go.AddComponent(c);
+        return go;
+    }
+    static GameObject prefabs;
+
+    /// <summary>Presses a key for one frame.</summary>
+    protected static void Press(string key)
+    {
+        Input.SetKey(key, true);
+        Engine.Frame();
+        Input.SetKey(key, false);
+    }
+
+    public void Dispose()
+    {
+        Engine.Reset();
+        try { Directory.Delete(Dir, true); } catch (IOException) { }
+    }
+}
