@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>A fresh scene for each test: the engine stand-in, `global` and `LANG` back to their start, a new save folder.</summary>
@@ -10,8 +12,7 @@ public abstract class TestScene : IDisposable
     protected TestScene()
     {
         Engine.Reset();
-        typeof(global).TypeInitializer.Invoke(null, null);
-        typeof(LANG).TypeInitializer.Invoke(null, null);
+        foreach (var (f, v) in start) f.SetValue(null, v is Array a ? a.Clone() : v);
         Directory.CreateDirectory(Dir);
         Application.persistentDataPath = Dir;
         Application.dataPath = Path.Combine(AppContext.BaseDirectory, "Data");
@@ -20,6 +21,12 @@ public abstract class TestScene : IDisposable
         Application.QuitRequested = false;
         UnityEngine.Random.InitState(1);
     }
+
+    /// <summary>The start values of every static field of `global`, `LANG` and the stand-ins (a type initializer runs only once).</summary>
+    static readonly (FieldInfo, object)[] start = new[] { typeof(global), typeof(LANG) }.Concat(typeof(GameObject).Assembly.GetTypes())
+        .Where(t => !t.ContainsGenericParameters)
+        .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
+        .Select(f => (f, f.GetValue(null) is Array a ? a.Clone() : f.GetValue(null))).ToArray();
 
     /// <summary>A new active object with the given components, as a scene holds it.</summary>
     protected static GameObject Make(string name, params Type[] components) => new GameObject(name, components);

@@ -165,7 +165,7 @@ namespace UnityEngine
     public class Behaviour : Component
     {
         bool enabledField = true;
-        internal bool awoken, started;
+        [NonSerialized] internal bool awoken, started;
         public bool enabled
         {
             get => enabledField;
@@ -636,13 +636,10 @@ namespace UnityEngine
             }
             var root = Make(src, null);
             foreach (var pair in map.Where(p => p.Key is Component && p.Key is not Transform)) CopyFields(pair.Key, pair.Value, map);
-            if (position.HasValue) { root.transform.position = position.Value; root.transform.rotation = rotation.Value; }
-            else if (!worldPositionStays) { }
-            else { root.transform.position = src.transform.position; root.transform.rotation = src.transform.rotation; }
-            bool wasActive = root.activeInHierarchy;
             root.activeSelfField = false;
-            if (parent != null) root.transform.SetParent(parent, worldPositionStays && !position.HasValue ? true : position.HasValue);
-            if (position.HasValue && parent != null) { root.transform.position = position.Value; root.transform.rotation = rotation.Value; }
+            if (parent != null) root.transform.SetParent(parent, false);
+            if (position.HasValue) { root.transform.position = position.Value; root.transform.rotation = rotation.Value; }
+            else if (parent == null || worldPositionStays) { root.transform.position = src.transform.position; root.transform.rotation = src.transform.rotation; }
             root.activeSelfField = src.activeSelfField;
             if (root.activeInHierarchy)
                 foreach (var g in made) if (g.activeInHierarchy) foreach (var c in g.components.ToList()) Awaken(c);
@@ -656,7 +653,7 @@ namespace UnityEngine
             for (var t = from.GetType(); t != null && t != typeof(Component) && t != typeof(object); t = t.BaseType)
                 foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    if (f.IsNotSerialized || f.IsInitOnly && t.Assembly != engineAssembly) continue;
+                    if (f.IsDefined(typeof(NonSerializedAttribute)) || f.IsInitOnly && t.Assembly != engineAssembly) continue;
                     bool serialized = f.IsPublic || f.IsDefined(typeof(SerializeField)) || t.Assembly == engineAssembly;
                     if (!serialized || f.Name.Contains("k__BackingField") && t.Assembly != engineAssembly) continue;
                     f.SetValue(to, CloneValue(f.GetValue(from), map));
@@ -683,7 +680,7 @@ namespace UnityEngine
                 foreach (var e in (IList)v) list.Add(CloneValue(e, map));
                 return list;
             }
-            if (type.IsSerializable && type.Assembly != typeof(object).Assembly)
+            if (type.IsDefined(typeof(SerializableAttribute), false) && type.Assembly != typeof(object).Assembly)
             {
                 var copy = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(type);
                 for (var t = type; t != null && t != typeof(object); t = t.BaseType)

@@ -305,7 +305,7 @@ namespace UnityEngine
             if (rb != null && rb.gameObject != go) rb.gameObject.SendMessage(message, arg, SendMessageOptions.DontRequireReceiver);
         }
 
-        // The Collision that self receives about other: contact at the middle of the overlap, normal pointing from other to self.
+        // The Collision that self receives about other: contact on other's face amid the overlap, normal pointing from other to self.
         static Collision Hit(Collider self, Collider other)
         {
             Bounds a = self.bounds, b = other.bounds;
@@ -317,7 +317,9 @@ namespace UnityEngine
             var n = Bounds.Axis(ax, Bounds.C(a.center, ax) >= Bounds.C(b.center, ax) ? 1f : -1f);
             Rigidbody rs = self.attachedRigidbody, ro = other.attachedRigidbody;
             var rel = (ro != null ? ro.velocity : Vector3.zero) - (rs != null ? rs.velocity : Vector3.zero);
-            return new Collision { collider = other, rigidbody = ro, relativeVelocity = rel, contacts = new[] { new ContactPoint { point = (lo + hi) * 0.5f, normal = n } } };
+            var p = (lo + hi) * 0.5f;
+            p += Bounds.Axis(ax, Bounds.C(Bounds.C(n, ax) > 0f ? bmax : bmin, ax) - Bounds.C(p, ax)); // on other's surface, as PhysX reports it
+            return new Collision { collider = other, rigidbody = ro, relativeVelocity = rel, contacts = new[] { new ContactPoint { point = p, normal = n } } };
         }
     }
 }
