@@ -212,7 +212,7 @@ public static class global
     public static bool GameIsAvailable;
     public static float GameSavedImageAlpha;
     public static bool GameStarted;
-    public static int GeneralVolume;
+    public static float GeneralVolume;
     public static bool GobletError1SoundPlaySound;
     public static bool GobletFastInHand;
     public static bool GobletInHand;
