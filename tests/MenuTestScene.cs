@@ -17,12 +17,6 @@ public abstract class MenuTestScene : TestScene
         "CheckpointUnlocked20Button CheckpointUnlocked30Button CheckpointUnlocked31Button CheckpointLocked10Button CheckpointLocked20Button " +
         "CheckpointLocked30Button CheckpointLocked31Button";
 
-    // `global` and `LANG` as TestScene's constructor has just restored them: their start values, for a restart
-    readonly (FieldInfo field, object value)[] starts;
-    protected MenuTestScene() => starts = new[] { typeof(global), typeof(LANG) }
-        .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)).Where(f => !f.IsLiteral && !f.IsInitOnly)
-        .Select(f => (f, f.GetValue(null) is Array a ? a.Clone() : f.GetValue(null))).ToArray();
-
     /// <summary>As start/Program does: invariant culture, the paths, the scene, 5 frames.</summary>
     protected Menu StartMenu()
     {
@@ -36,8 +30,9 @@ public abstract class MenuTestScene : TestScene
     /// <summary>Quits and starts the game again on the same save folder.</summary>
     protected Menu Restart()
     {
-        Engine.Reset();
-        foreach (var (f, v) in starts) f.SetValue(null, v is Array a ? a.Clone() : v);
+        int width = Screen.width, height = Screen.height; // the display keeps its mode between runs
+        ResetStatics();
+        Screen.SetResolution(width, height, Screen.fullScreen);
         return StartMenu();
     }
 

@@ -11,15 +11,8 @@ public abstract class TestScene : IDisposable
 
     protected TestScene()
     {
-        Engine.Reset();
-        foreach (var (f, v) in start) f.SetValue(null, v is Array a ? a.Clone() : v);
         Directory.CreateDirectory(Dir);
-        Application.persistentDataPath = Dir;
-        Application.dataPath = Path.Combine(AppContext.BaseDirectory, "Data");
-        Application.streamingAssetsPath = Path.Combine(AppContext.BaseDirectory, "Data", "StreamingAssets");
-        Application.OpenedURLs.Clear();
-        Application.QuitRequested = false;
-        UnityEngine.Random.InitState(1);
+        ResetStatics();
     }
 
     /// <summary>The start values of every static field of `global`, `LANG` and the stand-ins (a type initializer runs only once).</summary>
@@ -27,6 +20,16 @@ public abstract class TestScene : IDisposable
         .Where(t => !t.ContainsGenericParameters)
         .SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral && !f.IsInitOnly))
         .Select(f => (f, f.GetValue(null) is Array a ? a.Clone() : f.GetValue(null))).ToArray();
+
+    /// <summary>As when the program starts again: an empty engine, every static at its start value, the saves in Dir.</summary>
+    protected void ResetStatics()
+    {
+        Engine.Reset();
+        foreach (var (f, v) in start) f.SetValue(null, v is Array a ? a.Clone() : v);
+        Application.OpenedURLs.Clear();
+        Application.persistentDataPath = Dir;
+        UnityEngine.Random.InitState(1);
+    }
 
     /// <summary>A new active object with the given components, as a scene holds it.</summary>
     protected static GameObject Make(string name, params Type[] components) => new GameObject(name, components);

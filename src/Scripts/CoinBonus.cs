@@ -69,6 +69,7 @@ if (GameObject.Find("CoinAcceptorDistancePoint") != null)
 	_Rigidbody = GetComponent<Rigidbody> ();
 
 	Distance = 9000;
+	DistanceToCoinAcceptorDistancePoint = 9000;
 
 
 	if (ImpossiblePickUpTimer == 0) 

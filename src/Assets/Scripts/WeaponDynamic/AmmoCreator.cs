@@ -53,7 +53,7 @@ public class AmmoCreator : MonoBehaviour
         do
         {
             done = true;
-            RandomAmmo = Random.Range(2, 10);
+            RandomAmmo = Random.Range(2, 11);
             if (RandomAmmo == 2 && !@global.Weapon2Available) { done = false; }
             if (RandomAmmo == 3 && !@global.Weapon3Available) { done = false; }
             if (RandomAmmo == 4 && !@global.Weapon4Available) { done = false; }
@@ -80,7 +80,7 @@ public class AmmoCreator : MonoBehaviour
         if (RandomAmmo == 7) {StartCoroutine(DropWeapon7Prefab(1)); }
         if (RandomAmmo == 8) {StartCoroutine(DropWeapon8Prefab(1)); }
         if (RandomAmmo == 9) {StartCoroutine(DropWeapon9Prefab(1)); }
-        if (RandomAmmo == 10) {Instantiate(Weapon10Prefab, TempTeleport.transform.position+new Vector3(0,3,0), TempTeleport.transform.rotation); }
+        if (RandomAmmo == 10) {Instantiate(Weapon10Prefab, TeleportPoint.transform.position+new Vector3(0,3,0), TeleportPoint.transform.rotation); }
     }
 
     private IEnumerator DropWeapon1Prefab(int count)

@@ -96,7 +96,7 @@ public class AmmoDispenser : MonoBehaviour
         do
         {
             done = true;
-            RandomAmmo = Random.Range(2, 10);
+            RandomAmmo = Random.Range(2, 11);
             print("RandomAmmo " + RandomAmmo);
             if(RandomAmmo==2 && !@global.Weapon2Available) { done = false; }
             if (RandomAmmo == 3 && !@global.Weapon3Available) { done = false; }
