@@ -209,7 +209,7 @@ namespace UnityEngine
         Vector3 localPos;
         Quaternion localRot = Quaternion.identity;
         Vector3 localScl = Vector3.one;
-        Transform parentField;
+        internal Transform parentField;
         internal readonly List<Transform> children = new List<Transform>();
 
         internal void CopyFrom(Transform t)
@@ -624,7 +624,7 @@ namespace UnityEngine
                 n.activeSelfField = g.activeSelfField; n.tag = g.tag; n.layer = g.layer;
                 map[g] = n; map[g.transform] = n.transform;
                 n.transform.localPosition = g.transform.localPosition; n.transform.localRotation = g.transform.localRotation; n.transform.localScale = g.transform.localScale;
-                if (p != null) { p.children.Add(n.transform); typeof(Transform).GetField("parentField", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(n.transform, p); }
+                if (p != null) { p.children.Add(n.transform); n.transform.parentField = p; }
                 foreach (var c in g.components.Skip(1).Where(c => !c.destroyed))
                 {
                     var nc = (Component)Activator.CreateInstance(c.GetType(), true);
