@@ -10,7 +10,6 @@ using UnityEngine.UI;
 
 CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 MenuScene.SetPaths(args.Length > 0 ? args[0] : "saves-run");
-@global.Menu = true;
 var menu = MenuScene.Build();
 var window = typeof(Menu).GetField("Window", BindingFlags.Instance | BindingFlags.NonPublic);
 Engine.Run(5);
