@@ -24,7 +24,7 @@ public class EnemyTests : EnemyScene
         Engine.Run(2);
         Assert.Equal(15, enemy.Health);
         Assert.Equal("15", enemy.HealthTextMeshPro.text);
-        Assert.Equal(5, Object.FindObjectsOfType<DamagePowerNumber>().Single().Value);
+        Assert.Equal(5, Engine.All<DamagePowerNumber>().Single().Value);
 
         body.SendMessage("Damage", 15);
         Engine.Frame();
@@ -242,14 +242,14 @@ public class EnemyTests : EnemyScene
         Engine.Frame();
         Press(Input.NameOf(KeyCode.X));
         Engine.Frame();
-        var enemy = Object.FindObjectsOfType<EnemyControl>().Single();
+        var enemy = Engine.All<EnemyControl>().Single();
         Assert.Equal(1, global.CountEnemy1);                // the new enemy counts itself
         Assert.InRange(enemy.transform.position.x, 5f, 15f);
         Assert.InRange(enemy.transform.position.z, -5f, 5f);
         Press(Input.NameOf(KeyCode.X));                     // at the cap: nothing
         global.DevMode = false; global.MaxCountEnemy1 = 5;
         Press(Input.NameOf(KeyCode.X));                     // not a developer: nothing
-        Assert.Single(Object.FindObjectsOfType<EnemyControl>());
+        Assert.Single(Engine.All<EnemyControl>());
         Assert.Equal(0.1f, bomber.GetComponent<Animation>()["Take 001"].speed);
         NoExceptions();
     }

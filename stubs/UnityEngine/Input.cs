@@ -37,7 +37,6 @@ namespace UnityEngine
             if (pressed && held.Add(name)) down.Add(name);
             if (!pressed && held.Remove(name)) up.Add(name);
         }
-        public static void SetKey(KeyCode key, bool pressed) => SetKey(NameOf(key), pressed);
         /// <summary>Stand-in only: sets an axis; mouse axes fall back to 0 after one frame.</summary>
         public static void SetAxis(string name, float value) => axes[name] = value;
 
@@ -74,17 +73,11 @@ namespace UnityEngine
         public static bool GetKey(KeyCode key) => GetKey(NameOf(key));
         public static bool GetKeyDown(KeyCode key) => GetKeyDown(NameOf(key));
         public static bool GetKeyUp(KeyCode key) => GetKeyUp(NameOf(key));
-        public static bool GetMouseButton(int button) => GetKey("mouse " + button);
-        public static bool GetMouseButtonDown(int button) => GetKeyDown("mouse " + button);
-        public static bool anyKey => held.Count > 0;
-        public static bool anyKeyDown => down.Count > 0;
 
         static string[] Button(string name) => buttons.TryGetValue(name, out var keys) ? keys : throw new ArgumentException("Input Button " + name + " is not setup.");
         public static bool GetButton(string name) => Button(name).Any(GetKey);
         public static bool GetButtonDown(string name) => Button(name).Any(GetKeyDown);
-        public static bool GetButtonUp(string name) => Button(name).Any(GetKeyUp);
 
-        public static float GetAxisRaw(string name) => GetAxis(name);
         public static float GetAxis(string name)
         {
             if (axes.TryGetValue(name, out var v) && v != 0f) return v;
@@ -129,20 +122,15 @@ namespace UnityEngine
             return values;
         }
         static void Set(string key, string value) { Values()[key] = value; Save(); }
-        public static void Save()
+        static void Save()
         {
             Directory.CreateDirectory(Application.persistentDataPath);
             File.WriteAllLines(FilePath, Values().Select(p => p.Key + "=" + p.Value));
         }
 
-        public static bool HasKey(string key) => Values().ContainsKey(key);
-        public static void DeleteKey(string key) { Values().Remove(key); Save(); }
-        public static void DeleteAll() { Values().Clear(); Save(); }
         public static void SetInt(string key, int value) => Set(key, value.ToString(System.Globalization.CultureInfo.InvariantCulture));
-        public static void SetFloat(string key, float value) => Set(key, value.ToString("R", System.Globalization.CultureInfo.InvariantCulture));
         public static void SetString(string key, string value) => Set(key, value);
         public static int GetInt(string key, int defaultValue = 0) => Values().TryGetValue(key, out var v) && int.TryParse(v, out var r) ? r : defaultValue;
-        public static float GetFloat(string key, float defaultValue = 0f) => Values().TryGetValue(key, out var v) && float.TryParse(v, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var r) ? r : defaultValue;
         public static string GetString(string key, string defaultValue = "") => Values().TryGetValue(key, out var v) ? v : defaultValue;
     }
 }

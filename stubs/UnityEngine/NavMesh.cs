@@ -30,7 +30,6 @@ namespace UnityEngine.AI
         public bool updateRotation { get; set; } = true;
         public bool autoTraverseOffMeshLink { get; set; } = true;
         public bool hasPath { get; private set; }
-        public bool isOnNavMesh => true;
         public Vector3 velocity { get; set; }
         public bool isOnOffMeshLink { get; private set; }
         public OffMeshLinkData currentOffMeshLinkData { get; private set; }
@@ -47,7 +46,6 @@ namespace UnityEngine.AI
             return true;
         }
         public void ResetPath() { hasPath = false; remainingDistance = 0f; velocity = Vector3.zero; }
-        public bool Warp(Vector3 newPosition) { transform.position = newPosition; return true; }
 
         // Stand-in only: lets a host or test put the agent on an off-mesh link (there is no navmesh to find links on).
         public void StartOffMeshLink(Vector3 start, Vector3 end)

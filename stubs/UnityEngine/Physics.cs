@@ -186,7 +186,6 @@ namespace UnityEngine
             var dir = d.sqrMagnitude > 0f ? d / d.magnitude : Vector3.up;
             AddForce(dir * (explosionForce * (explosionRadius > 0f ? 1f - dist / explosionRadius : 1f)), mode);
         }
-        public void MovePosition(Vector3 position) => transform.position = position;
         public void MoveRotation(Quaternion rot) => transform.rotation = rot;
 
         internal void Step(float dt)

@@ -184,13 +184,7 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         public bool castShadows { get; set; } = true;
         public bool receiveShadows { get; set; } = true;
-        public Material sharedMaterial { get => own ?? shared; set { shared = value; own = null; } }
-        Material shared;
-        public Material material
-        {
-            get => own ??= shared != null ? new Material(shared) : new Material((Shader)null);
-            set { own = value; }
-        }
+        public Material material { get => own ??= new Material((Shader)null); set => own = value; }
     }
 
     public class LineRenderer : Renderer
@@ -203,7 +197,6 @@ namespace UnityEngine
         public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
         public void SetVertexCount(int count) => positionCount = count;
         public void SetPosition(int index, Vector3 position) => positions[index] = position;
-        public Vector3 GetPosition(int index) => positions[index];
     }
 
     public static class Gizmos
