@@ -167,12 +167,11 @@ namespace UnityEngine
         public static void print(object message) => Debug.Log(message);
 
         public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
-        public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
-        public Coroutine StartCoroutine(string methodName, object value)
+        public Coroutine StartCoroutine(string methodName)
         {
-            var m = Engine.FindMethod(GetType(), methodName, value != null ? 1 : 0) ?? Engine.FindMethod(GetType(), methodName, -1);
+            var m = Engine.FindMethod(GetType(), methodName, -1);
             if (m == null) { Debug.LogError("Coroutine '" + methodName + "' couldn't be started!"); return null; }
-            return StartCoroutine((IEnumerator)m.Invoke(this, Engine.Args(m, value)));
+            return StartCoroutine((IEnumerator)m.Invoke(this, Engine.Args(m, null)));
         }
         public void StopAllCoroutines() { foreach (var c in Engine.Coroutines.Where(c => c.owner == this)) c.stopped = true; }
 
@@ -295,7 +294,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
-        internal string method;
         internal readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal Func<bool> wait;
         internal bool stopped, done;
@@ -494,7 +492,6 @@ namespace UnityEngine
                 Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
                 c.done = true; return c;
             }
-            c.method = routine.GetType().Name.Split('>')[0].TrimStart('<');
             c.stack.Push(routine);
             Coroutines.Add(c);
             Step(c);
