@@ -53,8 +53,8 @@ QuitGameBackButton: QuitGameBackButtonText
 CheatsPanel: GiveAllWeaponText GiveAllAmmoText BombsText GodModeButton GodModeToggle WeaponFunButton CloseCheatsPanelButton
 GodModeButton: GodModeText";
 
-    // Button -> Menu handler (OnClick in the scene); every other "*BackButton" calls Back
-    const string Clicks = @"PlayButton:PlaySoundPlay ResumeButton:BackToGame OpenOptionsButton:OpenOptions OpenAboutButton:OpenAbout
+    // Button -> Menu handlers (OnClick in the scene, comma-separated); every other "*BackButton" calls Back
+    const string Clicks = @"PlayButton:PlaySoundPlay,PlayGame ResumeButton:BackToGame OpenOptionsButton:OpenOptions OpenAboutButton:OpenAbout
 OpenHowToPlayButton:OpenHowToPlay QuitButton:OpenQuitGame QuitGameButton:QuitGame KeyboardConfigButton:OpenKeyboardConfig
 OpenLanguageOptionsButton:OpenLanguageOptions OpenAdvancedVideoOptionsButton:OpenAdvancedVideoOptions OpenDeleteDataButton:OpenDeleteData
 DeleteDataButton:ResetProgress KeyboardConfigDefaultButton:SetDefaultControls ThanksForPlayingGoMenuButton:Back VersionButton:VersionButton
@@ -132,7 +132,7 @@ ChineseSimplified_button:lang_ChineseSimplified Belarusian_button:lang_Belarusia
         foreach (var b in canvas.GetComponentsInChildren<Button>())
         {
             string handler = clicks.TryGetValue(b.name, out var h) ? h : b.name.EndsWith("BackButton") ? "Back" : null;
-            if (handler != null) b.onClick.AddListener(() => menu.SendMessage(handler));
+            if (handler != null) foreach (var name in handler.Split(',')) b.onClick.AddListener(() => menu.SendMessage(name));
         }
         string[] noPreview = { "FullscreenToggle", "GodModeToggle", "ScreenResolutionDropdown" };
         foreach (var t in canvas.GetComponentsInChildren<Toggle>().Where(t => !t.name.StartsWith("Key") && !noPreview.Contains(t.name))) t.onValueChanged.AddListener(_ => menu.PreviewOption());

@@ -11,8 +11,9 @@ using UnityEngine.UI;
 CultureInfo.DefaultThreadCurrentCulture = CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 MenuScene.SetPaths(args.Length > 0 ? args[0] : "saves-run");
 var menu = MenuScene.Build();
+@global.Health = 4; // the player (its controller is not in this repository) is alive, with the hearts of Timeline's first checkpoint
 var window = typeof(Menu).GetField("Window", BindingFlags.Instance | BindingFlags.NonPublic);
-Engine.Run(5);
+Engine.Run(20); // 0.4 s: the cursor follows the menu every 0.3 s (CursorVisible)
 Show();
 
 string line;
@@ -28,14 +29,14 @@ while (!Application.QuitRequested && (line = Console.ReadLine()) != null)
     else if (go?.GetComponent<Toggle>() is Toggle toggle) toggle.isOn = !toggle.isOn;
     else if (Engine.Objects.Any(o => o.name == line)) Console.WriteLine(line + " is not shown");
     else { Input.SetKey(line, true); Engine.Frame(); Input.SetKey(line, false); }
-    Engine.Run(5);
+    Engine.Run(20);
     Console.WriteLine("> " + line);
     Show();
 }
 
 void Show()
 {
-    Console.WriteLine($"[{GameObject.Find("VersionText")?.GetComponent<Text>().text}] Window: {window.GetValue(menu)}  Menu: {@global.Menu}");
+    Console.WriteLine($"[{GameObject.Find("VersionText")?.GetComponent<Text>().text}] Window: {window.GetValue(menu)}  Menu: {@global.Menu}  timeScale: {Time.timeScale}  cursor: {Cursor.lockState}");
     foreach (var t in Engine.All<Text>().Where(t => t.enabled && t.color.a > 0 && !string.IsNullOrEmpty(t.text)))
         Console.WriteLine($"  {t.name}: {t.text}");
     Console.WriteLine("  buttons: " + string.Join(" ", Engine.All<Button>().Select(b => b.name)));

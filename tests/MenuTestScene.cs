@@ -56,7 +56,7 @@ public abstract class MenuTestScene : TestScene
         }
     }
 
-    /// <summary>A game in progress (nothing in the menu starts one): Escape on the main menu resumes it, then the black fade clears.</summary>
+    /// <summary>A game in progress, set up directly: Escape on the main menu resumes it, then the black fade clears.</summary>
     protected static void InGame()
     {
         global.GameStarted = true;

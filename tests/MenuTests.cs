@@ -24,13 +24,13 @@ public class MenuTests : MenuTestScene
         Assert.Contains("  LookSensitivitySliderValueText: 7.5\n", shown);
     }
 
-    [Fact] // 1
-    public void EscapeInGameOpensAndClosesThePauseMenu()
+    [Fact] // 1, issue 12: PLAY starts the game
+    public void PlayStartsTheGameAndEscapeOpensAndClosesThePauseMenu()
     {
         StartMenu();
-        global.GameStarted = true;
         global.Health = 100;
-        Press("escape");
+        Click("PlayButton");
+        Assert.True(global.GameStarted);
         Assert.False(global.Menu);
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal("", ShownPanels());
@@ -324,10 +324,10 @@ public class MenuTests : MenuTestScene
         global.NoSoundOnStart = 3;
         Engine.Frame();
         Assert.Equal(0f, menu.audioS.volume);
-        Click("PlayButton");
+        menu.SendMessage("PlaySoundPlay"); // PLAY's own click starts the game (issue 12)
         Assert.Equal(1, Played("PlaySound"));
         Engine.Run(3);
-        Click("PlayButton");
+        menu.SendMessage("PlaySoundPlay");
         Assert.Equal(2, Played("PlaySound"));
     }
 

@@ -91,6 +91,13 @@ public partial class Menu : MonoBehaviour
 	}
 
 	//<----------------------------------------------->
+	// кнопка ИГРАТЬ: игра начата, меню закрывается в игру
+	public void PlayGame() {
+		@global.GameStarted = true;
+		BackToGame();
+	}
+
+	//<----------------------------------------------->
 	// сохранение/загрузка по флагам (Timeline, CoinAcceptor, Barrel)
 	void SetSaveLoad() {
 		if (@global.SetSave) {
