@@ -14,12 +14,13 @@ public class ProjectileTests : WeaponScene
         return wall;
     }
 
-    [Fact]
-    public void AGrenadeFiredIntoAnEnemyBurstsAtOnceAndItsBlastBlowsUpTheBarrelBeside()
+    [Fact] // issue 13: the blast's Explosion hurts the enemy through its own ExplosionDamage, not the one outside its radius
+    public void AGrenadeFiredIntoAnEnemyBurstsAtOnceAndItsBlastHurtsItAndBlowsUpTheBarrelBeside()
     {
         var gun = Rig();
         global.Weapon5Available = true; global.WeaponSelect = 5; global.Weapon5Ammo = 2;
-        MakeEnemy(new Vector3(0, 0, 6));
+        var enemy = MakeEnemy(new Vector3(0, 0, 6));
+        var far = MakeEnemy(new Vector3(8, 0, 6));
         var barrel = MakeBarrel(new Vector3(2, 0, 6));
         Engine.Run(2);
         Press("mouse 0");
@@ -33,6 +34,7 @@ public class ProjectileTests : WeaponScene
         Assert.Equal(2, Count("Explosion(Clone)"));            // the grenade's and the barrel's
         Assert.Equal(1, Count("BarrelDebris(Clone)"));
         Assert.Equal(0, global.BarrelCount);
+        Assert.Equal((60, 100), (enemy.Health, far.Health));     // 20 from each of the two blasts
         NoExceptions();
     }
 

@@ -75,10 +75,12 @@ public abstract class WeaponScene : TestScene
 
     // ---- prefabs ----
 
-    /// <summary>The explosion: a trigger volume (layer Ignore Raycast) with the game's GrenadeDetonation, gone after a second.</summary>
+    /// <summary>The explosion: a trigger volume (layer Ignore Raycast) with the game's GrenadeDetonation and Explosion (20 to all
+    /// within 3 m), gone after a second.</summary>
     protected static Transform ExplosionPrefab()
     {
         var go = Prefab("Explosion", typeof(GrenadeDetonation));
+        Add<Explosion>(go, "radius", 3f, "damage", 20);
         go.layer = 2;                                          // Ignore Raycast, as trigger volumes are
         var c = go.AddComponent<SphereCollider>(); c.radius = 3f; c.isTrigger = true;
         Add<DeferredDestroy>(go, "timer", 1f);
@@ -157,7 +159,8 @@ public abstract class WeaponScene : TestScene
         return Add<Shooting>(weapons, set);
     }
 
-    /// <summary>A standing enemy (the real Enemy1213Control) with one hit part: a kinematic body tagged enemy carrying EnemyPartDamage.</summary>
+    /// <summary>A standing enemy (the real Enemy1213Control) with one hit part: a kinematic body tagged enemy carrying EnemyPartDamage
+    /// and EnemyCenterExplodionDamage.</summary>
     protected static Enemy1213Control MakeEnemy(Vector3 pos, int health = 100)
     {
         var root = Obj("Enemy12", pos);
@@ -166,6 +169,7 @@ public abstract class WeaponScene : TestScene
         Box(part, new Vector3(1, 2, 1));
         part.AddComponent<Rigidbody>().isKinematic = true;
         Add<EnemyPartDamage>(part, "Enemy", root);
+        Add<EnemyCenterExplodionDamage>(part, "Enemy", root);
         return e;
     }
 
