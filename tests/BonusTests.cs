@@ -149,8 +149,6 @@ public class BonusTests : BonusScene
         NoExceptions();
     }
 
-    class Turret : MonoBehaviour { public int Armed; void SetAmmo() => Armed++; } // the turret's own script is not in the sources
-
     static GameObject Points(string prefix, Vector3 first, Vector3 step) // the points a coin flies through
     {
         for (int i = 1; i <= 3; i++) Make(prefix + i).transform.position = first + step * (i - 1);
@@ -174,7 +172,8 @@ public class BonusTests : BonusScene
         var mini = Put<CoinAcceptorMini>("CoinAcceptorMini1", new Vector3(40, 0, 0), "CoinForAcceptorPrefab|TurretGO");
         mini.CoinForAcceptorPrefab = fly; mini.NeedCoins = 3; mini.CoinAcceptorMiniType = 1; mini.NeedCollectedCoins = 4;
         mini.CoinAcceptorDistancePoint2.transform.position = new Vector3(40, 0, 8);
-        mini.TurretGO = Make("Turret", typeof(Turret));
+        var turret = Put<TurretSystem>("Turret", new Vector3(40, 0, -4));
+        mini.TurretGO = turret.gameObject;
         Points("CoinAcceptorMini1Point", new Vector3(40, 1.5f, 1), Vector3.down * 0.5f);
         var pad = Put<CrownPoint>("CrowningPad", new Vector3(0, 0, -30));
         pad.gameObject.AddComponent<BoxCollider>().isTrigger = true;
@@ -214,7 +213,7 @@ public class BonusTests : BonusScene
         Engine.RunSeconds(2.2f); // it looks for the player every 1.5 s when far
         Assert.Equal((2, "3/3"), (global.Coins, mini.CoinsTextMeshPro.text));
         Assert.Contains(mini.audioS.OneShots, s => s.clip == mini.LastСoinSound);
-        Assert.Equal(1, mini.TurretGO.GetComponent<Turret>().Armed);
+        Assert.Equal(new[] { "open" }, turret.TurretAnimation.Played); // issue 14: the full mini opens its turret
         Engine.RunSeconds(2.5f);
         Assert.Equal(8, global.СollectedCoins); // the mini's coins are not counted
 

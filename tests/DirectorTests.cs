@@ -56,6 +56,21 @@ public class DirectorTests : HudScene
         Assert.DoesNotContain(Engine.Log, l => l.Contains("Exception") || l.Contains("Error"));
     }
 
+    [Fact] // issue 14: wave 10's flyers from the teleports (FlyingEnemy, not EnemyControl) start for the player at once
+    public void Wave10FlyersFromTheTeleportsSkipTheirWanderAtTheStart()
+    {
+        var timeline = Arena();
+        timeline.Enemy16Prefab.GetComponent<FlyingEnemy>().StartMoveToRandomPointTimer = 5f; // as the flyer's Start sets it
+        global.Health = 5;
+        Engine.Run(2);
+        timeline.SendMessage("Wave10");
+        Engine.RunSeconds(1.5f);
+        var flyers = Engine.Objects.Where(g => g.name == "Enemy16(Clone)").Select(g => g.GetComponent<FlyingEnemy>()).ToList();
+        Assert.Equal(2, flyers.Count);
+        Assert.All(flyers, f => Assert.Equal(0f, f.StartMoveToRandomPointTimer));
+        Assert.DoesNotContain(Engine.Log, l => l.Contains("Exception"));
+    }
+
     [Fact]
     public void TutorialTimelineDropsOnItsScheduleAndKeepsTheSceneClock()
     {

@@ -166,6 +166,17 @@ public class EnemyTests : EnemyScene
         NoExceptions();
     }
 
+    [Fact] // issue 14: below y -200 a flyer dies once, as when its health runs out
+    public void FlyingEnemyFallingOutOfTheLevelDiesOnce()
+    {
+        Arena(new Vector3(0, 3, 40));
+        var enemy = UnityEngine.Object.Instantiate(FlyingEnemyPrefab(5), new Vector3(0, 10, 0), Quaternion.identity).GetComponent<FlyingEnemy>();
+        Engine.Frame();
+        enemy.transform.position = new Vector3(0, -250, 0);
+        Engine.Run(5);
+        Assert.Equal((0, 0, 1, 1, 1), (global.CountEnemy5, global.EnemiesTotalCount, global.Enemy5KillCount, global.TotalKillCount, global.ComboCount));
+    }
+
     [Fact]
     public void Enemy1213IsScaredByShootingFlinchesWhenHitAndFallsAsARagdoll()
     {

@@ -35,7 +35,7 @@ public abstract class HudScene : TestScene
     }
 
     /// <summary>Fills the null inspector fields a script uses without looking them up: prefabs (inactive placeholders; ground enemies
-    /// carry the game's EnemyControl, kept dormant), audio, animation, texts, art; other GameObjects are the scene's object of that name.</summary>
+    /// carry the game's EnemyControl, the flyer Enemy16 its FlyingEnemy, kept dormant), audio, animation, texts, art; other GameObjects are the scene's object of that name.</summary>
     protected static T Wire<T>(T c) where T : Component
     {
         for (var t = c.GetType(); t != typeof(MonoBehaviour); t = t.BaseType)
@@ -60,10 +60,10 @@ public abstract class HudScene : TestScene
     static readonly int[] groundEnemies = { 0, 1, 2, 3, 4, 6, 7, 10, 11 };
     static GameObject MakePrefab(string name)
     {
-        if (name.StartsWith("Enemy") && int.TryParse(name.Substring(5), out int n) && groundEnemies.Contains(n))
+        if (name.StartsWith("Enemy") && int.TryParse(name.Substring(5), out int n) && (groundEnemies.Contains(n) || n == 16))
         {
-            var e = Prefab(name, typeof(EnemyControl));
-            e.GetComponent<EnemyControl>().enabled = false;
+            var e = Prefab(name, groundEnemies.Contains(n) ? typeof(EnemyControl) : typeof(FlyingEnemy));
+            e.GetComponent<MonoBehaviour>().enabled = false;
             return e;
         }
         if (name.EndsWith("PlusImage") || name.EndsWith("KillImage"))

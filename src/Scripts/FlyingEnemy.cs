@@ -925,9 +925,8 @@ public class FlyingEnemy : MonoBehaviour
             if (Health > 0)
             {
                 Health = 0;
+                InitializationDeath = true;
             }
-
-            InitializationDeath = true;
         }
     }
 

@@ -21,4 +21,10 @@ public class TurretSystem : MonoBehaviour
 
 
 	}
+
+	// монетоприёмник (CoinAcceptorMini) заполнен: турель открывается
+	void SetAmmo ()
+	{
+		TurretAnimation.Play("open");
+	}
 }

@@ -607,7 +607,7 @@ public class Timeline : MonoBehaviour
 		
 		yield return new WaitForSeconds(Random.Range(0.05f, 0.25f));
 		TempGO = Instantiate(Enemy16Prefab, SpawnerTeleportPoint.transform.position + new Vector3(0,2.5f , 0) , Quaternion.identity);
-		TempGO.GetComponent<EnemyControl>().StartMoveToRandomPointTimer = 0;
+		TempGO.GetComponent<FlyingEnemy>().StartMoveToRandomPointTimer = 0;
 	}
 
 	private IEnumerator SpawnEnemy0(int count, GameObject SpawnerPoint)
