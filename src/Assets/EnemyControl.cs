@@ -2479,7 +2479,7 @@ public class EnemyControl : MonoBehaviour
 						StartCoroutine(SpawnCorCoin(10));
 						Enemy2Coins -= 10;
 					}
-					else
+					else if(Enemy2Coins>0)
 					{
 						Enemy2Coins--;
 						SpawnOneCoin();

@@ -127,5 +127,10 @@ public class Enemy1415Control : MonoBehaviour
         {
             IKPositionWeightOffTimer = IKPositionWeightOffTimer - (1f * Time.deltaTime);
         }
+
+        if (FreeAnimateTimer > 0f)
+        {
+            FreeAnimateTimer = FreeAnimateTimer - (1f * Time.deltaTime);
+        }
     }
 }
