@@ -146,7 +146,7 @@ public class ProjectileTests : WeaponScene
     }
 
     [Fact]
-    public void ASpearBurstsSoonAfterItHits_AStickySpearStaysInItsTargetUntilShot()
+    public void ASpearBurstsSoonAfterItHits_AStickySpearStaysInItsTargetUntilShotOrItsTimeRunsOut()
     {
         Rig();
         var enemy = MakeEnemy(new Vector3(0, 0, 5));
@@ -161,6 +161,7 @@ public class ProjectileTests : WeaponScene
         var spear = Spear(false, Vector3.zero, Quaternion.identity);
         Engine.Run(15);
         Assert.True(spear);
+        Assert.Equal(13f, global.GeneralVolume);               // the player's volume setting stays
         Assert.Equal(1, Count("RedFlashSpearPrefab(Clone)"));  // the hit flash; the burst follows 0.4 s later
         Assert.Equal(0, Count("Explosion(Clone)"));
         Engine.Run(25);
@@ -179,6 +180,15 @@ public class ProjectileTests : WeaponScene
         Engine.Run(10);
         Assert.False(sticky);
         Assert.False(barrel);                                  // caught in the spear's burst
+
+        var left = Spear(true, Vector3.zero, Quaternion.identity);   // never shot: bursts 10.4 s after it sticks
+        Engine.Run(20);
+        Assert.Same(GameObject.Find("EnemyBodyPart").transform, left.transform.parent);
+        Engine.RunSeconds(10);
+        Assert.True(left);
+        Engine.RunSeconds(0.6f);
+        Assert.False(left);
+        Assert.Equal(1, Count("Explosion(Clone)"));
         NoExceptions();
     }
 

@@ -176,6 +176,21 @@ public class WeaponTests : WeaponScene
     }
 
     [Fact]
+    public void AnArtifactLeftForSixtySecondsBurstsOnce()
+    {
+        MakePlayer();
+        var artifact = MakeBarrel(new Vector3(0, 0, 20), "Artifact", 5);
+        Engine.RunSeconds(59.5f);
+        Assert.True(artifact);
+        Engine.RunSeconds(1f);
+        Assert.False(artifact);
+        Assert.Equal(1, Count("Explosion(Clone)"));
+        Assert.Equal(2, Count("HealthBlackPrefab(Clone)"));
+        Assert.Equal(0, global.ArtifactCount);
+        NoExceptions();
+    }
+
+    [Fact]
     public void ABrokenPuzzleBoxDropsItsLoot()
     {
         Rig();

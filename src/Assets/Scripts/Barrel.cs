@@ -126,7 +126,6 @@ public class Barrel : MonoBehaviour {
 
                 ArtifactExplosionTimer -= Time.deltaTime;
                 if (ArtifactExplosionTimer <= 0) {
-                    Transform TempExp = Instantiate(ExplosionPrefab, transform.position, transform.rotation);
                     TimerDetanation = 0;
                     TimerDetanationTumbler = true;
                     Health = 0;

@@ -25,7 +25,6 @@ public class SpearFly : MonoBehaviour {
 	void Start()
 	{
 		StartRotate = transform.rotation;
-		global.GeneralVolume = 1;
 		audioS.volume = global.GeneralVolume / 20;
 		
 		TorqueSpeed = 1300; //#Регулировка разлета пики и вращения
@@ -46,7 +45,7 @@ public class SpearFly : MonoBehaviour {
 	
 	void Update()
 	{
-		audioS.volume = 1;
+		audioS.volume = global.GeneralVolume * 0.05f;
 		audioS.pitch = global.timeScaleG * global.timeScaleF;
 		DeletionOutsideLevel();
 		
@@ -109,6 +108,7 @@ public class SpearFly : MonoBehaviour {
 					Destroy(rb);
 					transform.parent=info.gameObject.transform ;;
 					Freez=true;
+					TorqueTumbler=false;
 				}	
 				
 			}
