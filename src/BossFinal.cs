@@ -225,7 +225,7 @@ public class BossFinal : MonoBehaviour
     {
 
         Instantiate(ExplosionEnergyParticleSystemStack, ShotPoint1.transform.position + Random.insideUnitSphere * 3.5f, ShotPoint1.transform.rotation);
-        Instantiate(ExplosionEnergyParticleSystemStack, ShotPoint2.transform.position + Random.insideUnitSphere * 3.5f, ShotPoint1.transform.rotation);
+        Instantiate(ExplosionEnergyParticleSystemStack, ShotPoint2.transform.position + Random.insideUnitSphere * 3.5f, ShotPoint2.transform.rotation);
 
         Instantiate(PlasmaSphereBossPrefab, ShotPoint1.transform.position + Random.insideUnitSphere * 3.5f, ShotPoint1.transform.rotation);
         Instantiate(PlasmaSphereBossPrefab, ShotPoint2.transform.position + Random.insideUnitSphere * 3.5f, ShotPoint2.transform.rotation);
@@ -919,6 +919,7 @@ public class BossFinal : MonoBehaviour
         if (@global.Menu == true)
         {
             audioS.pitch = 0.0001f;
+            audioSJet.pitch = 0.0001f;
         } else
         {
             audioS.pitch = @global.timeScaleG * @global.timeScaleF * @global.timeScaleWeapon;

@@ -793,14 +793,14 @@ public class Enemy1213Control : MonoBehaviour
 
 
 
-            EnemyRigidBodyHead.AddRelativeForce(Random.onUnitSphere * 1500f);
+            if (EnemyRigidBodyHead != null) EnemyRigidBodyHead.AddRelativeForce(Random.onUnitSphere * 1500f);
 
 
-            EnemyRigidBodyLeftShin.AddRelativeForce(Random.onUnitSphere * 1500f);
-            EnemyRigidBodyRightShin.AddRelativeForce(Random.onUnitSphere * 1500f);
+            if (EnemyRigidBodyLeftShin != null) EnemyRigidBodyLeftShin.AddRelativeForce(Random.onUnitSphere * 1500f);
+            if (EnemyRigidBodyRightShin != null) EnemyRigidBodyRightShin.AddRelativeForce(Random.onUnitSphere * 1500f);
 
-            EnemyRigidBodyLeftForearm.AddRelativeForce(Random.onUnitSphere * 1500f);
-            EnemyRigidBodyRightForearm.AddRelativeForce(Random.onUnitSphere * 1500f);
+            if (EnemyRigidBodyLeftForearm != null) EnemyRigidBodyLeftForearm.AddRelativeForce(Random.onUnitSphere * 1500f);
+            if (EnemyRigidBodyRightForearm != null) EnemyRigidBodyRightForearm.AddRelativeForce(Random.onUnitSphere * 1500f);
 
         }
 

@@ -1987,7 +1987,7 @@ public class EnemyControl : MonoBehaviour
 				ShootingRatePause = 3;
 				PlaySoundAlarmShoot();
 				
-				if(Random.Range(0, 5)>4)
+				if(Random.Range(0, 6)>4)
 				{
 					RandomPoint = RandomPoints[Random.Range(0, RandomPoints.Length)];
 					MoveToRandomPointSetTimer = 1;
@@ -2406,7 +2406,7 @@ public class EnemyControl : MonoBehaviour
 		{
 			Enemy11StopMoveTimer =  Enemy11StopMoveTimer- Time.deltaTime;
 		}
-		if(Enemy11StopMoveTimer<=0)
+		if(Enemy11StopMoveTimer<=0 && EnemyType==11)
 		{
 			Enemy11StopMoveTimer = 5f;
 			StopMoveTimer = 0.4f;

@@ -1073,6 +1073,10 @@ public class FlyingEnemy : MonoBehaviour
             }
             EmissionHitColorGreen();
             Invoke("EmissionHitColorNormal", 0.1f);
+            if (Health > maxHealth)
+            {
+                Health = maxHealth;
+            }
             if (Health <= 0)
             {
                 Health = 0;
@@ -1423,11 +1427,6 @@ public class FlyingEnemy : MonoBehaviour
 
 
 
-        if (isObstacleTimer > 0)
-        {
-            isObstacleTimer -= Time.deltaTime;
-        }
-
         if (RandomAnimationTimer > 0)
         {
             RandomAnimationTimer -= Time.deltaTime;
@@ -1483,6 +1482,7 @@ public class FlyingEnemy : MonoBehaviour
                 RayMarkerTimer = 2f;
             }
 
+            rayDirectionMarker = MainCamera.transform.position - HealthBarBas.transform.position;
             if (Physics.Raycast(HealthBarBas.transform.position, rayDirectionMarker, out hitVisionMarker, 200f, _LayerMask, QueryTriggerInteraction.Ignore))
             {
                 GetTag = hitVisionMarker.collider.tag;

@@ -127,7 +127,7 @@ public class Videcam : MonoBehaviour
 				EnemyRenderer.enabled = true;
 				}
 				yield return new WaitForSeconds (0.1f);	
-				Destroy(gameObject,0.01f);			
 			}		
+		Destroy(gameObject,0.01f);
 	}
 }
