@@ -260,7 +260,7 @@ public class AmmoPlus : MonoBehaviour {
             }
             yield return new WaitForSeconds (0.1f);
 
-            Destroy(gameObject, 0.01f);
         }   
+        Destroy(gameObject, 0.01f);
     }
 }

@@ -51,7 +51,7 @@ public class BarrelDebris : MonoBehaviour
 
 IEnumerator WaitAndBlink() {
 
-	yield return new WaitForSeconds(del-0.5f);
+	yield return new WaitForSeconds(del-1.1f);
 	
 	for (int i=0;i<5;i++)
 {

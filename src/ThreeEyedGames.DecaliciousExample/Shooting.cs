@@ -1012,6 +1012,7 @@ namespace ThreeEyedGames.DecaliciousExample
 								audioS.PlayOneShot(Weapon2ShotSound);
 								Weapon2SmokePlumeTimerEmit = 3.5f;
 								fireRateWeapon2 = 0.09f;
+								global.fireRateMax2 = fireRateWeapon2;
 								ShellWeapon2();
 							}
 							else
@@ -1597,8 +1598,8 @@ namespace ThreeEyedGames.DecaliciousExample
 
 								tempPS = Instantiate(ShotDustWeapon9, Weapon9ShotPointL.transform.position, Quaternion.identity);
 								tempPS.transform.parent = Weapon9ShotPointL.transform;
-								tempPS = Instantiate(ShotDustWeapon9, Weapon9ShotPointL.transform.position, Quaternion.identity);
-								tempPS.transform.parent = Weapon9ShotPointL.transform;
+								tempPS = Instantiate(ShotDustWeapon9, Weapon9ShotPointR.transform.position, Quaternion.identity);
+								tempPS.transform.parent = Weapon9ShotPointR.transform;
 
 								audioS.PlayOneShot(Weapon9Shot2Sound);
 								fireRateWeapon9 = 1.1f;
@@ -1635,7 +1636,7 @@ namespace ThreeEyedGames.DecaliciousExample
 									global.fireRateMax9 = fireRateWeapon9;
 								}
 							}
-							if (global.Weapon9Ammo <= 0 && fireRate <= 0)
+							if (global.Weapon9Ammo <= 0 && fireRateWeapon9 <= 0)
 							{
 								AnimWeapon9.Play("noammo");
 								AnimWeapon9Pause = 2f;
@@ -3143,7 +3144,7 @@ namespace ThreeEyedGames.DecaliciousExample
 		}
 		private void fire_Weapon9_2L()
 		{
-			Transform packet = UnityEngine.Object.Instantiate<Transform>(this.ShrapnelPacketPrefab, Weapon9ShotPointRSpawn.transform.position, Weapon9ShotPointR.transform.rotation);
+			Transform packet = UnityEngine.Object.Instantiate<Transform>(this.ShrapnelPacketPrefab, Weapon9ShotPointLSpawn.transform.position, Weapon9ShotPointL.transform.rotation);
 			packet.transform.Rotate(0f, -2f, 0f);
 
 		}
@@ -4122,7 +4123,7 @@ namespace ThreeEyedGames.DecaliciousExample
 		{
 			if (global.WeaponSelect == 3)
 			{
-				this.tempShell = UnityEngine.Object.Instantiate<GameObject>(this.ShellWeapon3Prefab, this.Weapon3ShellPoint.transform.position, this.Weapon2ShellPoint.transform.rotation);
+				this.tempShell = UnityEngine.Object.Instantiate<GameObject>(this.ShellWeapon3Prefab, this.Weapon3ShellPoint.transform.position, this.Weapon3ShellPoint.transform.rotation);
 				tempShell.GetComponent<Rigidbody>().AddForce(transform.right * (int)UnityEngine.Random.Range(200, 350) * 0.5f);
 				tempShell.GetComponent<Rigidbody>().AddRelativeForce(transform.up * (int)UnityEngine.Random.Range(300, 400) * 0.5f);
 				tempShell.GetComponent<Rigidbody>().AddTorque(transform.right * (int)UnityEngine.Random.Range(-700, 700) * 0.5f);
@@ -4131,7 +4132,7 @@ namespace ThreeEyedGames.DecaliciousExample
 		}
 		private void ShellWeapon6()
 		{
-			this.tempShell = UnityEngine.Object.Instantiate<GameObject>(this.ShellWeapon6Prefab, this.Weapon6ShellPoint.transform.position, this.Weapon2ShellPoint.transform.rotation);
+			this.tempShell = UnityEngine.Object.Instantiate<GameObject>(this.ShellWeapon6Prefab, this.Weapon6ShellPoint.transform.position, this.Weapon6ShellPoint.transform.rotation);
 			tempShell.GetComponent<Rigidbody>().AddForce(transform.right * (int)UnityEngine.Random.Range(500, 600) * 0.5f);
 			tempShell.GetComponent<Rigidbody>().AddRelativeForce(transform.up * (int)UnityEngine.Random.Range(600, 800) * 0.5f);
 			tempShell.GetComponent<Rigidbody>().AddTorque(transform.right * (int)UnityEngine.Random.Range(-700, 700) * 0.5f);

@@ -207,14 +207,15 @@ public class AmmoCreator : MonoBehaviour
         for (var i = 0; i < 30; i++)
         {
              TempTeleport = TeleportPoints[Random.Range(0, TeleportPoints.Length)];
-            TempTeleport.SendMessage("PlayAnimation");
             TempDistance = Vector3.Distance(Player.transform.position, TempTeleport.transform.position+ new Vector3(0, 3, 0));
             if (TempDistance>2 && TempDistance < 30)
             {
+                TempTeleport.SendMessage("PlayAnimation");
                 return (TempTeleport);
             }
             
         }
+        TempTeleport.SendMessage("PlayAnimation");
         return (TempTeleport);
 
     }

@@ -78,9 +78,7 @@ public class AmmoDispenser : MonoBehaviour
     {
         _Animation.Stop();
         _Animation.Play();
-        Invoke("DropWeapon1Prefab", 0);
-        Invoke("DropWeapon1Prefab", 0.25f);
-        Invoke("DropWeapon1Prefab", 0.5f);
+        StartCoroutine(DropWeapon1Prefab(3));
     }
     void PlayAnim()
     {
