@@ -1220,7 +1220,7 @@ public partial class Menu : MonoBehaviour
                 Window = "Main";
                 DrawMenu();
             }
-            else if (Window == "GameOptions")
+            else if (Window == "GameOptions" || Window == "VideoOptions" || Window == "AudioOptions")
             {
                 Window = "Options";
                 SaveOptions(); // Запись всех настроек с панели опций
