@@ -9,11 +9,11 @@ using UnityEngine.UI;
 /// <summary>Builds the HUD canvas, the arena and the tutorial level as their scenes join the game's components.</summary>
 public abstract class HudScene : TestScene
 {
-    /// <summary>Menu.load_language for English: line n of Data/Languages/English.lang becomes LANG.STRn (up to STR209, where its order holds).</summary>
+    /// <summary>Menu.load_language for English: line n of Data/Languages/English.lang becomes LANG.STRn.</summary>
     protected static void LoadEnglish()
     {
         var lines = File.ReadAllLines(Application.dataPath + "/Languages/English.lang");
-        for (int n = 1; n <= 209; n++) typeof(LANG).GetField("STR" + n).SetValue(null, lines[n - 1]);
+        for (int n = 1; n <= 220; n++) typeof(LANG).GetField("STR" + n).SetValue(null, lines[n - 1]);
     }
 
     /// <summary>Names with '#' stand for #=1..10.</summary>

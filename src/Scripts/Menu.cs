@@ -582,7 +582,6 @@ LANG.STR207 = sr.ReadLine();
 LANG.STR208 = sr.ReadLine();
 LANG.STR209 = sr.ReadLine();
 LANG.STR210 = sr.ReadLine();
-LANG.STR210 = sr.ReadLine();
 LANG.STR211 = sr.ReadLine();
 LANG.STR212 = sr.ReadLine();
 LANG.STR213 = sr.ReadLine();
