@@ -81,6 +81,20 @@ public class MenuTests : MenuTestScene
         Assert.Equal("TimelineSlider7", Assert.Single(Engine.All<Image>(), i => i.name.StartsWith("TimelineSlider") && i.enabled).name);
     }
 
+    [Fact] // issue 20, find 3: Back (Escape) from the video or the audio options returns to the options panel
+    public void BackFromVideoOrAudioOptionsReturnsToOptions()
+    {
+        StartMenu();
+        Click("OpenOptionsButton");
+        foreach (var window in new[] { "VideoOptions", "AudioOptions" }) // handlers without a button in this scene
+        {
+            menu.SendMessage("Open" + window);
+            Assert.True(Shown(window));
+            Press("escape");
+            Assert.Equal("BasicBackground Options PlayButton CheckpointLocked10Button CheckpointLocked20Button CheckpointLocked30Button CheckpointLocked31Button", ShownPanels());
+        }
+    }
+
     [Fact] // 3
     public void OptionsLoadDefaultsPreviewIntoGlobalSaveOnLeavingAndReadBack()
     {
@@ -173,6 +187,19 @@ public class MenuTests : MenuTestScene
             Assert.Equal(lang, Assert.Single(Langs.Split(' '), l => Get<Image>(l + "_button_chek").enabled));
             Assert.Equal((lang, lang), (global.Language, Saved("save.txt", 11)));
         }
+    }
+
+    [Fact] // issue 20, find 8: each language file has 220 lines, and line n becomes LANG.STRn up to the last
+    public void LanguageFileLineNBecomesStrNUpToStr220()
+    {
+        StartMenu();
+        foreach (var file in Directory.GetFiles(Path.Combine(Application.dataPath, "Languages"), "*.lang"))
+            Assert.Equal(220, File.ReadAllLines(file).Length);
+        Application.dataPath = Path.Combine(Dir, "Data");
+        Directory.CreateDirectory(Path.Combine(Dir, "Data", "Languages"));
+        File.WriteAllLines(Path.Combine(Dir, "Data", "Languages", "English.lang"), Enumerable.Range(1, 220).Select(n => "line " + n));
+        Click("OpenOptionsButton", "OpenLanguageOptionsButton", "English_button");
+        Assert.Equal(("line 209", "line 210", "line 211", "line 220"), (LANG.STR209, LANG.STR210, LANG.STR211, LANG.STR220));
     }
 
     [Fact] // 7
