@@ -78,7 +78,10 @@ public class GoogleSheet : MonoBehaviour
             }
             TerminalText.text += letter;
             if (sound != null)
+            {
+                GetComponent<AudioSource>().PlayOneShot(sound);
                 yield return 0;
+            }
 
             yield return new WaitForSeconds(Random.Range(0.05f, 0.1f));
         }
