@@ -108,7 +108,8 @@ public class SetResolutionsAndFullscreen : MonoBehaviour
 
     public void ApplyResolution()
     {
-        Screen.SetResolution(resolutionsList[resolutionsList_id].width, resolutionsList[resolutionsList_id].height, fullscreenToggle.isOn);
+        if (resolutionsList.Length > 0)
+            Screen.SetResolution(resolutionsList[resolutionsList_id].width, resolutionsList[resolutionsList_id].height, fullscreenToggle.isOn);
     }
 
     public void ApplyFULLSСREEN()
