@@ -199,6 +199,7 @@ public partial class Menu : MonoBehaviour
         yield return new WaitUntil(WWWdone);
 
         gameObject.GetComponent<RawImage>().texture = www.texture;
+        www.Dispose();
 
         yield return null;
     }
