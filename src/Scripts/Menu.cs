@@ -291,7 +291,7 @@ public partial class Menu : MonoBehaviour
 	//<----------------------------------------------->
 	static void LoadProgress () {
 		print ("global.Language = " + @global.Language);
-		StreamReader sr = new StreamReader(Application.persistentDataPath + "/saves/save.txt");
+		using StreamReader sr = new StreamReader(Application.persistentDataPath + "/saves/save.txt");
 		sr.ReadLine();
 		@global.DestroyedPuzzleBoxes = int.Parse(sr.ReadLine());
 		@global.СollectedCoins = int.Parse(sr.ReadLine());
