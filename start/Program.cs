@@ -27,7 +27,7 @@ while (!Application.QuitRequested && (line = Console.ReadLine()) != null)
     else if (parts.Length == 2 && go?.GetComponent<Dropdown>() is Dropdown dropdown) dropdown.value = int.Parse(parts[1]);
     else if (go?.GetComponent<Button>() is Button button) button.onClick.Invoke();
     else if (go?.GetComponent<Toggle>() is Toggle toggle) toggle.isOn = !toggle.isOn;
-    else if (Engine.Objects.Any(o => o.name == line)) Console.WriteLine(line + " is not shown");
+    else if (Engine.Objects.Any(o => o.name == parts[0])) Console.WriteLine(parts[0] + " is not shown");
     else { Input.SetKey(line, true); Engine.Frame(); Input.SetKey(line, false); }
     Engine.Run(20);
     Console.WriteLine("> " + line);
