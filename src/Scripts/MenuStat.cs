@@ -58,9 +58,8 @@ public partial class Menu : MonoBehaviour
 
 	static void LoadStat() {
 		statSr = new StreamReader(Application.persistentDataPath + "/saves/stat.txt");
-		StatValues();
-		statSr.Close();
-		statSr = null;
+		try { StatValues(); }
+		finally { statSr.Close(); statSr = null; }
 	}
 
 	//здесь происходит проверка на наличие файла статистики
