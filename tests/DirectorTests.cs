@@ -101,6 +101,19 @@ public class DirectorTests : HudScene
         Assert.DoesNotContain(Engine.Log, l => l.Contains("Exception") || l.Contains("Error"));
     }
 
+    [Fact] // issue 21: the single enemy 8 (60-90 s) and enemy 4 (90-150 s) leave their timers short, so later waves spawn them again
+    public void TutorialWavesSpawnEnemies8And4AgainAfterTheirSingleSpawn()
+    {
+        var t = Tutorial();
+        global.Health = 5;
+        t.TimelineTimer = 85f;
+        Engine.RunSeconds(5.5f);
+        Assert.Equal((1, 1), (Clones("Enemy8"), Clones("Enemy4")));
+        t.TimelineTimer = 151f;
+        Engine.RunSeconds(12f);
+        Assert.True(Clones("Enemy8") >= 2 && Clones("Enemy4") >= 2, $"Enemy8 {Clones("Enemy8")}, Enemy4 {Clones("Enemy4")}");
+    }
+
     [Fact]
     public void ArenaBoardsShowTheStatisticsRoomAtVictory()
     {

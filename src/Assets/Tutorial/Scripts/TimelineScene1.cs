@@ -274,7 +274,7 @@ public class TimelineScene1 : MonoBehaviour
             if (Enemy8Timer <= 0 && global.CountEnemy8 < 1)
             {
                 SpawnEnemyInRandomTeleport("Enemy8");
-                Enemy8Timer = 999;
+                Enemy8Timer = 10;
             }
         }
         //---------90-150-----------
@@ -298,7 +298,7 @@ public class TimelineScene1 : MonoBehaviour
             if (Enemy4Timer <= 0 && global.CountEnemy4 < 1)
             {
                 SpawnEnemyInRandomTeleport("Enemy4");
-                Enemy4Timer = 999;
+                Enemy4Timer = 10;
             }
         }
         //------------150-225---------
