@@ -8,12 +8,12 @@ public class PlayerFallSound : MonoBehaviour
 	private float fall_volume;
 	private void Start()
 	{
+	global.isAlive = true;
 	audioS.volume = 0;	
 	audioS.Play();
 	}
 	private void Update()
 	{
-		global.isAlive = true;
 		
 		if(fall_volume > 0f && global.isAlive && global.Menu == false)
 		{
