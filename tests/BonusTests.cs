@@ -93,6 +93,17 @@ public class BonusTests : BonusScene
         Assert.Equal(0, Clones("CoinForAcceptorPrefab"));
     }
 
+    [Fact] // issue 21: frames pass before a coin goes, yet each becomes one coin for the acceptor
+    public void CoinsNearTheCoinAcceptorBecomeOneCoinForTheAcceptorEach()
+    {
+        Player(new Vector3(0, 0, -30));
+        Make("CoinAcceptorDistancePoint").transform.position = new Vector3(0, 0, 5);
+        var prefab = BonusPrefab<CoinBonus>("CoinBonus");
+        for (int i = 0; i < 10; i++) Object.Instantiate(prefab, new Vector3(i * 0.5f, 0, 0), Quaternion.identity);
+        Engine.RunSeconds(0.5f);
+        Assert.Equal((0, 0, 10), (global.Coins, Clones("CoinBonus"), Clones("CoinForAcceptorPrefab")));
+    }
+
     [Fact]
     public void DispenserButtonDropsItsBonusWhileStockLastsComboRewardRainsCoinsAndLootDropsAtThePoints()
     {
@@ -225,6 +236,9 @@ public class BonusTests : BonusScene
         Engine.RunSeconds(3.2f); // the acceptor's opening countdown (11 s) runs out
         Assert.Equal(("00:00", 0f), (bas.TimerTextMeshPro.text, global.TimerCoinAcceptorOpen));
         Assert.Equal(new[] { "CoinAcceptorBas" }, bas._Animation.Played);
+        global.СollectedCoins = 3; int spilled = Clones("CoinBonus"); // issue 21: an explosion spills only the coins collected
+        acceptor.SendMessage("ExplosionDamage", 1);
+        Assert.Equal((0, spilled + 3), (global.СollectedCoins, Clones("CoinBonus")));
         NoExceptions();
     }
 

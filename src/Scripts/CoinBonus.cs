@@ -125,8 +125,9 @@ if (global.Coins < 300)
 private void CoinTransformationToCoinForAcceptor()
 	{
 	
-		if(DistanceToCoinAcceptorDistancePoint < 9f  && global.ImpossibilityOfCollectingCoinsTimer <= 0)
+		if(DistanceToCoinAcceptorDistancePoint < 9f  && global.ImpossibilityOfCollectingCoinsTimer <= 0 && !Onetime)
 	{
+		Onetime = true;
 
 		RandomTimeSpawn = Random.Range(0.01f, 0.31f);
 		Invoke ("SpawnCoinForAcceptor", RandomTimeSpawn);

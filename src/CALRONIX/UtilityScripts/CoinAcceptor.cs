@@ -111,6 +111,7 @@ public class CoinAcceptor : MonoBehaviour
 
     private void SpawnOneCoin()
     {
+        if (global.СollectedCoins <= 0) return;
         Instantiate(CoinBonusPrefab, CoinAcceptorCreatePoint.transform.position + Random.insideUnitSphere * 0.1f + new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
         global.СollectedCoins--;
     }
