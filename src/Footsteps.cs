@@ -230,7 +230,7 @@ public class Footsteps : MonoBehaviour
 		
 		Step_pitch = Time.timeScale*1.05f;	
 		}
-		audioSource.pitch = Step_pitch;
+		audioSource.pitch = Step_pitch + random_step;
 
 	}
 }

@@ -185,6 +185,7 @@ public class Jumper : MonoBehaviour
             audioS.PlayOneShot(JumperSound);
             JumperParticleSystem.Play();
 
+            if (OneShotAnim) ReloadCounter += 1;
             if (ReloadCounter > 0)
             {
                 _Animation.CrossFade("close", 0.1f);

@@ -53,7 +53,7 @@ public class ManholeTeleportationScene1 : MonoBehaviour
         }
         if (RateSound < 0){
             RateSound = 0.1f;
-            audioS.pitch = global.timeScaleG * global.timeScaleF * global.timeScaleWeapon + (rb.velocity.y * -0.01f);
+            audioS.pitch = global.timeScaleG * global.timeScaleF * global.timeScaleWeapon + (rb != null ? rb.velocity.y * -0.01f : 0f);
             audioS.PlayOneShot(BlackTeleportSound);
         }
     }

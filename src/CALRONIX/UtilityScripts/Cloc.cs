@@ -22,7 +22,7 @@ public class Cloc : MonoBehaviour
             global.ClocSeconds = 0;
         }
 
-        if (Input.GetKey(KeyCode.T))
+        if (Input.GetKeyDown(KeyCode.T))
         {
             global.ClocSeconds = global.ClocSeconds + 1800;
         }

@@ -94,9 +94,9 @@ public class DispenserBonus : MonoBehaviour
 
 
         //SlowMo
-        ButtonSlowMoActivate = false;
         if (OverlapSphereRateOnButtonSlowMo <= 0)
         {
+            ButtonSlowMoActivate = false;
             OverlapSphereRateOnButtonSlowMo = 0.1f;
 
             Collider[] colliders_d = Physics.OverlapSphere(SpherePointSlowMo.transform.position, 0.9f, _LayerMaskButton);
@@ -125,9 +125,9 @@ public class DispenserBonus : MonoBehaviour
 
 
         //Energy
-        ButtonEnergyActivate = false;
         if (OverlapSphereRateOnButtonEnergy <= 0)
         {
+            ButtonEnergyActivate = false;
             OverlapSphereRateOnButtonEnergy = 0.1f;
 
             Collider[] colliders_d = Physics.OverlapSphere(SpherePointEnergy.transform.position, 0.9f, _LayerMaskButton);
@@ -194,6 +194,10 @@ public class DispenserBonus : MonoBehaviour
             {
                 global.Ach12 = true;
             }
+        }
+        else
+        {
+            TimerAchievement = 0;
         }
 
 

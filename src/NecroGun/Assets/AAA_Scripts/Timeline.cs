@@ -615,13 +615,13 @@ public class Timeline : MonoBehaviour
 		for (int i = 0; i < count; i++)
 		{
 			SpawnerPointReturn = ChoiceOfDoorToOpen(SpawnerPoint);
-			TempGO = Instantiate(Enemy0Prefab, SpawnerPointReturn.transform.position , Quaternion.identity);
+			GameObject EnemyGO = Instantiate(Enemy0Prefab, SpawnerPointReturn.transform.position , Quaternion.identity);
 			yield return new WaitForSeconds(0.05f);
-			if (SpawnerPoint == EnemySpawnerPoint1 ||
+			if (SpawnerPoint == null || SpawnerPoint == EnemySpawnerPoint1 ||
 			    SpawnerPoint == EnemySpawnerPoint2 ||
 			    SpawnerPoint == EnemySpawnerPoint3)
 			{
-				TempGO.GetComponent<EnemyControl>().StartingInvulnerability = 2.25f;
+				EnemyGO.GetComponent<EnemyControl>().StartingInvulnerability = 2.25f;
 			}
 		}
 	}
@@ -631,14 +631,14 @@ public class Timeline : MonoBehaviour
 		for (int i = 0; i < count; i++)
 		{
 			SpawnerPointReturn = ChoiceOfDoorToOpen(SpawnerPoint);
-			TempGO = Instantiate(Enemy1Prefab, SpawnerPointReturn.transform.position + new Vector3(0, 1, 0) ,
+			GameObject EnemyGO = Instantiate(Enemy1Prefab, SpawnerPointReturn.transform.position + new Vector3(0, 1, 0) ,
 				Quaternion.identity);
 			yield return new WaitForSeconds(0.05f);
-			if (SpawnerPoint == EnemySpawnerPoint1 ||
+			if (SpawnerPoint == null || SpawnerPoint == EnemySpawnerPoint1 ||
 			    SpawnerPoint == EnemySpawnerPoint2 ||
 			    SpawnerPoint == EnemySpawnerPoint3)
 			{
-				TempGO.GetComponent<EnemyControl>().StartingInvulnerability = 2.25f;
+				EnemyGO.GetComponent<EnemyControl>().StartingInvulnerability = 2.25f;
 			}
 		}
 	}
@@ -650,14 +650,14 @@ public class Timeline : MonoBehaviour
 			for (int i = 0; i < count; i++)
 			{
 				SpawnerPointReturn = ChoiceOfDoorToOpen(SpawnerPoint);
-				TempGO = Instantiate(Enemy2Prefab, SpawnerPointReturn.transform.position , Quaternion.identity);
+				GameObject EnemyGO = Instantiate(Enemy2Prefab, SpawnerPointReturn.transform.position , Quaternion.identity);
 				yield return new WaitForSeconds(0.05f);
 
-				if (SpawnerPoint == EnemySpawnerPoint1 ||
+				if (SpawnerPoint == null || SpawnerPoint == EnemySpawnerPoint1 ||
 				    SpawnerPoint == EnemySpawnerPoint2 ||
 				    SpawnerPoint == EnemySpawnerPoint3)
 				{
-					TempGO.GetComponent<EnemyControl>().StartingInvulnerability = 2.25f;
+					EnemyGO.GetComponent<EnemyControl>().StartingInvulnerability = 2.25f;
 				}
 			}
 		}
@@ -668,13 +668,13 @@ public class Timeline : MonoBehaviour
 		for (int i = 0; i < count; i++)
 		{
 			SpawnerPointReturn = ChoiceOfDoorToOpen(SpawnerPoint);
-			TempGO = Instantiate(Enemy3Prefab, SpawnerPointReturn.transform.position , Quaternion.identity);
+			GameObject EnemyGO = Instantiate(Enemy3Prefab, SpawnerPointReturn.transform.position , Quaternion.identity);
 			yield return new WaitForSeconds(0.05f);
-			if (SpawnerPoint == EnemySpawnerPoint1 ||
+			if (SpawnerPoint == null || SpawnerPoint == EnemySpawnerPoint1 ||
 			    SpawnerPoint == EnemySpawnerPoint2 ||
 			    SpawnerPoint == EnemySpawnerPoint3)
 			{
-				TempGO.GetComponent<EnemyControl>().StartingInvulnerability = 2.25f;
+				EnemyGO.GetComponent<EnemyControl>().StartingInvulnerability = 2.25f;
 			}
 		}
 	}
@@ -684,13 +684,13 @@ public class Timeline : MonoBehaviour
 		for (int i = 0; i < count; i++)
 		{
 			SpawnerPointReturn = ChoiceOfDoorToOpen(SpawnerPoint);
-			TempGO = Instantiate(Enemy4Prefab,  SpawnerPointReturn.transform.position , Quaternion.identity);
+			GameObject EnemyGO = Instantiate(Enemy4Prefab,  SpawnerPointReturn.transform.position , Quaternion.identity);
 			yield return new WaitForSeconds(0.05f);
-			if (SpawnerPoint == EnemySpawnerPoint1 ||
+			if (SpawnerPoint == null || SpawnerPoint == EnemySpawnerPoint1 ||
 			    SpawnerPoint == EnemySpawnerPoint2 ||
 			    SpawnerPoint == EnemySpawnerPoint3)
 			{
-				TempGO.GetComponent<EnemyControl>().StartingInvulnerability = 2.25f;
+				EnemyGO.GetComponent<EnemyControl>().StartingInvulnerability = 2.25f;
 			}
 		}
 	}
@@ -713,13 +713,13 @@ public class Timeline : MonoBehaviour
 		for (int i = 0; i < count; i++)
 		{
 			SpawnerPointReturn = ChoiceOfDoorToOpen(SpawnerPoint);
-			TempGO = Instantiate(Enemy6Prefab, SpawnerPointReturn.transform.position + new Vector3(0, 0, 0) , Quaternion.identity);
+			GameObject EnemyGO = Instantiate(Enemy6Prefab, SpawnerPointReturn.transform.position + new Vector3(0, 0, 0) , Quaternion.identity);
 			yield return new WaitForSeconds(0.05f);
-			if (SpawnerPoint == EnemySpawnerPoint1 ||
+			if (SpawnerPoint == null || SpawnerPoint == EnemySpawnerPoint1 ||
 			    SpawnerPoint == EnemySpawnerPoint2 ||
 			    SpawnerPoint == EnemySpawnerPoint3)
 			{
-				TempGO.GetComponent<EnemyControl>().StartingInvulnerability = 2.25f;
+				EnemyGO.GetComponent<EnemyControl>().StartingInvulnerability = 2.25f;
 			}
 			
 		}
@@ -730,13 +730,13 @@ public class Timeline : MonoBehaviour
 		for (int i = 0; i < count; i++)
 		{
 			SpawnerPointReturn = ChoiceOfDoorToOpen(SpawnerPoint);
-			TempGO = Instantiate(Enemy7Prefab, SpawnerPointReturn.transform.position , Quaternion.identity);
+			GameObject EnemyGO = Instantiate(Enemy7Prefab, SpawnerPointReturn.transform.position , Quaternion.identity);
 			yield return new WaitForSeconds(0.05f);
-			if (SpawnerPoint == EnemySpawnerPoint1 ||
+			if (SpawnerPoint == null || SpawnerPoint == EnemySpawnerPoint1 ||
 			    SpawnerPoint == EnemySpawnerPoint2 ||
 			    SpawnerPoint == EnemySpawnerPoint3)
 			{
-				TempGO.GetComponent<EnemyControl>().StartingInvulnerability = 2.25f;
+				EnemyGO.GetComponent<EnemyControl>().StartingInvulnerability = 2.25f;
 			}
 		}
 	}
@@ -779,13 +779,13 @@ public class Timeline : MonoBehaviour
 		for (int i = 0; i < count; i++)
 		{
 			SpawnerPointReturn = ChoiceOfDoorToOpen(SpawnerPoint);
-			TempGO = Instantiate(Enemy10Prefab, SpawnerPointReturn.transform.position , Quaternion.identity);
+			GameObject EnemyGO = Instantiate(Enemy10Prefab, SpawnerPointReturn.transform.position , Quaternion.identity);
 			yield return new WaitForSeconds(0.05f);
-			if (SpawnerPoint == EnemySpawnerPoint1 ||
+			if (SpawnerPoint == null || SpawnerPoint == EnemySpawnerPoint1 ||
 			    SpawnerPoint == EnemySpawnerPoint2 ||
 			    SpawnerPoint == EnemySpawnerPoint3)
 			{
-				TempGO.GetComponent<EnemyControl>().StartingNoAttack = 5.25f;
+				EnemyGO.GetComponent<EnemyControl>().StartingNoAttack = 5.25f;
 			}
 		}
 	}
@@ -795,13 +795,13 @@ public class Timeline : MonoBehaviour
 		for (int i = 0; i < count; i++)
 		{
 			SpawnerPointReturn = ChoiceOfDoorToOpen(SpawnerPoint);
-			TempGO = Instantiate(Enemy11Prefab, SpawnerPointReturn.transform.position , Quaternion.identity);
+			GameObject EnemyGO = Instantiate(Enemy11Prefab, SpawnerPointReturn.transform.position , Quaternion.identity);
 			yield return new WaitForSeconds(0.05f);
-			if (SpawnerPoint == EnemySpawnerPoint1 ||
+			if (SpawnerPoint == null || SpawnerPoint == EnemySpawnerPoint1 ||
 			    SpawnerPoint == EnemySpawnerPoint2 ||
 			    SpawnerPoint == EnemySpawnerPoint3)
 			{
-				TempGO.GetComponent<EnemyControl>().StartingInvulnerability = 2.25f;
+				EnemyGO.GetComponent<EnemyControl>().StartingInvulnerability = 2.25f;
 			}
 		}
 	}
