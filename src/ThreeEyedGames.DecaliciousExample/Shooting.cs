@@ -1993,7 +1993,7 @@ namespace ThreeEyedGames.DecaliciousExample
 			{
 				if (global.CameraZoomOn)
 				{
-					transform.transform.Rotate((float)UnityEngine.Random.Range(-0.1f, 0.1f), (float)UnityEngine.Random.Range(-0.1f, 0.1f), (float)UnityEngine.Random.Range(-0.1f, 0.1f));
+					transform.transform.Rotate(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f));
 				}
 				else
 				{
@@ -2013,7 +2013,7 @@ namespace ThreeEyedGames.DecaliciousExample
 				{
 					if (global.CameraZoomOn)
 					{
-						transform.transform.Rotate((float)UnityEngine.Random.Range(-0.1f, 0.1f), (float)UnityEngine.Random.Range(-0.1f, 0.1f), (float)UnityEngine.Random.Range(-0.1f, 0.1f));
+						transform.transform.Rotate(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f));
 					}
 					else
 					{
@@ -2027,7 +2027,7 @@ namespace ThreeEyedGames.DecaliciousExample
 		{
 			for (int i = 0; i < 1; i++)
 			{
-				this.dir = new Vector3((float)Screen.width, (float)Screen.height, 0f) * 0.5f + this.GetRandom(this.range * (float)((Screen.width + Screen.height) / 1000) * global.PlayerAccuracyFactor, this.median);
+				this.dir = new Vector3(Screen.width, Screen.height, 0f) * 0.5f + this.GetRandom(this.range * ((Screen.width + Screen.height) / 1000) * global.PlayerAccuracyFactor, this.median);
 				Ray ray = this.camera.ScreenPointToRay(this.dir);
 				RaycastHit raycastHit;
 				if (Physics.Raycast(ray, out raycastHit, 950f, this.ShotLayerMask))
@@ -2134,7 +2134,7 @@ namespace ThreeEyedGames.DecaliciousExample
 						Transform transform2 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
 						transform2.position = raycastHit.point;
 						transform2.up = raycastHit.normal;
-						transform2.Rotate(Vector3.up, (float)UnityEngine.Random.Range(0, 360));
+						transform2.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
 						base.StartCoroutine(this.RemoveDecal(transform2.gameObject));
 					}
 					if (this.GetTag == "concrete")
@@ -2143,7 +2143,7 @@ namespace ThreeEyedGames.DecaliciousExample
 						Transform transform3 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
 						transform3.position = raycastHit.point;
 						transform3.up = raycastHit.normal;
-						transform3.Rotate(Vector3.up, (float)UnityEngine.Random.Range(0, 360));
+						transform3.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
 						base.StartCoroutine(this.RemoveDecal(transform3.gameObject));
 						UnityEngine.Object.Instantiate<GameObject>(this.HoleSpeedFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = transform;
 
@@ -2195,7 +2195,7 @@ namespace ThreeEyedGames.DecaliciousExample
 		{
 			for (int i = 0; i < 1; i++)
 			{
-				this.dir = new Vector3((float)Screen.width, (float)Screen.height, 0f) * 0.5f + this.GetRandom(this.range * (float)((Screen.width + Screen.height) / 1000) * global.PlayerAccuracyFactor, this.median);
+				this.dir = new Vector3(Screen.width, Screen.height, 0f) * 0.5f + this.GetRandom(this.range * ((Screen.width + Screen.height) / 1000) * global.PlayerAccuracyFactor, this.median);
 				Ray ray = this.camera.ScreenPointToRay(this.dir);
 				RaycastHit raycastHit;
 				if (Physics.Raycast(ray, out raycastHit, 950f, this.ShotLayerMask))
@@ -2299,7 +2299,7 @@ namespace ThreeEyedGames.DecaliciousExample
 						Transform transform2 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
 						transform2.position = raycastHit.point;
 						transform2.up = raycastHit.normal;
-						transform2.Rotate(Vector3.up, (float)UnityEngine.Random.Range(0, 360));
+						transform2.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
 						base.StartCoroutine(this.RemoveDecal(transform2.gameObject));
 					}
 					if (this.GetTag == "concrete")
@@ -2308,7 +2308,7 @@ namespace ThreeEyedGames.DecaliciousExample
 						Transform transform3 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
 						transform3.position = raycastHit.point;
 						transform3.up = raycastHit.normal;
-						transform3.Rotate(Vector3.up, (float)UnityEngine.Random.Range(0, 360));
+						transform3.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
 						base.StartCoroutine(this.RemoveDecal(transform3.gameObject));
 						UnityEngine.Object.Instantiate<GameObject>(this.HoleSpeedFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = transform;
 
@@ -2355,7 +2355,7 @@ namespace ThreeEyedGames.DecaliciousExample
 		{
 			for (int i = 0; i < 30; i++)
 			{
-				this.dir = new Vector3((float)Screen.width, (float)Screen.height, 0f) * 0.5f + this.GetRandom(this.range * (float)((Screen.width + Screen.height) / 1000) * global.PlayerAccuracyFactor, this.median);
+				this.dir = new Vector3(Screen.width, Screen.height, 0f) * 0.5f + this.GetRandom(this.range * ((Screen.width + Screen.height) / 1000) * global.PlayerAccuracyFactor, this.median);
 				Ray ray = this.camera.ScreenPointToRay(this.dir);
 				RaycastHit raycastHit;
 				if (Physics.Raycast(ray, out raycastHit, 950f, this.ShotLayerMask))
@@ -2465,7 +2465,7 @@ namespace ThreeEyedGames.DecaliciousExample
 						Transform transform2 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
 						transform2.position = raycastHit.point;
 						transform2.up = raycastHit.normal;
-						transform2.Rotate(Vector3.up, (float)UnityEngine.Random.Range(0, 360));
+						transform2.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
 						base.StartCoroutine(this.RemoveDecal(transform2.gameObject));
 					}
 					if (this.GetTag == "concrete")
@@ -2474,7 +2474,7 @@ namespace ThreeEyedGames.DecaliciousExample
 						Transform transform3 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
 						transform3.position = raycastHit.point;
 						transform3.up = raycastHit.normal;
-						transform3.Rotate(Vector3.up, (float)UnityEngine.Random.Range(0, 360));
+						transform3.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
 						base.StartCoroutine(this.RemoveDecal(transform3.gameObject));
 						UnityEngine.Object.Instantiate<GameObject>(this.HoleSpeedFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = transform;
 						if (global.BulletHitParticleAmount < 10f)
@@ -2520,7 +2520,7 @@ namespace ThreeEyedGames.DecaliciousExample
 		{
 			for (int i = 0; i < 60; i++)
 			{
-				this.dir = new Vector3((float)Screen.width, (float)Screen.height, 0f) * 0.5f + this.GetRandom(this.range * (float)((Screen.width + Screen.height) / 1000) * global.PlayerAccuracyFactor, this.median);
+				this.dir = new Vector3(Screen.width, Screen.height, 0f) * 0.5f + this.GetRandom(this.range * ((Screen.width + Screen.height) / 1000) * global.PlayerAccuracyFactor, this.median);
 				Ray ray = this.camera.ScreenPointToRay(this.dir);
 				RaycastHit raycastHit;
 				if (Physics.Raycast(ray, out raycastHit, 950f, this.ShotLayerMask))
@@ -2625,7 +2625,7 @@ namespace ThreeEyedGames.DecaliciousExample
 						Transform transform2 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
 						transform2.position = raycastHit.point;
 						transform2.up = raycastHit.normal;
-						transform2.Rotate(Vector3.up, (float)UnityEngine.Random.Range(0, 360));
+						transform2.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
 						base.StartCoroutine(this.RemoveDecal(transform2.gameObject));
 					}
 					if (this.GetTag == "concrete")
@@ -2634,7 +2634,7 @@ namespace ThreeEyedGames.DecaliciousExample
 						Transform transform3 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
 						transform3.position = raycastHit.point;
 						transform3.up = raycastHit.normal;
-						transform3.Rotate(Vector3.up, (float)UnityEngine.Random.Range(0, 360));
+						transform3.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
 						base.StartCoroutine(this.RemoveDecal(transform3.gameObject));
 						UnityEngine.Object.Instantiate<GameObject>(this.HoleSpeedFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = transform;
 						if (global.BulletHitParticleAmount < 10f)
@@ -2708,7 +2708,7 @@ namespace ThreeEyedGames.DecaliciousExample
 			global.PlayerProceduralRecoil += 0.1f;
 			for (int i = 0; i < 1; i++)
 			{
-				this.dir = new Vector3((float)Screen.width, (float)Screen.height, 0f) * 0.5f + this.GetRandom(this.range * (float)((Screen.width + Screen.height) / 1000) * global.PlayerAccuracyFactor, this.median);
+				this.dir = new Vector3(Screen.width, Screen.height, 0f) * 0.5f + this.GetRandom(this.range * ((Screen.width + Screen.height) / 1000) * global.PlayerAccuracyFactor, this.median);
 				Ray ray = this.camera.ScreenPointToRay(this.dir);
 				RaycastHit raycastHit;
 				if (Physics.Raycast(ray, out raycastHit, 950f, this.ShotLayerMask))
@@ -2814,7 +2814,7 @@ namespace ThreeEyedGames.DecaliciousExample
 						Transform transform2 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
 						transform2.position = raycastHit.point;
 						transform2.up = raycastHit.normal;
-						transform2.Rotate(Vector3.up, (float)UnityEngine.Random.Range(0, 360));
+						transform2.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
 						base.StartCoroutine(this.RemoveDecal(transform2.gameObject));
 					}
 					if (this.GetTag == "concrete")
@@ -2823,7 +2823,7 @@ namespace ThreeEyedGames.DecaliciousExample
 						Transform transform3 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
 						transform3.position = raycastHit.point;
 						transform3.up = raycastHit.normal;
-						transform3.Rotate(Vector3.up, (float)UnityEngine.Random.Range(0, 360));
+						transform3.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
 						base.StartCoroutine(this.RemoveDecal(transform3.gameObject));
 						UnityEngine.Object.Instantiate<GameObject>(this.HoleSpeedFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = transform;
 						if (global.BulletHitParticleAmount < 10f)
@@ -2886,7 +2886,7 @@ namespace ThreeEyedGames.DecaliciousExample
 		{
 			for (int i = 0; i < 1; i++)
 			{
-				this.dir = new Vector3((float)Screen.width, (float)Screen.height, 0f) * 0.5f + this.GetRandom(this.range * (float)((Screen.width + Screen.height) / 1000) * global.PlayerAccuracyFactor, this.median);
+				this.dir = new Vector3(Screen.width, Screen.height, 0f) * 0.5f + this.GetRandom(this.range * ((Screen.width + Screen.height) / 1000) * global.PlayerAccuracyFactor, this.median);
 				Ray ray = this.camera.ScreenPointToRay(this.dir);
 				RaycastHit raycastHit;
 				if (Physics.Raycast(ray, out raycastHit, 950f, this.ShotLayerMask))
@@ -2992,7 +2992,7 @@ namespace ThreeEyedGames.DecaliciousExample
 						Transform transform2 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
 						transform2.position = raycastHit.point;
 						transform2.up = raycastHit.normal;
-						transform2.Rotate(Vector3.up, (float)UnityEngine.Random.Range(0, 360));
+						transform2.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
 						base.StartCoroutine(this.RemoveDecal(transform2.gameObject));
 					}
 					if (this.GetTag == "concrete")
@@ -3001,7 +3001,7 @@ namespace ThreeEyedGames.DecaliciousExample
 						Transform transform3 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
 						transform3.position = raycastHit.point;
 						transform3.up = raycastHit.normal;
-						transform3.Rotate(Vector3.up, (float)UnityEngine.Random.Range(0, 360));
+						transform3.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
 						base.StartCoroutine(this.RemoveDecal(transform3.gameObject));
 						UnityEngine.Object.Instantiate<GameObject>(this.HoleSpeedFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = transform;
 						if (global.BulletHitParticleAmount < 10f)
@@ -3050,11 +3050,11 @@ namespace ThreeEyedGames.DecaliciousExample
 			{
 				if (global.CameraZoomOn)
 				{
-					transform.transform.Rotate((float)UnityEngine.Random.Range(-0.1f, 0.1f), (float)UnityEngine.Random.Range(-0.1f, 0.1f), (float)UnityEngine.Random.Range(-0.1f, 0.1f));
+					transform.transform.Rotate(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f));
 				}
 				else
 				{
-					transform.transform.Rotate((float)UnityEngine.Random.Range(-2f, 2f), (float)UnityEngine.Random.Range(-2f, 2f), (float)UnityEngine.Random.Range(-2f, 2f));
+					transform.transform.Rotate(UnityEngine.Random.Range(-2f, 2f), UnityEngine.Random.Range(-2f, 2f), UnityEngine.Random.Range(-2f, 2f));
 				}
 			}
 		}
@@ -3066,11 +3066,11 @@ namespace ThreeEyedGames.DecaliciousExample
 			{
 				if (global.CameraZoomOn)
 				{
-					transform.transform.Rotate((float)UnityEngine.Random.Range(-0.1f, 0.1f), (float)UnityEngine.Random.Range(-0.1f, 0.1f), (float)UnityEngine.Random.Range(-0.1f, 0.1f));
+					transform.transform.Rotate(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f));
 				}
 				else
 				{
-					transform.transform.Rotate((float)UnityEngine.Random.Range(-2f, 2f), (float)UnityEngine.Random.Range(-2f, 2f), (float)UnityEngine.Random.Range(-2f, 2f));
+					transform.transform.Rotate(UnityEngine.Random.Range(-2f, 2f), UnityEngine.Random.Range(-2f, 2f), UnityEngine.Random.Range(-2f, 2f));
 				}
 			}
 		}
@@ -3158,7 +3158,7 @@ namespace ThreeEyedGames.DecaliciousExample
 		{
 			for (int i = 0; i < 1; i++)
 			{
-				this.dir = new Vector3((float)Screen.width, (float)Screen.height, 0f) / 2f + this.GetRandom(this.range * (float)(Screen.height / 500) * global.PlayerAccuracyFactor, this.median);
+				this.dir = new Vector3(Screen.width, Screen.height, 0f) / 2f + this.GetRandom(this.range * (Screen.height / 500) * global.PlayerAccuracyFactor, this.median);
 				Ray ray = this.camera.ScreenPointToRay(this.dir);
 				RaycastHit raycastHit;
 				if (Physics.Raycast(ray, out raycastHit, 950f, this.ShotLayerMask))
@@ -3180,7 +3180,7 @@ namespace ThreeEyedGames.DecaliciousExample
 
 			for (int i = 0; i < 7; i++)
 			{
-				this.dir = new Vector3((float)Screen.width, (float)Screen.height, 0f) / 2f + this.GetRandom(this.range * (float)(Screen.height / 500) * global.PlayerAccuracyFactor, this.median);
+				this.dir = new Vector3(Screen.width, Screen.height, 0f) / 2f + this.GetRandom(this.range * (Screen.height / 500) * global.PlayerAccuracyFactor, this.median);
 				Ray ray = this.camera.ScreenPointToRay(this.dir);
 				RaycastHit raycastHit;
 				if (Physics.Raycast(ray, out raycastHit, 950f, this.ShotLayerMask))
@@ -4110,10 +4110,10 @@ namespace ThreeEyedGames.DecaliciousExample
 		private void ShellWeapon2()
 		{
 			this.tempShell = UnityEngine.Object.Instantiate<GameObject>(this.ShellWeapon2Prefab, this.Weapon2ShellPoint.transform.position, this.Weapon2ShellPoint.transform.rotation);
-			tempShell.GetComponent<Rigidbody>().AddForce(transform.right * (int)UnityEngine.Random.Range(400, 600) * 0.5f);
-			tempShell.GetComponent<Rigidbody>().AddRelativeForce(transform.up * (int)UnityEngine.Random.Range(400, 600) * 0.5f);
-			tempShell.GetComponent<Rigidbody>().AddTorque(transform.right * (int)UnityEngine.Random.Range(-700, 700) * 0.5f);
-			tempShell.GetComponent<Rigidbody>().AddTorque(transform.up * (int)UnityEngine.Random.Range(-700, 700) * 0.5f);
+			tempShell.GetComponent<Rigidbody>().AddForce(transform.right * UnityEngine.Random.Range(400, 600) * 0.5f);
+			tempShell.GetComponent<Rigidbody>().AddRelativeForce(transform.up * UnityEngine.Random.Range(400, 600) * 0.5f);
+			tempShell.GetComponent<Rigidbody>().AddTorque(transform.right * UnityEngine.Random.Range(-700, 700) * 0.5f);
+			tempShell.GetComponent<Rigidbody>().AddTorque(transform.up * UnityEngine.Random.Range(-700, 700) * 0.5f);
 
 
 
@@ -4124,29 +4124,29 @@ namespace ThreeEyedGames.DecaliciousExample
 			if (global.WeaponSelect == 3)
 			{
 				this.tempShell = UnityEngine.Object.Instantiate<GameObject>(this.ShellWeapon3Prefab, this.Weapon3ShellPoint.transform.position, this.Weapon3ShellPoint.transform.rotation);
-				tempShell.GetComponent<Rigidbody>().AddForce(transform.right * (int)UnityEngine.Random.Range(200, 350) * 0.5f);
-				tempShell.GetComponent<Rigidbody>().AddRelativeForce(transform.up * (int)UnityEngine.Random.Range(300, 400) * 0.5f);
-				tempShell.GetComponent<Rigidbody>().AddTorque(transform.right * (int)UnityEngine.Random.Range(-700, 700) * 0.5f);
-				tempShell.GetComponent<Rigidbody>().AddTorque(transform.up * (int)UnityEngine.Random.Range(-700, 700) * 0.5f);
+				tempShell.GetComponent<Rigidbody>().AddForce(transform.right * UnityEngine.Random.Range(200, 350) * 0.5f);
+				tempShell.GetComponent<Rigidbody>().AddRelativeForce(transform.up * UnityEngine.Random.Range(300, 400) * 0.5f);
+				tempShell.GetComponent<Rigidbody>().AddTorque(transform.right * UnityEngine.Random.Range(-700, 700) * 0.5f);
+				tempShell.GetComponent<Rigidbody>().AddTorque(transform.up * UnityEngine.Random.Range(-700, 700) * 0.5f);
 			}
 		}
 		private void ShellWeapon6()
 		{
 			this.tempShell = UnityEngine.Object.Instantiate<GameObject>(this.ShellWeapon6Prefab, this.Weapon6ShellPoint.transform.position, this.Weapon6ShellPoint.transform.rotation);
-			tempShell.GetComponent<Rigidbody>().AddForce(transform.right * (int)UnityEngine.Random.Range(500, 600) * 0.5f);
-			tempShell.GetComponent<Rigidbody>().AddRelativeForce(transform.up * (int)UnityEngine.Random.Range(600, 800) * 0.5f);
-			tempShell.GetComponent<Rigidbody>().AddTorque(transform.right * (int)UnityEngine.Random.Range(-700, 700) * 0.5f);
-			tempShell.GetComponent<Rigidbody>().AddTorque(transform.up * (int)UnityEngine.Random.Range(-700, 700) * 0.5f);
+			tempShell.GetComponent<Rigidbody>().AddForce(transform.right * UnityEngine.Random.Range(500, 600) * 0.5f);
+			tempShell.GetComponent<Rigidbody>().AddRelativeForce(transform.up * UnityEngine.Random.Range(600, 800) * 0.5f);
+			tempShell.GetComponent<Rigidbody>().AddTorque(transform.right * UnityEngine.Random.Range(-700, 700) * 0.5f);
+			tempShell.GetComponent<Rigidbody>().AddTorque(transform.up * UnityEngine.Random.Range(-700, 700) * 0.5f);
 		}
 		private void ShellWeapon9R()
 		{
 			if (global.WeaponSelect == 9)
 			{
 				this.tempShell = UnityEngine.Object.Instantiate<GameObject>(this.ShellWeapon9Prefab, this.Weapon9ShellPointR.transform.position, this.Weapon9ShellPointR.transform.rotation);
-				tempShell.GetComponent<Rigidbody>().AddForce(transform.right * (int)UnityEngine.Random.Range(200, 350) * 0.5f);
-				tempShell.GetComponent<Rigidbody>().AddRelativeForce(transform.up * (int)UnityEngine.Random.Range(100, 100) * 0.5f);
-				tempShell.GetComponent<Rigidbody>().AddTorque(transform.right * (int)UnityEngine.Random.Range(-700, 700) * 0.5f);
-				tempShell.GetComponent<Rigidbody>().AddTorque(transform.up * (int)UnityEngine.Random.Range(-700, 700) * 0.5f);
+				tempShell.GetComponent<Rigidbody>().AddForce(transform.right * UnityEngine.Random.Range(200, 350) * 0.5f);
+				tempShell.GetComponent<Rigidbody>().AddRelativeForce(transform.up * UnityEngine.Random.Range(100, 100) * 0.5f);
+				tempShell.GetComponent<Rigidbody>().AddTorque(transform.right * UnityEngine.Random.Range(-700, 700) * 0.5f);
+				tempShell.GetComponent<Rigidbody>().AddTorque(transform.up * UnityEngine.Random.Range(-700, 700) * 0.5f);
 			}
 		}
 		private void ShellWeapon9L()
@@ -4154,10 +4154,10 @@ namespace ThreeEyedGames.DecaliciousExample
 			if (global.WeaponSelect == 9)
 			{
 				this.tempShell = UnityEngine.Object.Instantiate<GameObject>(this.ShellWeapon9Prefab, this.Weapon9ShellPointL.transform.position, this.Weapon9ShellPointL.transform.rotation);
-				tempShell.GetComponent<Rigidbody>().AddForce(transform.right * (int)UnityEngine.Random.Range(-200, -350) * 0.5f);
-				tempShell.GetComponent<Rigidbody>().AddRelativeForce(transform.up * (int)UnityEngine.Random.Range(100, 100) * 0.5f);
-				tempShell.GetComponent<Rigidbody>().AddTorque(transform.right * (int)UnityEngine.Random.Range(-700, 700) * 0.5f);
-				tempShell.GetComponent<Rigidbody>().AddTorque(transform.up * (int)UnityEngine.Random.Range(-700, 700) * 0.5f);
+				tempShell.GetComponent<Rigidbody>().AddForce(transform.right * UnityEngine.Random.Range(-200, -350) * 0.5f);
+				tempShell.GetComponent<Rigidbody>().AddRelativeForce(transform.up * UnityEngine.Random.Range(100, 100) * 0.5f);
+				tempShell.GetComponent<Rigidbody>().AddTorque(transform.right * UnityEngine.Random.Range(-700, 700) * 0.5f);
+				tempShell.GetComponent<Rigidbody>().AddTorque(transform.up * UnityEngine.Random.Range(-700, 700) * 0.5f);
 			}
 		}
 		public void SetSoundVolume()

@@ -296,7 +296,7 @@ public class Barrel : MonoBehaviour {
                     _Rigidbody.isKinematic = false;
                     _Rigidbody.useGravity = true;
                     ChangeLayersDistanceFlag = true;
-                    _Rigidbody.velocity = new Vector3((float)PlayerRB.velocity.x / 1.5f, (float)PlayerRB.velocity.y / 1.5f, (float)PlayerRB.velocity.z / 1.5f);
+                    _Rigidbody.velocity = new Vector3(PlayerRB.velocity.x / 1.5f, PlayerRB.velocity.y / 1.5f, PlayerRB.velocity.z / 1.5f);
                     _Rigidbody.AddForce(MainCamera.transform.forward * 10000 * 0.5f);
                     _Rigidbody.AddTorque(MainCamera.transform.right * 1500 * 0.5f);
                     BarrelFlyToHand = false;
