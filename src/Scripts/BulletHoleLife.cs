@@ -11,8 +11,6 @@ public class BulletHoleLife : MonoBehaviour {
 
         alpha = Random.Range(1f, 1f);
 
-        Renderer rend = GetComponent<Renderer>();
-
         transform.localScale = Vector3.one * Random.Range(1f, 1.5f);
 
         euler = transform.eulerAngles;

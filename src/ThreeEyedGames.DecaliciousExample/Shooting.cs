@@ -3078,8 +3078,7 @@ namespace ThreeEyedGames.DecaliciousExample
 		private void fire_Weapon8()
 		{
 			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.RocketPrefab, this.Weapon8ShotPoint2.transform.position, this.Weapon8ShotPoint2.transform.rotation);
-			RocketFly component = gameObject.GetComponent<RocketFly>();
-			component.HomingMissile = true;
+			gameObject.GetComponent<RocketFly>().HomingMissile = true;
 			tempPS = Instantiate(ShotDustWeapon8, Weapon8ShotPoint.transform.position, Quaternion.identity);
 			tempPS.transform.parent = Weapon8ShotPoint2.transform;
 		}
@@ -3094,8 +3093,7 @@ namespace ThreeEyedGames.DecaliciousExample
 					global.Weapon8Ammo--;
 					audioS.PlayOneShot(Weapon8ShotSound);
 					GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.RocketPrefab, this.Weapon8ShotPoint2.transform.position, this.Weapon8ShotPoint2.transform.rotation);
-					RocketFly component = gameObject.GetComponent<RocketFly>();
-					component.HomingMissile = false;
+					gameObject.GetComponent<RocketFly>().HomingMissile = false;
 					gameObject.transform.Rotate(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f));
 					tempPS = Instantiate(ShotDustWeapon8, Weapon8ShotPoint.transform.position, Quaternion.identity);
 					tempPS.transform.parent = Weapon8ShotPoint2.transform;
@@ -3165,7 +3163,6 @@ namespace ThreeEyedGames.DecaliciousExample
 				{
 					this.GetTag = raycastHit.transform.tag;
 					this.DistanceHit = raycastHit.distance;
-					Transform transform = raycastHit.transform;
 					if (raycastHit.rigidbody != null)
 					{
 						raycastHit.rigidbody.AddForceAtPosition(ray.direction * this.WeaponAddhitForce * 0.5f, raycastHit.point);
@@ -3187,7 +3184,6 @@ namespace ThreeEyedGames.DecaliciousExample
 				{
 					this.GetTag = raycastHit.transform.tag;
 					this.DistanceHit = raycastHit.distance;
-					Transform transform = raycastHit.transform;
 					if (raycastHit.rigidbody != null)
 					{
 						raycastHit.rigidbody.AddForceAtPosition(ray.direction * this.WeaponAddhitForce * 0.5f, raycastHit.point);
@@ -4185,10 +4181,9 @@ namespace ThreeEyedGames.DecaliciousExample
 		{
 			GameObject gameObject = new GameObject();
 			gameObject.transform.position = start;
-			float a = 1f;
 			LineRenderer lineRenderer = gameObject.AddComponent<LineRenderer>();
 			lineRenderer.material = this.TraceShotMaterial;
-			color.a = a;
+			color.a = 1f;
 			lineRenderer.SetColors(color, color);
 			lineRenderer.SetWidth(0.1f, 0.1f);
 			lineRenderer.receiveShadows = false;

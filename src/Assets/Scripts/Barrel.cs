@@ -145,7 +145,7 @@ public class Barrel : MonoBehaviour {
             if (Type == "Pumpkin") {
                 PumpkinExplosionTimer -= Time.deltaTime;
                 if (PumpkinExplosionTimer <= 0) {
-                    Transform TempExp = Instantiate(ExplosionPrefab, transform.position, transform.rotation);
+                    Instantiate(ExplosionPrefab, transform.position, transform.rotation);
                     TimerDetanation = 0;
                     TimerDetanationTumbler = true;
                     Health = 0;
@@ -173,7 +173,7 @@ public class Barrel : MonoBehaviour {
                     OneShotExp = true;
                     if (Type == "Artifact") {
                         if (Health <= 0) {
-                            Transform TempExp = Instantiate(ExplosionPrefab, transform.position, transform.rotation);
+                            Instantiate(ExplosionPrefab, transform.position, transform.rotation);
                             Instantiate(BarrelDestroyPS, transform.position, transform.rotation);
                             Instantiate(HealthBlackPrefab, transform.position + new Vector3(0, 0.5f, 0), Quaternion.identity);
                             Instantiate(HealthBlackPrefab, transform.position + new Vector3(0, 0.35f, 0), Quaternion.identity);
@@ -181,18 +181,18 @@ public class Barrel : MonoBehaviour {
                     }
                     if (Type == "Enemy5") {
                         if (Health <= 0) {
-                            Transform TempExp = Instantiate(ExplosionPrefab, transform.position, transform.rotation);
+                            Instantiate(ExplosionPrefab, transform.position, transform.rotation);
                         }
                     }
                     if (Type == "Enemy8") {
                         if (Health <= 0) {
-                            Transform TempExp = Instantiate(ExplosionPrefab, transform.position, transform.rotation);
+                            Instantiate(ExplosionPrefab, transform.position, transform.rotation);
                         }
                     }
                     if (Type == "Barrel") {
-                        Transform TempExp = Instantiate(ExplosionPrefab, transform.position, transform.rotation);
+                        Instantiate(ExplosionPrefab, transform.position, transform.rotation);
                         if (global.BarrelDebrisCount < 3) {
-                            GameObject TempGO = Instantiate(BarrelDebrisPrefab, transform.position, transform.rotation);
+                            Instantiate(BarrelDebrisPrefab, transform.position, transform.rotation);
                         }
                     }
                     if (Type == "PuzzleBox") {
@@ -497,17 +497,17 @@ public class Barrel : MonoBehaviour {
                     collision.collider.SendMessage("DefferedHit", collision.relativeVelocity * 0.5f, SendMessageOptions.DontRequireReceiver);
                     print("Удар брошенным ящиком");
                     if (Type == "PuzzleBox") {
-                        GameObject TempGO = Instantiate(SoundHitHardPrefab, this.transform.position, Quaternion.identity);
+                        Instantiate(SoundHitHardPrefab, this.transform.position, Quaternion.identity);
                     }
                     if (Type == "Box") {
-                        GameObject TempGO = Instantiate(SoundHitHardPrefab, this.transform.position, Quaternion.identity);
+                        Instantiate(SoundHitHardPrefab, this.transform.position, Quaternion.identity);
                     }
                     Damage(5);
                 }
                 if (collision.collider.tag == "PuzzleBox") {
                     Damage(5);
                     if (Type == "PuzzleBox") {
-                        GameObject TempGO = Instantiate(SoundHitHardPrefab, this.transform.position, Quaternion.identity);
+                        Instantiate(SoundHitHardPrefab, this.transform.position, Quaternion.identity);
                     }
                 }
             }

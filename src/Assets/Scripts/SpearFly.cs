@@ -60,7 +60,7 @@ public class SpearFly : MonoBehaviour {
 			TimerDetanationTumbler = true;
 			SpearTrailParticleSystem.Stop();
 			audioS.Stop();
-			Transform exp1 = Instantiate(ExplosionPrefab, transform.position, transform.rotation);
+			Instantiate(ExplosionPrefab, transform.position, transform.rotation);
 			DestroyEx();
 		}//END время детанации
 	}//Update
@@ -97,7 +97,7 @@ public class SpearFly : MonoBehaviour {
 			{		
 				SoundActivateOneShot=true;
 				audioS.PlayOneShot(SpearActivateSound);
-				Transform exp2 = Instantiate(RedFlashSpearPrefab, transform.position, transform.rotation);
+				Instantiate(RedFlashSpearPrefab, transform.position, transform.rotation);
 			}//End вспышка
 		}else if (Freez==false)
 		{

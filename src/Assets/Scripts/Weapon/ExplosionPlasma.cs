@@ -21,7 +21,6 @@ public class ExplosionPlasma : MonoBehaviour
         foreach (Collider hit in colliders)
         {
             Rigidbody rb = hit.GetComponent<Rigidbody>();
-            Collider col = hit.GetComponent<Collider>();
 
 
             if (rb != null)
