@@ -1988,16 +1988,16 @@ namespace ThreeEyedGames.DecaliciousExample
 		private void fire_WeaponFun()
 		{
 
-			Transform transform = UnityEngine.Object.Instantiate<Transform>(this.WeaponFunPrefab, this.Weapon10ShotPoint2.transform.position, this.Weapon7ShotPoint2.transform.rotation);
+			Transform projectile = UnityEngine.Object.Instantiate<Transform>(this.WeaponFunPrefab, this.Weapon10ShotPoint2.transform.position, this.Weapon7ShotPoint2.transform.rotation);
 			if (global.timeScaleG >= 0.9f)
 			{
 				if (global.CameraZoomOn)
 				{
-					transform.transform.Rotate(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f));
+					projectile.transform.Rotate(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f));
 				}
 				else
 				{
-					transform.transform.Rotate(UnityEngine.Random.Range(-5f, 5f), UnityEngine.Random.Range(-5f, 5f), UnityEngine.Random.Range(-5f, 5f));
+					projectile.transform.Rotate(UnityEngine.Random.Range(-5f, 5f), UnityEngine.Random.Range(-5f, 5f), UnityEngine.Random.Range(-5f, 5f));
 				}
 			}
 		}
@@ -2008,16 +2008,16 @@ namespace ThreeEyedGames.DecaliciousExample
 
 			for (int i = 0; i < 10; i++)
 			{
-				Transform transform = UnityEngine.Object.Instantiate<Transform>(this.WeaponFunPrefab, this.Weapon10ShotPoint2.transform.position + UnityEngine.Random.insideUnitSphere * 2f, this.Weapon7ShotPoint2.transform.rotation);
+				Transform projectile = UnityEngine.Object.Instantiate<Transform>(this.WeaponFunPrefab, this.Weapon10ShotPoint2.transform.position + UnityEngine.Random.insideUnitSphere * 2f, this.Weapon7ShotPoint2.transform.rotation);
 				if (global.timeScaleG >= 0.9f)
 				{
 					if (global.CameraZoomOn)
 					{
-						transform.transform.Rotate(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f));
+						projectile.transform.Rotate(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f));
 					}
 					else
 					{
-						transform.transform.Rotate(UnityEngine.Random.Range(-5f, 5f), UnityEngine.Random.Range(-5f, 5f), UnityEngine.Random.Range(-5f, 5f));
+						projectile.transform.Rotate(UnityEngine.Random.Range(-5f, 5f), UnityEngine.Random.Range(-5f, 5f), UnityEngine.Random.Range(-5f, 5f));
 					}
 				}
 			}
@@ -2034,7 +2034,7 @@ namespace ThreeEyedGames.DecaliciousExample
 				{
 					this.GetTag = raycastHit.transform.tag;
 					this.DistanceHit = raycastHit.distance;
-					Transform transform = raycastHit.transform;
+					Transform hitTransform = raycastHit.transform;
 					raycastHit.collider.SendMessage("Damage", 2, SendMessageOptions.DontRequireReceiver);
 					if (raycastHit.rigidbody != null)
 					{
@@ -2126,26 +2126,26 @@ namespace ThreeEyedGames.DecaliciousExample
 							global.BulletHoleSoundCounter++;
 							UnityEngine.Object.Instantiate<GameObject>(this.BulletHoleMetalSound, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.025f, Quaternion.LookRotation(raycastHit.normal));
 						}
-						UnityEngine.Object.Instantiate<GameObject>(this.HoleFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = transform;
+						UnityEngine.Object.Instantiate<GameObject>(this.HoleFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = hitTransform;
 					}
 					if (this.GetTag == "metal")
 					{
 						global.BulletHolesCounter++;
-						Transform transform2 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
-						transform2.position = raycastHit.point;
-						transform2.up = raycastHit.normal;
-						transform2.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
-						base.StartCoroutine(this.RemoveDecal(transform2.gameObject));
+						Transform hole = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
+						hole.position = raycastHit.point;
+						hole.up = raycastHit.normal;
+						hole.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
+						base.StartCoroutine(this.RemoveDecal(hole.gameObject));
 					}
 					if (this.GetTag == "concrete")
 					{
 						global.BulletHolesCounter++;
-						Transform transform3 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
-						transform3.position = raycastHit.point;
-						transform3.up = raycastHit.normal;
-						transform3.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
-						base.StartCoroutine(this.RemoveDecal(transform3.gameObject));
-						UnityEngine.Object.Instantiate<GameObject>(this.HoleSpeedFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = transform;
+						Transform hole = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
+						hole.position = raycastHit.point;
+						hole.up = raycastHit.normal;
+						hole.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
+						base.StartCoroutine(this.RemoveDecal(hole.gameObject));
+						UnityEngine.Object.Instantiate<GameObject>(this.HoleSpeedFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = hitTransform;
 
 						if (global.BulletHitParticleAmount < 10f)
 						{
@@ -2202,7 +2202,7 @@ namespace ThreeEyedGames.DecaliciousExample
 				{
 					this.GetTag = raycastHit.transform.tag;
 					this.DistanceHit = raycastHit.distance;
-					Transform transform = raycastHit.transform;
+					Transform hitTransform = raycastHit.transform;
 					raycastHit.collider.SendMessage("Damage", 2, SendMessageOptions.DontRequireReceiver);
 					if (raycastHit.rigidbody != null)
 					{
@@ -2291,26 +2291,26 @@ namespace ThreeEyedGames.DecaliciousExample
 							global.BulletHoleSoundCounter++;
 							UnityEngine.Object.Instantiate<GameObject>(this.BulletHoleMetalSound, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.025f, Quaternion.LookRotation(raycastHit.normal));
 						}
-						UnityEngine.Object.Instantiate<GameObject>(this.HoleFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = transform;
+						UnityEngine.Object.Instantiate<GameObject>(this.HoleFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = hitTransform;
 					}
 					if (this.GetTag == "metal")
 					{
 						global.BulletHolesCounter++;
-						Transform transform2 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
-						transform2.position = raycastHit.point;
-						transform2.up = raycastHit.normal;
-						transform2.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
-						base.StartCoroutine(this.RemoveDecal(transform2.gameObject));
+						Transform hole = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
+						hole.position = raycastHit.point;
+						hole.up = raycastHit.normal;
+						hole.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
+						base.StartCoroutine(this.RemoveDecal(hole.gameObject));
 					}
 					if (this.GetTag == "concrete")
 					{
 						global.BulletHolesCounter++;
-						Transform transform3 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
-						transform3.position = raycastHit.point;
-						transform3.up = raycastHit.normal;
-						transform3.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
-						base.StartCoroutine(this.RemoveDecal(transform3.gameObject));
-						UnityEngine.Object.Instantiate<GameObject>(this.HoleSpeedFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = transform;
+						Transform hole = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
+						hole.position = raycastHit.point;
+						hole.up = raycastHit.normal;
+						hole.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
+						base.StartCoroutine(this.RemoveDecal(hole.gameObject));
+						UnityEngine.Object.Instantiate<GameObject>(this.HoleSpeedFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = hitTransform;
 
 						if (global.BulletHitParticleAmount < 10f)
 						{
@@ -2362,7 +2362,7 @@ namespace ThreeEyedGames.DecaliciousExample
 				{
 					this.GetTag = raycastHit.transform.tag;
 					this.DistanceHit = raycastHit.distance;
-					Transform transform = raycastHit.transform;
+					Transform hitTransform = raycastHit.transform;
 					raycastHit.collider.SendMessage("Damage", 1, SendMessageOptions.DontRequireReceiver);
 					if (raycastHit.rigidbody != null)
 					{
@@ -2457,26 +2457,26 @@ namespace ThreeEyedGames.DecaliciousExample
 							global.BulletHoleSoundCounter++;
 							UnityEngine.Object.Instantiate<GameObject>(this.BulletHoleMetalSound, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.025f, Quaternion.LookRotation(raycastHit.normal));
 						}
-						UnityEngine.Object.Instantiate<GameObject>(this.HoleFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = transform;
+						UnityEngine.Object.Instantiate<GameObject>(this.HoleFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = hitTransform;
 					}
 					if (this.GetTag == "metal")
 					{
 						global.BulletHolesCounter++;
-						Transform transform2 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
-						transform2.position = raycastHit.point;
-						transform2.up = raycastHit.normal;
-						transform2.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
-						base.StartCoroutine(this.RemoveDecal(transform2.gameObject));
+						Transform hole = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
+						hole.position = raycastHit.point;
+						hole.up = raycastHit.normal;
+						hole.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
+						base.StartCoroutine(this.RemoveDecal(hole.gameObject));
 					}
 					if (this.GetTag == "concrete")
 					{
 						global.BulletHolesCounter++;
-						Transform transform3 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
-						transform3.position = raycastHit.point;
-						transform3.up = raycastHit.normal;
-						transform3.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
-						base.StartCoroutine(this.RemoveDecal(transform3.gameObject));
-						UnityEngine.Object.Instantiate<GameObject>(this.HoleSpeedFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = transform;
+						Transform hole = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
+						hole.position = raycastHit.point;
+						hole.up = raycastHit.normal;
+						hole.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
+						base.StartCoroutine(this.RemoveDecal(hole.gameObject));
+						UnityEngine.Object.Instantiate<GameObject>(this.HoleSpeedFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = hitTransform;
 						if (global.BulletHitParticleAmount < 10f)
 						{
 							UnityEngine.Object.Instantiate<GameObject>(this.Concrete1, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 1f, Quaternion.LookRotation(raycastHit.normal));
@@ -2527,7 +2527,7 @@ namespace ThreeEyedGames.DecaliciousExample
 				{
 					this.GetTag = raycastHit.transform.tag;
 					this.DistanceHit = raycastHit.distance;
-					Transform transform = raycastHit.transform;
+					Transform hitTransform = raycastHit.transform;
 					raycastHit.collider.SendMessage("Damage", 1, SendMessageOptions.DontRequireReceiver);
 					if (raycastHit.rigidbody != null)
 					{
@@ -2617,26 +2617,26 @@ namespace ThreeEyedGames.DecaliciousExample
 							global.BulletHoleSoundCounter++;
 							UnityEngine.Object.Instantiate<GameObject>(this.BulletHoleMetalSound, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.025f, Quaternion.LookRotation(raycastHit.normal));
 						}
-						UnityEngine.Object.Instantiate<GameObject>(this.HoleFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = transform;
+						UnityEngine.Object.Instantiate<GameObject>(this.HoleFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = hitTransform;
 					}
 					if (this.GetTag == "metal")
 					{
 						global.BulletHolesCounter++;
-						Transform transform2 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
-						transform2.position = raycastHit.point;
-						transform2.up = raycastHit.normal;
-						transform2.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
-						base.StartCoroutine(this.RemoveDecal(transform2.gameObject));
+						Transform hole = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
+						hole.position = raycastHit.point;
+						hole.up = raycastHit.normal;
+						hole.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
+						base.StartCoroutine(this.RemoveDecal(hole.gameObject));
 					}
 					if (this.GetTag == "concrete")
 					{
 						global.BulletHolesCounter++;
-						Transform transform3 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
-						transform3.position = raycastHit.point;
-						transform3.up = raycastHit.normal;
-						transform3.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
-						base.StartCoroutine(this.RemoveDecal(transform3.gameObject));
-						UnityEngine.Object.Instantiate<GameObject>(this.HoleSpeedFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = transform;
+						Transform hole = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
+						hole.position = raycastHit.point;
+						hole.up = raycastHit.normal;
+						hole.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
+						base.StartCoroutine(this.RemoveDecal(hole.gameObject));
+						UnityEngine.Object.Instantiate<GameObject>(this.HoleSpeedFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = hitTransform;
 						if (global.BulletHitParticleAmount < 10f)
 						{
 							UnityEngine.Object.Instantiate<GameObject>(this.Concrete1, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 1f, Quaternion.LookRotation(raycastHit.normal));
@@ -2715,7 +2715,7 @@ namespace ThreeEyedGames.DecaliciousExample
 				{
 					this.GetTag = raycastHit.transform.tag;
 					this.DistanceHit = raycastHit.distance;
-					Transform transform = raycastHit.transform;
+					Transform hitTransform = raycastHit.transform;
 					raycastHit.collider.SendMessage("Damage", 10, SendMessageOptions.DontRequireReceiver);
 					if (raycastHit.rigidbody != null)
 					{
@@ -2806,26 +2806,26 @@ namespace ThreeEyedGames.DecaliciousExample
 							global.BulletHoleSoundCounter++;
 							UnityEngine.Object.Instantiate<GameObject>(this.BulletHoleMetalSound, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.025f, Quaternion.LookRotation(raycastHit.normal));
 						}
-						UnityEngine.Object.Instantiate<GameObject>(this.HoleFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = transform;
+						UnityEngine.Object.Instantiate<GameObject>(this.HoleFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = hitTransform;
 					}
 					if (this.GetTag == "metal")
 					{
 						global.BulletHolesCounter++;
-						Transform transform2 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
-						transform2.position = raycastHit.point;
-						transform2.up = raycastHit.normal;
-						transform2.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
-						base.StartCoroutine(this.RemoveDecal(transform2.gameObject));
+						Transform hole = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
+						hole.position = raycastHit.point;
+						hole.up = raycastHit.normal;
+						hole.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
+						base.StartCoroutine(this.RemoveDecal(hole.gameObject));
 					}
 					if (this.GetTag == "concrete")
 					{
 						global.BulletHolesCounter++;
-						Transform transform3 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
-						transform3.position = raycastHit.point;
-						transform3.up = raycastHit.normal;
-						transform3.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
-						base.StartCoroutine(this.RemoveDecal(transform3.gameObject));
-						UnityEngine.Object.Instantiate<GameObject>(this.HoleSpeedFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = transform;
+						Transform hole = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
+						hole.position = raycastHit.point;
+						hole.up = raycastHit.normal;
+						hole.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
+						base.StartCoroutine(this.RemoveDecal(hole.gameObject));
+						UnityEngine.Object.Instantiate<GameObject>(this.HoleSpeedFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = hitTransform;
 						if (global.BulletHitParticleAmount < 10f)
 						{
 							UnityEngine.Object.Instantiate<GameObject>(this.Concrete1, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 1f, Quaternion.LookRotation(raycastHit.normal));
@@ -2893,7 +2893,7 @@ namespace ThreeEyedGames.DecaliciousExample
 				{
 					this.GetTag = raycastHit.transform.tag;
 					this.DistanceHit = raycastHit.distance;
-					Transform transform = raycastHit.transform;
+					Transform hitTransform = raycastHit.transform;
 					raycastHit.collider.SendMessage("Damage", 5, SendMessageOptions.DontRequireReceiver);
 					if (raycastHit.rigidbody != null)
 					{
@@ -2984,26 +2984,26 @@ namespace ThreeEyedGames.DecaliciousExample
 							global.BulletHoleSoundCounter++;
 							UnityEngine.Object.Instantiate<GameObject>(this.BulletHoleMetalSound, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.025f, Quaternion.LookRotation(raycastHit.normal));
 						}
-						UnityEngine.Object.Instantiate<GameObject>(this.HoleFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = transform;
+						UnityEngine.Object.Instantiate<GameObject>(this.HoleFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = hitTransform;
 					}
 					if (this.GetTag == "metal")
 					{
 						global.BulletHolesCounter++;
-						Transform transform2 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
-						transform2.position = raycastHit.point;
-						transform2.up = raycastHit.normal;
-						transform2.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
-						base.StartCoroutine(this.RemoveDecal(transform2.gameObject));
+						Transform hole = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
+						hole.position = raycastHit.point;
+						hole.up = raycastHit.normal;
+						hole.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
+						base.StartCoroutine(this.RemoveDecal(hole.gameObject));
 					}
 					if (this.GetTag == "concrete")
 					{
 						global.BulletHolesCounter++;
-						Transform transform3 = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
-						transform3.position = raycastHit.point;
-						transform3.up = raycastHit.normal;
-						transform3.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
-						base.StartCoroutine(this.RemoveDecal(transform3.gameObject));
-						UnityEngine.Object.Instantiate<GameObject>(this.HoleSpeedFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = transform;
+						Transform hole = UnityEngine.Object.Instantiate<GameObject>(this.Hole, raycastHit.collider.transform, true).transform;
+						hole.position = raycastHit.point;
+						hole.up = raycastHit.normal;
+						hole.Rotate(Vector3.up, UnityEngine.Random.Range(0, 360));
+						base.StartCoroutine(this.RemoveDecal(hole.gameObject));
+						UnityEngine.Object.Instantiate<GameObject>(this.HoleSpeedFlash, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 0.5f, Quaternion.LookRotation(raycastHit.normal)).transform.parent = hitTransform;
 						if (global.BulletHitParticleAmount < 10f)
 						{
 							UnityEngine.Object.Instantiate<GameObject>(this.Concrete1, raycastHit.point + raycastHit.normal * this.floatInFrontOfWall * 1f, Quaternion.LookRotation(raycastHit.normal));
@@ -3045,40 +3045,40 @@ namespace ThreeEyedGames.DecaliciousExample
 
 		private void fire_Weapon7()
 		{
-			Transform transform = UnityEngine.Object.Instantiate<Transform>(this.PlasmaSpherePrefab, this.Weapon7ShotPoint2.transform.position, this.Weapon7ShotPoint2.transform.rotation);
+			Transform projectile = UnityEngine.Object.Instantiate<Transform>(this.PlasmaSpherePrefab, this.Weapon7ShotPoint2.transform.position, this.Weapon7ShotPoint2.transform.rotation);
 			if (global.timeScaleG >= 0.9f)
 			{
 				if (global.CameraZoomOn)
 				{
-					transform.transform.Rotate(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f));
+					projectile.transform.Rotate(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f));
 				}
 				else
 				{
-					transform.transform.Rotate(UnityEngine.Random.Range(-2f, 2f), UnityEngine.Random.Range(-2f, 2f), UnityEngine.Random.Range(-2f, 2f));
+					projectile.transform.Rotate(UnityEngine.Random.Range(-2f, 2f), UnityEngine.Random.Range(-2f, 2f), UnityEngine.Random.Range(-2f, 2f));
 				}
 			}
 		}
 
 		private void fire_Weapon7_2()
 		{
-			Transform transform = UnityEngine.Object.Instantiate<Transform>(this.PlasmaSphere2Prefab, this.Weapon7ShotPoint2.transform.position, this.Weapon7ShotPoint2.transform.rotation);
+			Transform projectile = UnityEngine.Object.Instantiate<Transform>(this.PlasmaSphere2Prefab, this.Weapon7ShotPoint2.transform.position, this.Weapon7ShotPoint2.transform.rotation);
 			if (global.timeScaleG >= 0.9f)
 			{
 				if (global.CameraZoomOn)
 				{
-					transform.transform.Rotate(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f));
+					projectile.transform.Rotate(UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f), UnityEngine.Random.Range(-0.1f, 0.1f));
 				}
 				else
 				{
-					transform.transform.Rotate(UnityEngine.Random.Range(-2f, 2f), UnityEngine.Random.Range(-2f, 2f), UnityEngine.Random.Range(-2f, 2f));
+					projectile.transform.Rotate(UnityEngine.Random.Range(-2f, 2f), UnityEngine.Random.Range(-2f, 2f), UnityEngine.Random.Range(-2f, 2f));
 				}
 			}
 		}
 
 		private void fire_Weapon8()
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.RocketPrefab, this.Weapon8ShotPoint2.transform.position, this.Weapon8ShotPoint2.transform.rotation);
-			gameObject.GetComponent<RocketFly>().HomingMissile = true;
+			GameObject rocket = UnityEngine.Object.Instantiate<GameObject>(this.RocketPrefab, this.Weapon8ShotPoint2.transform.position, this.Weapon8ShotPoint2.transform.rotation);
+			rocket.GetComponent<RocketFly>().HomingMissile = true;
 			tempPS = Instantiate(ShotDustWeapon8, Weapon8ShotPoint.transform.position, Quaternion.identity);
 			tempPS.transform.parent = Weapon8ShotPoint2.transform;
 		}
@@ -3092,9 +3092,9 @@ namespace ThreeEyedGames.DecaliciousExample
 				{
 					global.Weapon8Ammo--;
 					audioS.PlayOneShot(Weapon8ShotSound);
-					GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.RocketPrefab, this.Weapon8ShotPoint2.transform.position, this.Weapon8ShotPoint2.transform.rotation);
-					gameObject.GetComponent<RocketFly>().HomingMissile = false;
-					gameObject.transform.Rotate(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f));
+					GameObject rocket = UnityEngine.Object.Instantiate<GameObject>(this.RocketPrefab, this.Weapon8ShotPoint2.transform.position, this.Weapon8ShotPoint2.transform.rotation);
+					rocket.GetComponent<RocketFly>().HomingMissile = false;
+					rocket.transform.Rotate(UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f), UnityEngine.Random.Range(-1f, 1f));
 					tempPS = Instantiate(ShotDustWeapon8, Weapon8ShotPoint.transform.position, Quaternion.identity);
 					tempPS.transform.parent = Weapon8ShotPoint2.transform;
 				}
@@ -4179,9 +4179,9 @@ namespace ThreeEyedGames.DecaliciousExample
 
 		private void DrawLine(Vector3 start, Vector3 end, Color color, float duration)
 		{
-			GameObject gameObject = new GameObject();
-			gameObject.transform.position = start;
-			LineRenderer lineRenderer = gameObject.AddComponent<LineRenderer>();
+			GameObject line = new GameObject();
+			line.transform.position = start;
+			LineRenderer lineRenderer = line.AddComponent<LineRenderer>();
 			lineRenderer.material = this.TraceShotMaterial;
 			color.a = 1f;
 			lineRenderer.SetColors(color, color);
@@ -4190,7 +4190,7 @@ namespace ThreeEyedGames.DecaliciousExample
 			lineRenderer.castShadows = false;
 			lineRenderer.SetPosition(0, start);
 			lineRenderer.SetPosition(1, end);
-			UnityEngine.Object.Destroy(gameObject, duration);
+			UnityEngine.Object.Destroy(line, duration);
 		}
 
 
