@@ -437,7 +437,7 @@ namespace ThreeEyedGames.DecaliciousExample
 
 		private float fireRateWeapon10;
 
-		private float fireRatePrecent;
+		private float fireRatePercent;
 
 		private float fireRateMax;
 
@@ -763,45 +763,45 @@ namespace ThreeEyedGames.DecaliciousExample
 				}
 				if (global.WeaponSelect == 1)
 				{
-					fireRatePrecent = fireRateWeapon1 / global.fireRateMax1 * 100f;
+					fireRatePercent = fireRateWeapon1 / global.fireRateMax1 * 100f;
 				}
 				if (global.WeaponSelect == 2)
 				{
-					fireRatePrecent = fireRateWeapon2 / global.fireRateMax2 * 100f;
+					fireRatePercent = fireRateWeapon2 / global.fireRateMax2 * 100f;
 				}
 				if (global.WeaponSelect == 3)
 				{
-					fireRatePrecent = fireRateWeapon3 / global.fireRateMax3 * 100f;
+					fireRatePercent = fireRateWeapon3 / global.fireRateMax3 * 100f;
 				}
 				if (global.WeaponSelect == 4)
 				{
-					fireRatePrecent = fireRateWeapon4 / global.fireRateMax4 * 100f;
+					fireRatePercent = fireRateWeapon4 / global.fireRateMax4 * 100f;
 				}
 				if (global.WeaponSelect == 5)
 				{
-					fireRatePrecent = fireRateWeapon5 / global.fireRateMax5 * 100f;
+					fireRatePercent = fireRateWeapon5 / global.fireRateMax5 * 100f;
 				}
 				if (global.WeaponSelect == 6)
 				{
-					fireRatePrecent = fireRateWeapon6 / global.fireRateMax6 * 100f;
+					fireRatePercent = fireRateWeapon6 / global.fireRateMax6 * 100f;
 				}
 				if (global.WeaponSelect == 7)
 				{
-					fireRatePrecent = fireRateWeapon7 / global.fireRateMax7 * 100f;
+					fireRatePercent = fireRateWeapon7 / global.fireRateMax7 * 100f;
 				}
 				if (global.WeaponSelect == 8)
 				{
-					fireRatePrecent = fireRateWeapon8 / global.fireRateMax8 * 100f;
+					fireRatePercent = fireRateWeapon8 / global.fireRateMax8 * 100f;
 				}
 				if (global.WeaponSelect == 9)
 				{
-					fireRatePrecent = fireRateWeapon9 / global.fireRateMax9 * 100f;
+					fireRatePercent = fireRateWeapon9 / global.fireRateMax9 * 100f;
 				}
 				if (global.WeaponSelect == 10)
 				{
-					fireRatePrecent = fireRateWeapon10 / global.fireRateMax10 * 100f;
+					fireRatePercent = fireRateWeapon10 / global.fireRateMax10 * 100f;
 				}
-				global.AimFillValue = fireRatePrecent / 100f;
+				global.AimFillValue = fireRatePercent / 100f;
 				if (Input.GetKey(global.KeyAttack1) == false)
 				{
 					if (global.WeaponSelect == 6)

@@ -12,7 +12,7 @@ public class DestructorFly : MonoBehaviour
 
     float TimerDetanation;
     bool TimerDetanationTumbler;
-    bool CollidionTumbler;
+    bool CollisionTumbler;
     bool SoundActivateOneShot;
     float TorqueSpeed;
     float StartSpeed;
@@ -28,7 +28,7 @@ public class DestructorFly : MonoBehaviour
         TimerDetanation = 3.5f;
         rb.AddForce(transform.forward * StartSpeed);
         rb.AddTorque(transform.right * TorqueSpeed*100);
-        CollidionTumbler = true;
+        CollisionTumbler = true;
     }
     private void Update()
     {
@@ -61,17 +61,17 @@ public class DestructorFly : MonoBehaviour
         if (damage>1)
         {
             TimerDetanation = 0.1f;
-            CollidionTumbler = false;
+            CollisionTumbler = false;
         }
         else
         {
             TimerDetanation = 0.1f;
-            CollidionTumbler = false;
+            CollisionTumbler = false;
         }
     }
     void OnCollisionEnter(Collision info)
     {
-        CollidionTumbler = false;
+        CollisionTumbler = false;
         if (!SoundActivateOneShot)
         {
             SoundActivateOneShot = true;
@@ -95,7 +95,7 @@ public class DestructorFly : MonoBehaviour
 		{
 			InLavaOneShot = true;
 			TimerDetanation = 0;
-			CollidionTumbler = false;
+			CollisionTumbler = false;
 		}
 
 	}

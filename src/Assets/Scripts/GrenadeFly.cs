@@ -19,7 +19,7 @@ public class GrenadeFly : MonoBehaviour
     
      private float TimerDetanation;
      private bool TimerDetanationTumbler;
-     private bool CollidionTumbler;
+     private bool CollisionTumbler;
      private bool SoundActivateOneShot;
 
     public Animation _Animation;
@@ -70,7 +70,7 @@ public class GrenadeFly : MonoBehaviour
         rb.AddForce(transform.up*-100*0.5f);
         rb.AddTorque(transform.right * TorqueSpeed * 100);
 
-        CollidionTumbler = true;
+        CollisionTumbler = true;
         PlayerDistancePoint = GameObject.Find("PlayerDistancePoint");
     }
 
@@ -88,7 +88,7 @@ public class GrenadeFly : MonoBehaviour
 
         DistanceToPlayer();
 
-        if (CollidionTumbler == false)
+        if (CollisionTumbler == false)
         {
             TimerDetanation -= Time.deltaTime;
         }
@@ -163,19 +163,19 @@ public class GrenadeFly : MonoBehaviour
     void GrenadeDetonation(float damage)
     {
         TimerDetanation = 0;
-        CollidionTumbler = false;
+        CollisionTumbler = false;
     }
     void Damage(float damage)
     {
         if (damage > 1)
         {
             TimerDetanation = 0;
-            CollidionTumbler = false;
+            CollisionTumbler = false;
         }
         else
         {
             TimerDetanation = 0.1f;
-            CollidionTumbler = false;
+            CollisionTumbler = false;
         }
 
     }
@@ -184,12 +184,12 @@ public class GrenadeFly : MonoBehaviour
         if (damage > 1)
         {
             TimerDetanation = 0.1f;
-            CollidionTumbler = false;
+            CollisionTumbler = false;
         }
         else
         {
             TimerDetanation = 0.1f;
-            CollidionTumbler = false;
+            CollisionTumbler = false;
         }
 
     }
@@ -204,7 +204,7 @@ public class GrenadeFly : MonoBehaviour
 
         if (Sticky == false)
         {
-            CollidionTumbler = false;
+            CollisionTumbler = false;
             if (SoundActivateOneShot == false)
             {
                 SoundActivateOneShot = true;
@@ -220,7 +220,7 @@ public class GrenadeFly : MonoBehaviour
                     if (GetTag == "enemy" || GetTag == "dynamic_metal")
                     {
                         TimerDetanation = 0;
-                        CollidionTumbler = false;
+                        CollisionTumbler = false;
                     }
 
                 }
@@ -290,7 +290,7 @@ public class GrenadeFly : MonoBehaviour
                 {
                     audioS.PlayOneShot(GrenadeActivate2Sound);
                     TimerDetanation = 4.1f;
-                    CollidionTumbler = false;
+                    CollisionTumbler = false;
                 }
             }
         }
@@ -364,7 +364,7 @@ public class GrenadeFly : MonoBehaviour
         {
             InLavaOneShot = true;
             TimerDetanation = 0;
-            CollidionTumbler = false;
+            CollisionTumbler = false;
         }
     }
 

@@ -38,7 +38,7 @@ public class ExplosionPlasma : MonoBehaviour
 
         audioS.pitch = @global.timeScaleG * @global.timeScaleF;
 
-        DistanceToPlyaer();
+        DistanceToPlayer();
 
         if (TimerExp < 3)
         {
@@ -72,7 +72,7 @@ public class ExplosionPlasma : MonoBehaviour
         }
     }
 
-    void DistanceToPlyaer()
+    void DistanceToPlayer()
     {
         if (DistanceTimer >= 0)
         {
