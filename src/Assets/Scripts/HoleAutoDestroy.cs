@@ -9,7 +9,7 @@ namespace ThreeEyedGames.DecaliciousExample
 		// Use this for initialization
 		void Start()
 		{
-			StartCoroutine(this.RemoveDecal2(gameObject));
+			StartCoroutine(this.RemoveDecal(gameObject));
 		}
 
 		// Update is called once per frame
@@ -19,7 +19,7 @@ namespace ThreeEyedGames.DecaliciousExample
 
 		public float RemoveAfterSeconds = 1f;
 
-		protected IEnumerator RemoveDecal2(GameObject decal)
+		protected IEnumerator RemoveDecal(GameObject decal)
 		{
 			yield return new WaitForSeconds(RemoveAfterSeconds);
 			Decal d = decal.GetComponent<Decal>();
