@@ -1415,12 +1415,12 @@ public class EnemyControl : MonoBehaviour
 								MoveToCoronationOneShot = true;
 								if(ExclamationMarkPoint!=null)
 								{
-									TempGO = (GameObject)Instantiate(ExclamationMarkPrefab, ExclamationMarkPoint.transform.position, Quaternion.identity);
+									TempGO = Instantiate(ExclamationMarkPrefab, ExclamationMarkPoint.transform.position, Quaternion.identity);
 									TempGO.transform.parent = ExclamationMarkPoint.transform;
 								}
 								else
 								{
-									TempGO = (GameObject)Instantiate(ExclamationMarkPrefab, EnemyBody.transform.position + new Vector3(0,2,0), Quaternion.identity);
+									TempGO = Instantiate(ExclamationMarkPrefab, EnemyBody.transform.position + new Vector3(0,2,0), Quaternion.identity);
 									TempGO.transform.parent = EnemyBody.transform;
 								}
 								FindClosestPointTimer = 0;
@@ -1995,7 +1995,7 @@ public class EnemyControl : MonoBehaviour
 				}
 			}
 			
-			Transform PlasmaS = (Transform)Instantiate(PlasmaSpherePrefab, ShotStartPoint.transform.position, ShotStartPoint.transform.rotation);
+			Transform PlasmaS = Instantiate(PlasmaSpherePrefab, ShotStartPoint.transform.position, ShotStartPoint.transform.rotation);
 			PlasmaS.transform.Rotate(Random.Range(-1.0f, 1), Random.Range(-1.0f, 1), Random.Range(-1.0f, 1));
 		}
 	}
@@ -2253,7 +2253,7 @@ public class EnemyControl : MonoBehaviour
 			SumDamageX--;
 			if(SumDamageX == 1)
 			{
-				TempGO = (GameObject)Instantiate(DamagePowerNumberPrefab, HealthBarBas.transform.position + Random.insideUnitSphere * 1.0f, transform.rotation);
+				TempGO = Instantiate(DamagePowerNumberPrefab, HealthBarBas.transform.position + Random.insideUnitSphere * 1.0f, transform.rotation);
 				TempGO.GetComponent<DamagePowerNumber>().Value = SumDamage;
 				SumDamage = 0;
 			}

@@ -14,6 +14,6 @@ public class VidecamPartDamage : MonoBehaviour
 	}
 	private void Damage(int damage)
 	{
-		this.Videcam.SendMessage("Damage", (float)damage * this.DamageFactor, SendMessageOptions.DontRequireReceiver);
+		this.Videcam.SendMessage("Damage", damage * this.DamageFactor, SendMessageOptions.DontRequireReceiver);
 	}
 }
