@@ -31,40 +31,40 @@ public class Videcam : MonoBehaviour
 
 	private void Start()
 	{
-		this.Health = 5;
+		Health = 5;
 	}
 	private void Update()
 	{
 		if (Health <= 0 && Broken == false)
 		{
-			this.Leg.isKinematic = false;
-			UnityEngine.Object.Instantiate<GameObject>(this.VidecamDust, Leg.transform.position, transform.rotation);
-			UnityEngine.Object.Instantiate<GameObject>(this.SparkGravityMini, Leg.transform.position, transform.rotation);
-			base.Invoke("InstantiateSparkGravityMini", 1f);
-			base.Invoke("InstantiateSparkGravityMini", 2f);
-			base.Invoke("InstantiateSparkGravityMini", 3f);
-			base.Invoke("InstantiateSparkGravityMini", 4f);
-			this.Broken = true;
-			this.audioS.PlayOneShot(this.SoundDestroy);
+			Leg.isKinematic = false;
+			Instantiate(VidecamDust, Leg.transform.position, transform.rotation);
+			Instantiate(SparkGravityMini, Leg.transform.position, transform.rotation);
+			Invoke("InstantiateSparkGravityMini", 1f);
+			Invoke("InstantiateSparkGravityMini", 2f);
+			Invoke("InstantiateSparkGravityMini", 3f);
+			Invoke("InstantiateSparkGravityMini", 4f);
+			Broken = true;
+			audioS.PlayOneShot(SoundDestroy);
 		}
-		if (this.Health < 5 && this.HeadOff == false)
+		if (Health < 5 && HeadOff == false)
 		{
-			this.HeadOff = true;
-			this.Head.isKinematic = false;
+			HeadOff = true;
+			Head.isKinematic = false;
 		}
 	}
 
 	private void ExplosionDamage(int damage)
 	{
-		if (this.Health > 0)
+		if (Health > 0)
 		{
-			this.Health -= damage;
-			if (this.Health <= 0)
+			Health -= damage;
+			if (Health <= 0)
 			{
-				this.Health = 0;
-				if (this.OneShot == false)
+				Health = 0;
+				if (OneShot == false)
 				{
-					this.OneShot = true;
+					OneShot = true;
 					StartCoroutine(WaitAndBlink());
 				}
 			}
@@ -73,20 +73,20 @@ public class Videcam : MonoBehaviour
 
 	private void InstantiateSparkGravityMini()
 	{
-		UnityEngine.Object.Instantiate<GameObject>(this.SparkGravityMini, this.SparkPoint1.transform.position, transform.rotation);
-		UnityEngine.Object.Instantiate<GameObject>(this.SparkGravityMini, this.SparkPoint2.transform.position, transform.rotation);
+		Instantiate(SparkGravityMini, SparkPoint1.transform.position, transform.rotation);
+		Instantiate(SparkGravityMini, SparkPoint2.transform.position, transform.rotation);
 	}
 	private void Damage(int damage)
 	{
-		if (this.Health > 0)
+		if (Health > 0)
 		{
-			this.Health -= damage;
-			if (this.Health <= 0)
+			Health -= damage;
+			if (Health <= 0)
 			{
-				this.Health = 0;
-				if (this.OneShot == false)
+				Health = 0;
+				if (OneShot == false)
 				{
-					this.OneShot = true;
+					OneShot = true;
 					StartCoroutine(WaitAndBlink());
 				}
 			}

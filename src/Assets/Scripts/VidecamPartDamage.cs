@@ -7,13 +7,13 @@ public class VidecamPartDamage : MonoBehaviour
 
 	private void Start()
 	{
-		if (this.DamageFactor == 0f)
+		if (DamageFactor == 0f)
 		{
-			this.DamageFactor = 1f;
+			DamageFactor = 1f;
 		}
 	}
 	private void Damage(int damage)
 	{
-		this.Videcam.SendMessage("Damage", damage * this.DamageFactor, SendMessageOptions.DontRequireReceiver);
+		Videcam.SendMessage("Damage", damage * DamageFactor, SendMessageOptions.DontRequireReceiver);
 	}
 }
