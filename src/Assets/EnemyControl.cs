@@ -80,7 +80,7 @@ public class EnemyControl : MonoBehaviour
 	private float TurretVisionTimer;
 	private float RayVisionTimer;
 	private float MainRaysTimer;
-	private float TurretStartShotingTimer;
+	private float TurretStartShootingTimer;
 	private float DistanceHit;
 	public ParticleSystem TurretFlashParticleSystem;
 	public ParticleSystem TurretFlashParticleSystem2;
@@ -304,7 +304,7 @@ public class EnemyControl : MonoBehaviour
 	public GameObject AttackPoint2;
 	GameObject CoinAcceptorPoint1;
 	GameObject CoinAcceptorPoint4;
-	private float SpawCoinForCoinAcceptorRate;
+	private float SpawnCoinForCoinAcceptorRate;
 	public int Enemy2Coins;
 	public int MaxEnemy2Coins;
 	public GameObject CoinForAcceptorPrefab;
@@ -352,7 +352,7 @@ public class EnemyControl : MonoBehaviour
 			yawSegmentStartRotation = yawSegment.localRotation;
 			pitchSegmentStartRotation = pitchSegment.localRotation;
 			TurentTargetPoint = GameObject.Find("PlayerDistancePoint");
-			TurretStartShotingTimer = 6;
+			TurretStartShootingTimer = 6;
 		}
 		
 		RandomPoints = GameObject.FindGameObjectsWithTag("random_point");
@@ -1826,7 +1826,7 @@ public class EnemyControl : MonoBehaviour
 			IKenable();
 			DistanceToPlayer();
 			DistanceCoinAcceptorToEnemy2();
-			SpawCoinForCoinAcceptor();
+			SpawnCoinForCoinAcceptor();
 			DeletionEnemy();
 			SetSoundVolume();
 			ParticlesF();
@@ -1868,7 +1868,7 @@ public class EnemyControl : MonoBehaviour
 			}
 			
 			
-			if(EnemyType == 6 && Health>0 && TurretStartShotingTimer<=0)
+			if(EnemyType == 6 && Health>0 && TurretStartShootingTimer<=0)
 			{
 				Turret();
 			}
@@ -2448,7 +2448,7 @@ public class EnemyControl : MonoBehaviour
 			if(Health > 0 && StartingInvulnerability<=0)
 			{
 				Health = Health - damage;
-				TurretStartShotingTimer = 1.5f;
+				TurretStartShootingTimer = 1.5f;
 				if(Health<=0)
 				{
 					SumDamage = SumDamage + damage + Health;
@@ -2821,13 +2821,13 @@ public class EnemyControl : MonoBehaviour
 	}
 	
 	
-	void SpawCoinForCoinAcceptor()
+	void SpawnCoinForCoinAcceptor()
 	{
 		if(EnemyType==2 && EnemyNavmeshTarget == CoinAcceptorPoint4 && global.Health>0)
 		{
-			if(SpawCoinForCoinAcceptorRate>= 0)
+			if(SpawnCoinForCoinAcceptorRate>= 0)
 			{
-				SpawCoinForCoinAcceptorRate = SpawCoinForCoinAcceptorRate- Time.deltaTime;
+				SpawnCoinForCoinAcceptorRate = SpawnCoinForCoinAcceptorRate- Time.deltaTime;
 			}
 			
 			if(Enemy2Coins == 0)
@@ -2842,9 +2842,9 @@ public class EnemyControl : MonoBehaviour
 					Enemy2DropCoinProcess = true;
 				}
 				
-				if(SpawCoinForCoinAcceptorRate< 0)
+				if(SpawnCoinForCoinAcceptorRate< 0)
 				{
-					SpawCoinForCoinAcceptorRate = 0.15f;
+					SpawnCoinForCoinAcceptorRate = 0.15f;
 					if(Enemy2Coins>0)
 					{
 						Enemy2Coins--;
@@ -3032,9 +3032,9 @@ public class EnemyControl : MonoBehaviour
 			TurretLightIntensity = TurretLightIntensity - Time.deltaTime*20;
 		}
 		
-		if(TurretStartShotingTimer>0)
+		if(TurretStartShootingTimer>0)
 		{
-			TurretStartShotingTimer = TurretStartShotingTimer - Time.deltaTime;
+			TurretStartShootingTimer = TurretStartShootingTimer - Time.deltaTime;
 		}
 		
 		if(StartMoveToRandomPointTimer > 0)
