@@ -768,8 +768,7 @@ public class Timeline : MonoBehaviour
 		
 		for (int i = 0; i < count; i++)
 		{
-			GameObject BossPrefab;
-			BossPrefab = Instantiate(Enemy9Prefab, SpawnerPoint.transform.position, Quaternion.identity);
+			Instantiate(Enemy9Prefab, SpawnerPoint.transform.position, Quaternion.identity);
 			yield return new WaitForSeconds(3.5f);
 		}
 	}
