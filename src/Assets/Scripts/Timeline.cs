@@ -249,7 +249,7 @@ public class Timeline : MonoBehaviour
 	{
 		_Animation["Arena3TimelineAnimation"].speed = 0;
 		OneShotPlayVictory = false;
-		TimeAfterCreationLastEnemy = TimeAfterCreationLastEnemy = 0.25f;
+		TimeAfterCreationLastEnemy = 0.25f;
 
 	}
 
@@ -411,7 +411,7 @@ public class Timeline : MonoBehaviour
 		
 		yield return new WaitForSeconds(5);
 		
-		AmmoDispenseRnd = Random.Range(1, 4); ;
+		AmmoDispenseRnd = Random.Range(1, 4);
 		if (AmmoDispenseRnd == 1)
 		{
 			AmmoDispenser1.SendMessage("MainDrop");
