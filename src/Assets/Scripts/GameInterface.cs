@@ -925,7 +925,7 @@ public class GameInterface : MonoBehaviour
                 ComboText.text = StrComboText + " " + global.ComboCount + "X";
             }
 
-            if (global.EnemiesTotalComboTimeOff <= 0f || global.ComboFillValue <= -0f)
+            if (global.EnemiesTotalComboTimeOff <= 0f || global.ComboFillValue <= 0f)
             {
                 if (global.ComboCount > 1)
                 {
@@ -1733,8 +1733,8 @@ public class GameInterface : MonoBehaviour
 
         SlowMoKeyText.text = "[" + TempString.ToUpper() + "]";
 
-        SlowMoKeyPanelRectTransfrom.sizeDelta = new Vector2(SlowMoKeyText.text.Length * 6f + 0, 14f);
-        SlowMoKeyPanel2RectTransfrom.sizeDelta = new Vector2(SlowMoKeyText.text.Length * 6f + 0, 14f);
+        SlowMoKeyPanelRectTransfrom.sizeDelta = new Vector2(SlowMoKeyText.text.Length * 6f, 14f);
+        SlowMoKeyPanel2RectTransfrom.sizeDelta = new Vector2(SlowMoKeyText.text.Length * 6f, 14f);
 
         if (global.Menu == false && global.BlackPanelFadeAlpha <= 0f && global.Health > 0)
         {
@@ -1838,8 +1838,8 @@ public class GameInterface : MonoBehaviour
 
         EnergyKeyText.text = "[" + TempString.ToUpper() + "]";
 
-        EnergyKeyPanelRectTransfrom.sizeDelta = new Vector2(EnergyKeyText.text.Length * 6f + 0, 14f);
-        EnergyKeyPanel2RectTransfrom.sizeDelta = new Vector2(EnergyKeyText.text.Length * 6f + 0, 14f);
+        EnergyKeyPanelRectTransfrom.sizeDelta = new Vector2(EnergyKeyText.text.Length * 6f, 14f);
+        EnergyKeyPanel2RectTransfrom.sizeDelta = new Vector2(EnergyKeyText.text.Length * 6f, 14f);
 
         if (global.Menu == false && global.BlackPanelFadeAlpha <= 0f && global.Health > 0)
         {

@@ -40,7 +40,7 @@ public class MaterialsSlowMoManager : MonoBehaviour
     void Start()
     {
         SlowMoEmissionColor = new Color(0, 0.3f, 1f, 1);
-        MaterialAmmo.SetColor("_EmissionColor", SlowMoEmissionColor * 1);
+        MaterialAmmo.SetColor("_EmissionColor", SlowMoEmissionColor);
     }
 
     // Update is called once per frame
