@@ -191,11 +191,11 @@ public class GameInterface : MonoBehaviour
     private Text YouBrokeText;
     private string YouBrokeTextLocal;
 
-    private bool OneShotSoun1;
-    private bool OneShotSoun2;
-    private bool OneShotSoun3;
+    private bool OneShotSound1;
+    private bool OneShotSound2;
+    private bool OneShotSound3;
 
-    private float GameOverTextDealy;
+    private float GameOverTextDelay;
     private float ScreenCoeff;
 
     private Image SpeechPanel;
@@ -315,8 +315,8 @@ public class GameInterface : MonoBehaviour
 
     private Color SlowMoAlarmColor;
 
-    private RectTransform SlowMoKeyPanelRectTransfrom;
-    private RectTransform SlowMoKeyPanel2RectTransfrom;
+    private RectTransform SlowMoKeyPanelRectTransform;
+    private RectTransform SlowMoKeyPanel2RectTransform;
 
     private Image EnergyPanel;
     private Image EnergyImage;
@@ -330,8 +330,8 @@ public class GameInterface : MonoBehaviour
     private Image EnergyKeyPanel2;
     private Text EnergyKeyText;
 
-    private RectTransform EnergyKeyPanelRectTransfrom;
-    private RectTransform EnergyKeyPanel2RectTransfrom;
+    private RectTransform EnergyKeyPanelRectTransform;
+    private RectTransform EnergyKeyPanel2RectTransform;
 
     private Image GameSavedImage;
     private Image GameSavedImage2;
@@ -432,8 +432,8 @@ public class GameInterface : MonoBehaviour
         SlowMoKeyPanel2 = GameObject.Find("SlowMoKeyPanel2").GetComponent<Image>();
         SlowMoKeyText = GameObject.Find("SlowMoKeyText").GetComponent<Text>();
 
-        SlowMoKeyPanelRectTransfrom = SlowMoKeyPanel.GetComponent<RectTransform>();
-        SlowMoKeyPanel2RectTransfrom = SlowMoKeyPanel2.GetComponent<RectTransform>();
+        SlowMoKeyPanelRectTransform = SlowMoKeyPanel.GetComponent<RectTransform>();
+        SlowMoKeyPanel2RectTransform = SlowMoKeyPanel2.GetComponent<RectTransform>();
 
         EnergyText = GameObject.Find("EnergyText").GetComponent<Text>();
         EnergyMaxText = GameObject.Find("EnergyMaxText").GetComponent<Text>();
@@ -447,8 +447,8 @@ public class GameInterface : MonoBehaviour
         EnergyKeyPanel2 = GameObject.Find("EnergyKeyPanel2").GetComponent<Image>();
         EnergyKeyText = GameObject.Find("EnergyKeyText").GetComponent<Text>();
 
-        EnergyKeyPanelRectTransfrom = EnergyKeyPanel.GetComponent<RectTransform>();
-        EnergyKeyPanel2RectTransfrom = EnergyKeyPanel2.GetComponent<RectTransform>();
+        EnergyKeyPanelRectTransform = EnergyKeyPanel.GetComponent<RectTransform>();
+        EnergyKeyPanel2RectTransform = EnergyKeyPanel2.GetComponent<RectTransform>();
 
         AimHitImage = GameObject.Find("AimHit").GetComponent<Image>();
 
@@ -1651,14 +1651,14 @@ public class GameInterface : MonoBehaviour
     {
         if (global.Health <= 0)
         {
-            if (GameOverTextDealy < 5f) GameOverTextDealy += Time.unscaledDeltaTime;
+            if (GameOverTextDelay < 5f) GameOverTextDelay += Time.unscaledDeltaTime;
         }
         else
         {
-            GameOverTextDealy = 0f;
-            OneShotSoun1 = true;
-            OneShotSoun2 = true;
-            OneShotSoun3 = true;
+            GameOverTextDelay = 0f;
+            OneShotSound1 = true;
+            OneShotSound2 = true;
+            OneShotSound3 = true;
         }
 
         if (GameOverText1.enabled = true) GameOverText1.enabled = false;
@@ -1733,8 +1733,8 @@ public class GameInterface : MonoBehaviour
 
         SlowMoKeyText.text = "[" + TempString.ToUpper() + "]";
 
-        SlowMoKeyPanelRectTransfrom.sizeDelta = new Vector2(SlowMoKeyText.text.Length * 6f, 14f);
-        SlowMoKeyPanel2RectTransfrom.sizeDelta = new Vector2(SlowMoKeyText.text.Length * 6f, 14f);
+        SlowMoKeyPanelRectTransform.sizeDelta = new Vector2(SlowMoKeyText.text.Length * 6f, 14f);
+        SlowMoKeyPanel2RectTransform.sizeDelta = new Vector2(SlowMoKeyText.text.Length * 6f, 14f);
 
         if (global.Menu == false && global.BlackPanelFadeAlpha <= 0f && global.Health > 0)
         {
@@ -1838,8 +1838,8 @@ public class GameInterface : MonoBehaviour
 
         EnergyKeyText.text = "[" + TempString.ToUpper() + "]";
 
-        EnergyKeyPanelRectTransfrom.sizeDelta = new Vector2(EnergyKeyText.text.Length * 6f, 14f);
-        EnergyKeyPanel2RectTransfrom.sizeDelta = new Vector2(EnergyKeyText.text.Length * 6f, 14f);
+        EnergyKeyPanelRectTransform.sizeDelta = new Vector2(EnergyKeyText.text.Length * 6f, 14f);
+        EnergyKeyPanel2RectTransform.sizeDelta = new Vector2(EnergyKeyText.text.Length * 6f, 14f);
 
         if (global.Menu == false && global.BlackPanelFadeAlpha <= 0f && global.Health > 0)
         {
