@@ -37,49 +37,49 @@ public class SpeechPoint : MonoBehaviour {
 				{
 					if (Type == 1)
 					{
-						SetAplha();
+						SetAlpha();
 						global.SpeechAlpha1 = 6;
 						global.SpeechPanelAlpha = 6;
 						DestroyEx();
 					}
 					if (Type == 2)
 					{
-						SetAplha();
+						SetAlpha();
 						global.SpeechAlpha2 = 6;
 						global.SpeechPanelAlpha = 6;
 						DestroyEx();
 					}
 					if (Type == 3)
 					{
-						SetAplha();
+						SetAlpha();
 						global.SpeechAlpha3 = 6;
 						global.SpeechPanelAlpha = 6;
 						DestroyEx();
 					}
 					if (Type == 4)
 					{
-						SetAplha();
+						SetAlpha();
 						global.SpeechAlpha4 = 6;
 						global.SpeechPanelAlpha = 6;
 						DestroyEx();
 					}
 					if (Type == 5)
 					{
-						SetAplha();
+						SetAlpha();
 						global.SpeechAlpha5 = 6;
 						global.SpeechPanelAlpha = 6;
 						DestroyEx();
 					}
 					if (Type == 6)
 					{
-						SetAplha();
+						SetAlpha();
 						global.SpeechAlpha6 = 6;
 						global.SpeechPanelAlpha = 6;
 						DestroyEx();
 					}
 					if (Type == 7)
 					{
-						SetAplha();
+						SetAlpha();
 						global.SpeechAlpha7 = 6;
 						global.SpeechPanelAlpha = 6;
 						DestroyEx();
@@ -90,42 +90,42 @@ public class SpeechPoint : MonoBehaviour {
 				{
 					if (Type == 8)
 					{
-						SetAplha();
+						SetAlpha();
 						global.SpeechAlpha8 = 6;
 						global.SpeechPanelAlpha = 6;
 						DestroyEx();
 					}
 					if (Type == 9)
 					{
-						SetAplha();
+						SetAlpha();
 						global.SpeechAlpha9 = 6;
 						global.SpeechPanelAlpha = 6;
 						DestroyEx();
 					}
 					if (Type == 10)
 					{
-						SetAplha();
+						SetAlpha();
 						global.SpeechAlpha10 = 6;
 						global.SpeechPanelAlpha = 6;
 						DestroyEx();
 					}
 					if (Type == 11)
 					{
-						SetAplha();
+						SetAlpha();
 						global.SpeechAlpha11 = 6;
 						global.SpeechPanelAlpha = 6;
 						DestroyEx();
 					}
 					if (Type == 12)
 					{
-						SetAplha();
+						SetAlpha();
 						global.SpeechAlpha12 = 6;
 						global.SpeechPanelAlpha = 6;
 						DestroyEx();
 					}
 					if (Type == 13)
 					{
-						SetAplha();
+						SetAlpha();
 						global.SpeechAlpha13 = 6;
 						global.SpeechPanelAlpha = 6;
 						DestroyEx();
@@ -134,21 +134,21 @@ public class SpeechPoint : MonoBehaviour {
 					{
 						if (Type == 14)
 						{
-							SetAplha();
+							SetAlpha();
 							global.SpeechAlpha14 = 6;
 							global.SpeechPanelAlpha = 6;
 							DestroyEx();
 						}
 						if (Type == 15)
 						{
-							SetAplha();
+							SetAlpha();
 							global.SpeechAlpha15 = 6;
 							global.SpeechPanelAlpha = 6;
 							DestroyEx();
 						}
 						if (Type == 16)
 						{
-							SetAplha();
+							SetAlpha();
 							global.SpeechAlpha16 = 6;
 							global.SpeechPanelAlpha = 6;
 							DestroyEx();
@@ -161,7 +161,7 @@ public class SpeechPoint : MonoBehaviour {
 	}
 
     //Убрать все подсказки
-	void SetAplha()
+	void SetAlpha()
 	{
 		global.SpeechAlpha1 = 0;
 		global.SpeechAlpha2 = 0;

@@ -291,7 +291,7 @@ public class Timeline : MonoBehaviour
 		_Animation["Arena3TimelineAnimation"].speed = 2;
 	}
 
-	private IEnumerator SpawnFinalBoses()
+	private IEnumerator SpawnFinalBosses()
 	{
 		
 		yield return new WaitForSeconds(4);
@@ -807,7 +807,7 @@ public class Timeline : MonoBehaviour
 
 	#endregion
 
-	#region CALICULATE
+	#region CALCULATE
 
 	private void Reinforcement()
 	{
@@ -1709,7 +1709,7 @@ public class Timeline : MonoBehaviour
 		}
 
 		global.BossFightTextAlpha = 3;
-		StartCoroutine(SpawnFinalBoses());
+		StartCoroutine(SpawnFinalBosses());
 
 		global.SlowMoDispenserCount += 2;
 		global.EnergyDispenserCount += 4;
