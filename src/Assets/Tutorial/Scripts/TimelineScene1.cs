@@ -5,50 +5,50 @@ using TMPro;
 
 public class TimelineScene1 : MonoBehaviour
 {  
-    public UnityEngine.GameObject BarrelDispenserCreatingPoint1;
-    public UnityEngine.GameObject BarrelDispenserCreatingPoint2;
-    public UnityEngine.GameObject BoxPrefab;
-    public UnityEngine.GameObject PuzzleBoxPrefab;
-    public UnityEngine.GameObject BarrelPrefab;
+    public GameObject BarrelDispenserCreatingPoint1;
+    public GameObject BarrelDispenserCreatingPoint2;
+    public GameObject BoxPrefab;
+    public GameObject PuzzleBoxPrefab;
+    public GameObject BarrelPrefab;
     private int DropRandom;
     
     public TextMeshPro SceneTimerText1, SceneTimerText2, SceneTimerText3, SceneTimerText4;
     public string ArenaTimerString;
     
-    public UnityEngine.GameObject Weapon1SPrefab,Weapon2SPrefab,Weapon3SPrefab,Weapon4SPrefab,Weapon5SPrefab, Weapon6SPrefab, Weapon7SPrefab, Weapon8SPrefab, Weapon9SPrefab, Weapon10SPrefab;
+    public GameObject Weapon1SPrefab,Weapon2SPrefab,Weapon3SPrefab,Weapon4SPrefab,Weapon5SPrefab, Weapon6SPrefab, Weapon7SPrefab, Weapon8SPrefab, Weapon9SPrefab, Weapon10SPrefab;
     
-    public UnityEngine.GameObject Enemy0Prefab, Enemy1Prefab, Enemy2Prefab, Enemy3Prefab, Enemy4Prefab, Enemy5Prefab, Enemy6Prefab,Enemy7Prefab,Enemy8Prefab,Enemy9Prefab, Enemy10Prefab,Enemy11Prefab,Enemy16Prefab;
+    public GameObject Enemy0Prefab, Enemy1Prefab, Enemy2Prefab, Enemy3Prefab, Enemy4Prefab, Enemy5Prefab, Enemy6Prefab,Enemy7Prefab,Enemy8Prefab,Enemy9Prefab, Enemy10Prefab,Enemy11Prefab,Enemy16Prefab;
 
-    private UnityEngine.GameObject SpawnerPointReturn;
+    private GameObject SpawnerPointReturn;
   
     
     
     public int RandomGate;
     private float TimeAfterCreationLastEnemy;
-    public UnityEngine.GameObject[] TeleportPoints;
-    public UnityEngine.GameObject TeleportPoint;
+    public GameObject[] TeleportPoints;
+    public GameObject TeleportPoint;
     
-    public UnityEngine.GameObject[] BonusCreatePoints;
-    public UnityEngine.GameObject BonusCreatePoint;
+    public GameObject[] BonusCreatePoints;
+    public GameObject BonusCreatePoint;
 
 
-    private UnityEngine.GameObject TempGO;
-    public UnityEngine.GameObject TempTeleport;
-    public UnityEngine.GameObject TempCreatePoint;
+    private GameObject TempGO;
+    public GameObject TempTeleport;
+    public GameObject TempCreatePoint;
     
 
-    private UnityEngine.GameObject Player;
-    private UnityEngine.GameObject AmmoCreator;
+    private GameObject Player;
+    private GameObject AmmoCreator;
     private float TempDistance;
-    private UnityEngine.GameObject FlyEnemyDispenser;
-    private UnityEngine.GameObject LootDropManager;
-    private UnityEngine.GameObject SpawnerPoint;
-    private UnityEngine.GameObject EnemySpawnerPoint1;
-    private UnityEngine.GameObject EnemySpawnerPoint2;
-    private UnityEngine.GameObject EnemySpawnerPoint3;
-    private UnityEngine.GameObject EnemySpawnerPoint4;
-    private UnityEngine.GameObject EnemySpawnerPoint5;
-    private UnityEngine.GameObject WeaponSpawnPoint;
+    private GameObject FlyEnemyDispenser;
+    private GameObject LootDropManager;
+    private GameObject SpawnerPoint;
+    private GameObject EnemySpawnerPoint1;
+    private GameObject EnemySpawnerPoint2;
+    private GameObject EnemySpawnerPoint3;
+    private GameObject EnemySpawnerPoint4;
+    private GameObject EnemySpawnerPoint5;
+    private GameObject WeaponSpawnPoint;
     public float TimerSpawn;
     public float TimelineTimer;
     public float AmmoDropTimer;
@@ -78,26 +78,26 @@ public class TimelineScene1 : MonoBehaviour
     public float Enemy16Timer;
     public float Enemy17Timer;
 
-    public UnityEngine.GameObject SlowMoBonusPrefab;
-    public UnityEngine.GameObject EnergyBonusPrefab;
-    public UnityEngine.GameObject HealthBonusPrefab;
+    public GameObject SlowMoBonusPrefab;
+    public GameObject EnergyBonusPrefab;
+    public GameObject HealthBonusPrefab;
 
     private bool F1,F2,F3,F4,F5,F6,F7,F8,F9,F10,F11,F12,F13,F14,F15,F16,F17,F18,F19,F20,F21,F22,F23,F24,F25,F26,F27,F28,F29,F30;
   
     
     void Start()
     {
-        BarrelDispenserCreatingPoint1 = UnityEngine.GameObject.Find("BarrelDispenserCreatingPoint1");
-        BarrelDispenserCreatingPoint2 = UnityEngine.GameObject.Find("BarrelDispenserCreatingPoint2");
-        Player = UnityEngine.GameObject.Find("Player");
+        BarrelDispenserCreatingPoint1 = GameObject.Find("BarrelDispenserCreatingPoint1");
+        BarrelDispenserCreatingPoint2 = GameObject.Find("BarrelDispenserCreatingPoint2");
+        Player = GameObject.Find("Player");
         
-        AmmoCreator = UnityEngine.GameObject.Find("AmmoCreator");
-        WeaponSpawnPoint  = UnityEngine.GameObject.Find("WeaponSpawnPoint");
-        TeleportPoints = UnityEngine.GameObject.FindGameObjectsWithTag("teleport_point");
-        TeleportPoint = TeleportPoints[UnityEngine.Random.Range(0, TeleportPoints.Length)];
+        AmmoCreator = GameObject.Find("AmmoCreator");
+        WeaponSpawnPoint  = GameObject.Find("WeaponSpawnPoint");
+        TeleportPoints = GameObject.FindGameObjectsWithTag("teleport_point");
+        TeleportPoint = TeleportPoints[Random.Range(0, TeleportPoints.Length)];
         
-        BonusCreatePoints = UnityEngine.GameObject.FindGameObjectsWithTag("BonusCreatePoint");
-        BonusCreatePoint = BonusCreatePoints[UnityEngine.Random.Range(0, BonusCreatePoints.Length)];
+        BonusCreatePoints = GameObject.FindGameObjectsWithTag("BonusCreatePoint");
+        BonusCreatePoint = BonusCreatePoints[Random.Range(0, BonusCreatePoints.Length)];
      
         global.SetLoad = true;
         StopAllCoroutines();
@@ -111,24 +111,24 @@ public class TimelineScene1 : MonoBehaviour
         HealthDropTimer = 20;
         
         
-        Enemy0Timer = UnityEngine.Random.Range(0.5f, 4);
-        Enemy1Timer = UnityEngine.Random.Range(0.5f, 4);
-        Enemy2Timer = UnityEngine.Random.Range(0.5f, 4);
-        Enemy3Timer = UnityEngine.Random.Range(0.5f, 4);
-        Enemy4Timer = UnityEngine.Random.Range(0.5f, 4);
-        Enemy5Timer = UnityEngine.Random.Range(0.5f, 4);
-        Enemy6Timer = UnityEngine.Random.Range(0.5f, 4);
-        Enemy7Timer = UnityEngine.Random.Range(0.5f, 4);
-        Enemy8Timer = UnityEngine.Random.Range(0.5f, 4);
-        Enemy9Timer = UnityEngine.Random.Range(0.5f, 4);
-        Enemy10Timer = UnityEngine.Random.Range(0.5f, 4);
-        Enemy11Timer = UnityEngine.Random.Range(0.5f, 4);
-        Enemy12Timer = UnityEngine.Random.Range(0.5f, 4);
-        Enemy13Timer = UnityEngine.Random.Range(0.5f, 4);
-        Enemy14Timer = UnityEngine.Random.Range(0.5f, 4);
-        Enemy15Timer = UnityEngine.Random.Range(0.5f, 4);
-        Enemy16Timer = UnityEngine.Random.Range(0.5f, 4);
-        Enemy17Timer = UnityEngine.Random.Range(0.5f, 4);
+        Enemy0Timer = Random.Range(0.5f, 4);
+        Enemy1Timer = Random.Range(0.5f, 4);
+        Enemy2Timer = Random.Range(0.5f, 4);
+        Enemy3Timer = Random.Range(0.5f, 4);
+        Enemy4Timer = Random.Range(0.5f, 4);
+        Enemy5Timer = Random.Range(0.5f, 4);
+        Enemy6Timer = Random.Range(0.5f, 4);
+        Enemy7Timer = Random.Range(0.5f, 4);
+        Enemy8Timer = Random.Range(0.5f, 4);
+        Enemy9Timer = Random.Range(0.5f, 4);
+        Enemy10Timer = Random.Range(0.5f, 4);
+        Enemy11Timer = Random.Range(0.5f, 4);
+        Enemy12Timer = Random.Range(0.5f, 4);
+        Enemy13Timer = Random.Range(0.5f, 4);
+        Enemy14Timer = Random.Range(0.5f, 4);
+        Enemy15Timer = Random.Range(0.5f, 4);
+        Enemy16Timer = Random.Range(0.5f, 4);
+        Enemy17Timer = Random.Range(0.5f, 4);
 
     }
     void Update()
@@ -208,7 +208,7 @@ public class TimelineScene1 : MonoBehaviour
 
         if (TimerSpawn < 5)
         {
-            TimerSpawn += 1 * UnityEngine.Time.deltaTime;
+            TimerSpawn += 1 * Time.deltaTime;
         }
         else
         {
@@ -217,7 +217,7 @@ public class TimelineScene1 : MonoBehaviour
 
         if (TimelineTimer < 9000 && global.Health > 0)
         {
-            TimelineTimer += UnityEngine.Time.deltaTime;
+            TimelineTimer += Time.deltaTime;
         }
 
         //--------------------------
@@ -661,140 +661,140 @@ public class TimelineScene1 : MonoBehaviour
     {
         if (Enemy0Timer > 0)
         {
-            Enemy0Timer -= UnityEngine.Time.deltaTime;
+            Enemy0Timer -= Time.deltaTime;
         }
         if (Enemy1Timer > 0)
         {
-            Enemy1Timer -= UnityEngine.Time.deltaTime;
+            Enemy1Timer -= Time.deltaTime;
         }
 
         if (Enemy2Timer > 0)
         {
-            Enemy2Timer -= UnityEngine.Time.deltaTime;
+            Enemy2Timer -= Time.deltaTime;
         }
 
         if (Enemy3Timer > 0)
         {
-            Enemy3Timer -= UnityEngine.Time.deltaTime;
+            Enemy3Timer -= Time.deltaTime;
         }
         if (Enemy4Timer > 0)
         {
-            Enemy4Timer -= UnityEngine.Time.deltaTime;
+            Enemy4Timer -= Time.deltaTime;
         }
         if (Enemy5Timer > 0)
         {
-            Enemy5Timer -= UnityEngine.Time.deltaTime;
+            Enemy5Timer -= Time.deltaTime;
         }
         if (Enemy6Timer > 0)
         {
-            Enemy6Timer -= UnityEngine.Time.deltaTime;
+            Enemy6Timer -= Time.deltaTime;
         }
         if (Enemy7Timer > 0)
         {
-            Enemy7Timer -= UnityEngine.Time.deltaTime;
+            Enemy7Timer -= Time.deltaTime;
         }
         if (Enemy8Timer > 0)
         {
-            Enemy8Timer -= UnityEngine.Time.deltaTime;
+            Enemy8Timer -= Time.deltaTime;
         }
 
         if (Enemy9Timer > 0)
         {
-            Enemy9Timer -= UnityEngine.Time.deltaTime;
+            Enemy9Timer -= Time.deltaTime;
         }
         if (Enemy10Timer > 0)
         {
-            Enemy10Timer -= UnityEngine.Time.deltaTime;
+            Enemy10Timer -= Time.deltaTime;
         }
         if (Enemy11Timer > 0)
         {
-            Enemy11Timer -= UnityEngine.Time.deltaTime;
+            Enemy11Timer -= Time.deltaTime;
         }
         if (Enemy12Timer > 0)
         {
-            Enemy12Timer -= UnityEngine.Time.deltaTime;
+            Enemy12Timer -= Time.deltaTime;
         }
         if (Enemy13Timer > 0)
         {
-            Enemy13Timer -= UnityEngine.Time.deltaTime;
+            Enemy13Timer -= Time.deltaTime;
         }
         if (Enemy14Timer > 0)
         {
-            Enemy14Timer -= UnityEngine.Time.deltaTime;
+            Enemy14Timer -= Time.deltaTime;
         }
         if (Enemy15Timer > 0)
         {
-            Enemy15Timer -= UnityEngine.Time.deltaTime;
+            Enemy15Timer -= Time.deltaTime;
         }
         if (Enemy16Timer > 0)
         {
-            Enemy16Timer -= UnityEngine.Time.deltaTime;
+            Enemy16Timer -= Time.deltaTime;
         }
         if (Enemy17Timer > 0)
         {
-            Enemy17Timer -= UnityEngine.Time.deltaTime;
+            Enemy17Timer -= Time.deltaTime;
         }
 
         if (HealthDropTimer > 0)
         {
-            HealthDropTimer -= UnityEngine.Time.deltaTime;
+            HealthDropTimer -= Time.deltaTime;
         }
         if (SlowMoDropTimer > 0)
         {
-            SlowMoDropTimer -= UnityEngine.Time.deltaTime;
+            SlowMoDropTimer -= Time.deltaTime;
         }
         if (EnergyDropTimer > 0)
         {
-            EnergyDropTimer -= UnityEngine.Time.deltaTime;
+            EnergyDropTimer -= Time.deltaTime;
         }
         if (AmmoDropTimer > 0)
         {
-            AmmoDropTimer -= UnityEngine.Time.deltaTime;
+            AmmoDropTimer -= Time.deltaTime;
         }
         if (BarrelDropTimer > 0)
         {
-            BarrelDropTimer -= UnityEngine.Time.deltaTime;
+            BarrelDropTimer -= Time.deltaTime;
         }
         if (BoxDropTimer > 0)
         {
-            BoxDropTimer -= UnityEngine.Time.deltaTime;
+            BoxDropTimer -= Time.deltaTime;
         }
         if (PuzzleBoxDropTimer > 0)
         {
-            PuzzleBoxDropTimer -= UnityEngine.Time.deltaTime;
+            PuzzleBoxDropTimer -= Time.deltaTime;
         }
     }
 
     void DropPuzzleBox()
     {
-        DropRandom = UnityEngine.Random.Range(1, 3);
+        DropRandom = Random.Range(1, 3);
         if (DropRandom == 1)
-        {UnityEngine.Object.Instantiate(PuzzleBoxPrefab, BarrelDispenserCreatingPoint1.transform.position, UnityEngine.Quaternion.identity);}
+        {Instantiate(PuzzleBoxPrefab, BarrelDispenserCreatingPoint1.transform.position, Quaternion.identity);}
         if (DropRandom == 2)
-        {UnityEngine.Object.Instantiate(PuzzleBoxPrefab, BarrelDispenserCreatingPoint2.transform.position, UnityEngine.Quaternion.identity);}
+        {Instantiate(PuzzleBoxPrefab, BarrelDispenserCreatingPoint2.transform.position, Quaternion.identity);}
     }
     
     void DropBox()
     {
-        DropRandom = UnityEngine.Random.Range(1, 3);
+        DropRandom = Random.Range(1, 3);
         if (DropRandom == 1)
-        {UnityEngine.Object.Instantiate(BoxPrefab, BarrelDispenserCreatingPoint1.transform.position + new UnityEngine.Vector3(0f,2f,0f), UnityEngine.Quaternion.identity);}
+        {Instantiate(BoxPrefab, BarrelDispenserCreatingPoint1.transform.position + new Vector3(0f,2f,0f), Quaternion.identity);}
         if (DropRandom == 2)
-        {UnityEngine.Object.Instantiate(BoxPrefab, BarrelDispenserCreatingPoint2.transform.position + new UnityEngine.Vector3(0f,2f,0f), UnityEngine.Quaternion.identity);}
+        {Instantiate(BoxPrefab, BarrelDispenserCreatingPoint2.transform.position + new Vector3(0f,2f,0f), Quaternion.identity);}
     }
     
     void DropBarrel()
     {
-        DropRandom = UnityEngine.Random.Range(1, 3);
+        DropRandom = Random.Range(1, 3);
         if (DropRandom == 1)
-        {UnityEngine.Object.Instantiate(BarrelPrefab, BarrelDispenserCreatingPoint1.transform.position + new UnityEngine.Vector3(0f,3f,0f), UnityEngine.Quaternion.identity);}
+        {Instantiate(BarrelPrefab, BarrelDispenserCreatingPoint1.transform.position + new Vector3(0f,3f,0f), Quaternion.identity);}
         if (DropRandom == 2)
-        {UnityEngine.Object.Instantiate(BarrelPrefab, BarrelDispenserCreatingPoint2.transform.position + new UnityEngine.Vector3(0f,3f,0f), UnityEngine.Quaternion.identity);}
+        {Instantiate(BarrelPrefab, BarrelDispenserCreatingPoint2.transform.position + new Vector3(0f,3f,0f), Quaternion.identity);}
     }
 
     void SpawnEnemyInRandomTeleport(string EnemyType)
     {
-        TempTeleport = TeleportPoints[UnityEngine.Random.Range(0, TeleportPoints.Length)];
+        TempTeleport = TeleportPoints[Random.Range(0, TeleportPoints.Length)];
         TempTeleport.SendMessage("PlayAnimation");
 
         if (EnemyType == "Enemy0")
@@ -848,12 +848,12 @@ public class TimelineScene1 : MonoBehaviour
         
     }
 
-    public UnityEngine.GameObject SelectMiddleNearestRandomTeleport()
+    public GameObject SelectMiddleNearestRandomTeleport()
     {
         for (int i = 0; i < 30; i++)
         {
-            TempTeleport = TeleportPoints[UnityEngine.Random.Range(0, TeleportPoints.Length)];
-            TempDistance = UnityEngine.Vector3.Distance(Player.transform.position, TempTeleport.transform.position);
+            TempTeleport = TeleportPoints[Random.Range(0, TeleportPoints.Length)];
+            TempDistance = Vector3.Distance(Player.transform.position, TempTeleport.transform.position);
             if (TempDistance > 3 && TempDistance < 40)
             {
                 return TempTeleport;
@@ -862,75 +862,75 @@ public class TimelineScene1 : MonoBehaviour
         return TempTeleport;
     }
     
-    IEnumerator SpawnInTeleportEnemy0(int count, UnityEngine.GameObject SpawnerTeleportPoint)
+    IEnumerator SpawnInTeleportEnemy0(int count, GameObject SpawnerTeleportPoint)
     {
-        yield return new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(0.05f,0.25f));
-        TempGO = UnityEngine.Object.Instantiate(Enemy0Prefab, SpawnerTeleportPoint.transform.position + new UnityEngine.Vector3(0f,1f,0f), UnityEngine.Quaternion.identity);
+        yield return new WaitForSeconds(Random.Range(0.05f,0.25f));
+        TempGO = Instantiate(Enemy0Prefab, SpawnerTeleportPoint.transform.position + new Vector3(0f,1f,0f), Quaternion.identity);
         TempGO.GetComponent<EnemyControl>().StartMoveToRandomPointTimer = 0;
     }
-    IEnumerator SpawnInTeleportEnemy1(int count, UnityEngine.GameObject SpawnerTeleportPoint)
+    IEnumerator SpawnInTeleportEnemy1(int count, GameObject SpawnerTeleportPoint)
     {
-        yield return new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(0.05f,0.25f));
-        TempGO = UnityEngine.Object.Instantiate(Enemy1Prefab, SpawnerTeleportPoint.transform.position + new UnityEngine.Vector3(0f,1f,0f), UnityEngine.Quaternion.identity);
+        yield return new WaitForSeconds(Random.Range(0.05f,0.25f));
+        TempGO = Instantiate(Enemy1Prefab, SpawnerTeleportPoint.transform.position + new Vector3(0f,1f,0f), Quaternion.identity);
         TempGO.GetComponent<EnemyControl>().StartMoveToRandomPointTimer = 0;
     }
-    IEnumerator SpawnInTeleportEnemy2(int count, UnityEngine.GameObject SpawnerTeleportPoint)
+    IEnumerator SpawnInTeleportEnemy2(int count, GameObject SpawnerTeleportPoint)
     {
-        yield return new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(0.05f,0.25f));
-        TempGO = UnityEngine.Object.Instantiate(Enemy2Prefab, SpawnerTeleportPoint.transform.position + new UnityEngine.Vector3(0f,1f,0f), UnityEngine.Quaternion.identity);
+        yield return new WaitForSeconds(Random.Range(0.05f,0.25f));
+        TempGO = Instantiate(Enemy2Prefab, SpawnerTeleportPoint.transform.position + new Vector3(0f,1f,0f), Quaternion.identity);
         TempGO.GetComponent<EnemyControl>().StartMoveToRandomPointTimer = 0;
     }
-    IEnumerator SpawnInTeleportEnemy3(int count, UnityEngine.GameObject SpawnerTeleportPoint)
+    IEnumerator SpawnInTeleportEnemy3(int count, GameObject SpawnerTeleportPoint)
     {
-        yield return new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(0.05f,0.25f));
-        TempGO = UnityEngine.Object.Instantiate(Enemy3Prefab, SpawnerTeleportPoint.transform.position + new UnityEngine.Vector3(0f,1f,0f), UnityEngine.Quaternion.identity);
+        yield return new WaitForSeconds(Random.Range(0.05f,0.25f));
+        TempGO = Instantiate(Enemy3Prefab, SpawnerTeleportPoint.transform.position + new Vector3(0f,1f,0f), Quaternion.identity);
         TempGO.GetComponent<EnemyControl>().StartMoveToRandomPointTimer = 0;
     }
-    IEnumerator SpawnInTeleportEnemy4(int count, UnityEngine.GameObject SpawnerTeleportPoint)
+    IEnumerator SpawnInTeleportEnemy4(int count, GameObject SpawnerTeleportPoint)
     {
-        yield return new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(0.05f,0.25f));
-        TempGO = UnityEngine.Object.Instantiate(Enemy4Prefab, SpawnerTeleportPoint.transform.position + new UnityEngine.Vector3(0f,1f,0f), UnityEngine.Quaternion.identity);
+        yield return new WaitForSeconds(Random.Range(0.05f,0.25f));
+        TempGO = Instantiate(Enemy4Prefab, SpawnerTeleportPoint.transform.position + new Vector3(0f,1f,0f), Quaternion.identity);
         TempGO.GetComponent<EnemyControl>().StartMoveToRandomPointTimer = 0;
     }
-    IEnumerator SpawnInTeleportEnemy5(int count, UnityEngine.GameObject SpawnerTeleportPoint)
+    IEnumerator SpawnInTeleportEnemy5(int count, GameObject SpawnerTeleportPoint)
     {
-        yield return new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(0.05f,0.25f));
-        TempGO = UnityEngine.Object.Instantiate(Enemy5Prefab, SpawnerTeleportPoint.transform.position + new UnityEngine.Vector3(0f,1f,0f), UnityEngine.Quaternion.identity);
+        yield return new WaitForSeconds(Random.Range(0.05f,0.25f));
+        TempGO = Instantiate(Enemy5Prefab, SpawnerTeleportPoint.transform.position + new Vector3(0f,1f,0f), Quaternion.identity);
         
     }
-    IEnumerator SpawnInTeleportEnemy6(int count, UnityEngine.GameObject SpawnerTeleportPoint)
+    IEnumerator SpawnInTeleportEnemy6(int count, GameObject SpawnerTeleportPoint)
     {
-        yield return new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(0.05f,0.25f));
-        TempGO = UnityEngine.Object.Instantiate(Enemy6Prefab, SpawnerTeleportPoint.transform.position + new UnityEngine.Vector3(0f,1f,0f), UnityEngine.Quaternion.identity);
+        yield return new WaitForSeconds(Random.Range(0.05f,0.25f));
+        TempGO = Instantiate(Enemy6Prefab, SpawnerTeleportPoint.transform.position + new Vector3(0f,1f,0f), Quaternion.identity);
         TempGO.GetComponent<EnemyControl>().StartMoveToRandomPointTimer = 0;
     }
-    IEnumerator SpawnInTeleportEnemy7(int count, UnityEngine.GameObject SpawnerTeleportPoint)
+    IEnumerator SpawnInTeleportEnemy7(int count, GameObject SpawnerTeleportPoint)
     {
-        yield return new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(0.05f,0.25f));
-        TempGO = UnityEngine.Object.Instantiate(Enemy7Prefab, SpawnerTeleportPoint.transform.position + new UnityEngine.Vector3(0f,1f,0f), UnityEngine.Quaternion.identity);
+        yield return new WaitForSeconds(Random.Range(0.05f,0.25f));
+        TempGO = Instantiate(Enemy7Prefab, SpawnerTeleportPoint.transform.position + new Vector3(0f,1f,0f), Quaternion.identity);
         TempGO.GetComponent<EnemyControl>().StartMoveToRandomPointTimer = 0;
     }
-    IEnumerator SpawnInTeleportEnemy8(int count, UnityEngine.GameObject SpawnerTeleportPoint)
+    IEnumerator SpawnInTeleportEnemy8(int count, GameObject SpawnerTeleportPoint)
     {
-        yield return new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(0.05f,0.25f));
-        TempGO = UnityEngine.Object.Instantiate(Enemy8Prefab, SpawnerTeleportPoint.transform.position + new UnityEngine.Vector3(0f,1f,0f), UnityEngine.Quaternion.identity);
+        yield return new WaitForSeconds(Random.Range(0.05f,0.25f));
+        TempGO = Instantiate(Enemy8Prefab, SpawnerTeleportPoint.transform.position + new Vector3(0f,1f,0f), Quaternion.identity);
     }
-    IEnumerator SpawnInTeleportEnemy10(int count, UnityEngine.GameObject SpawnerTeleportPoint)
+    IEnumerator SpawnInTeleportEnemy10(int count, GameObject SpawnerTeleportPoint)
     {
-        yield return new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(0.05f,0.25f));
-        TempGO = UnityEngine.Object.Instantiate(Enemy10Prefab, SpawnerTeleportPoint.transform.position + new UnityEngine.Vector3(0f,1f,0f), UnityEngine.Quaternion.identity);
+        yield return new WaitForSeconds(Random.Range(0.05f,0.25f));
+        TempGO = Instantiate(Enemy10Prefab, SpawnerTeleportPoint.transform.position + new Vector3(0f,1f,0f), Quaternion.identity);
         TempGO.GetComponent<EnemyControl>().StartMoveToRandomPointTimer = 0;
     }
-    IEnumerator SpawnInTeleportEnemy11(int count, UnityEngine.GameObject SpawnerTeleportPoint)
+    IEnumerator SpawnInTeleportEnemy11(int count, GameObject SpawnerTeleportPoint)
     {
-        yield return new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(0.05f,0.25f));
-        TempGO = UnityEngine.Object.Instantiate(Enemy11Prefab, SpawnerTeleportPoint.transform.position + new UnityEngine.Vector3(0f,1f,0f), UnityEngine.Quaternion.identity);
+        yield return new WaitForSeconds(Random.Range(0.05f,0.25f));
+        TempGO = Instantiate(Enemy11Prefab, SpawnerTeleportPoint.transform.position + new Vector3(0f,1f,0f), Quaternion.identity);
         TempGO.GetComponent<EnemyControl>().StartMoveToRandomPointTimer = 0;
     }
-    IEnumerator SpawnInTeleportEnemy16(int count, UnityEngine.GameObject SpawnerTeleportPoint)
+    IEnumerator SpawnInTeleportEnemy16(int count, GameObject SpawnerTeleportPoint)
     {
-        yield return new UnityEngine.WaitForSeconds(UnityEngine.Random.Range(0.05f,0.25f));
-        TempGO = UnityEngine.Object.Instantiate(Enemy16Prefab, SpawnerTeleportPoint.transform.position + new UnityEngine.Vector3(0f,2.5f,0f), UnityEngine.Quaternion.identity);
+        yield return new WaitForSeconds(Random.Range(0.05f,0.25f));
+        TempGO = Instantiate(Enemy16Prefab, SpawnerTeleportPoint.transform.position + new Vector3(0f,2.5f,0f), Quaternion.identity);
     }
 
 
@@ -938,94 +938,94 @@ public class TimelineScene1 : MonoBehaviour
     void SpawnWeapon1S()
     {
         
-        UnityEngine.Object.Instantiate(Weapon1SPrefab, WeaponSpawnPoint.transform.position, UnityEngine.Quaternion.identity);
-        UnityEngine.Object.Instantiate(Weapon1SPrefab, WeaponSpawnPoint.transform.position + new UnityEngine.Vector3(0,1.5f,0), UnityEngine.Quaternion.identity);
+        Instantiate(Weapon1SPrefab, WeaponSpawnPoint.transform.position, Quaternion.identity);
+        Instantiate(Weapon1SPrefab, WeaponSpawnPoint.transform.position + new Vector3(0,1.5f,0), Quaternion.identity);
         global.DropWeaponTextAlpha = 3;
     }
     void SpawnWeapon2S()
     {
         
-        UnityEngine.Object.Instantiate(Weapon2SPrefab, WeaponSpawnPoint.transform.position, UnityEngine.Quaternion.identity);
+        Instantiate(Weapon2SPrefab, WeaponSpawnPoint.transform.position, Quaternion.identity);
         global.DropWeaponTextAlpha = 3;
     }
     void SpawnWeapon3S()
     {
         
-        UnityEngine.Object.Instantiate(Weapon3SPrefab, WeaponSpawnPoint.transform.position + new UnityEngine.Vector3(0,1.5f,0), UnityEngine.Quaternion.identity);
+        Instantiate(Weapon3SPrefab, WeaponSpawnPoint.transform.position + new Vector3(0,1.5f,0), Quaternion.identity);
         global.DropWeaponTextAlpha = 3;
     }
     void SpawnWeapon4S()
     {
         
-        UnityEngine.Object.Instantiate(Weapon4SPrefab, WeaponSpawnPoint.transform.position, UnityEngine.Quaternion.identity);
+        Instantiate(Weapon4SPrefab, WeaponSpawnPoint.transform.position, Quaternion.identity);
         global.DropWeaponTextAlpha = 3;
     }
     void SpawnWeapon5S()
     {
        
-        UnityEngine.Object.Instantiate(Weapon5SPrefab, WeaponSpawnPoint.transform.position + new UnityEngine.Vector3(0,1.5f,0), UnityEngine.Quaternion.identity);
+        Instantiate(Weapon5SPrefab, WeaponSpawnPoint.transform.position + new Vector3(0,1.5f,0), Quaternion.identity);
         global.DropWeaponTextAlpha = 3;
     }
     void SpawnWeapon6S()
     {
         
-        UnityEngine.Object.Instantiate(Weapon6SPrefab, WeaponSpawnPoint.transform.position, UnityEngine.Quaternion.identity);
+        Instantiate(Weapon6SPrefab, WeaponSpawnPoint.transform.position, Quaternion.identity);
         global.DropWeaponTextAlpha = 3;
     }
     void SpawnWeapon7S()
     {
         
-        UnityEngine.Object.Instantiate(Weapon7SPrefab, WeaponSpawnPoint.transform.position + new UnityEngine.Vector3(0,1.5f,0), UnityEngine.Quaternion.identity);
+        Instantiate(Weapon7SPrefab, WeaponSpawnPoint.transform.position + new Vector3(0,1.5f,0), Quaternion.identity);
         global.DropWeaponTextAlpha = 3;
     }
     void SpawnWeapon8S()
     {
         
-        UnityEngine.Object.Instantiate(Weapon8SPrefab, WeaponSpawnPoint.transform.position, UnityEngine.Quaternion.identity);
+        Instantiate(Weapon8SPrefab, WeaponSpawnPoint.transform.position, Quaternion.identity);
         global.DropWeaponTextAlpha = 3;
     }
     void SpawnWeapon9S()
     {
         
-        UnityEngine.Object.Instantiate(Weapon9SPrefab, WeaponSpawnPoint.transform.position + new UnityEngine.Vector3(0,1.5f,0), UnityEngine.Quaternion.identity);
+        Instantiate(Weapon9SPrefab, WeaponSpawnPoint.transform.position + new Vector3(0,1.5f,0), Quaternion.identity);
         global.DropWeaponTextAlpha = 3;
     }
     void SpawnWeapon10S()
     {
         
-        UnityEngine.Object.Instantiate(Weapon10SPrefab, WeaponSpawnPoint.transform.position, UnityEngine.Quaternion.identity);
+        Instantiate(Weapon10SPrefab, WeaponSpawnPoint.transform.position, Quaternion.identity);
         global.DropWeaponTextAlpha = 3;
     }
 
-    IEnumerator SpawnEnemy5(int count, UnityEngine.GameObject SpawnerPoint)
+    IEnumerator SpawnEnemy5(int count, GameObject SpawnerPoint)
     {
-        yield return new UnityEngine.WaitForSeconds(2.05f);
+        yield return new WaitForSeconds(2.05f);
         for (int i = 0; i < count; i++)
         {
-            TempGO = UnityEngine.Object.Instantiate(Enemy5Prefab, SpawnerPoint.transform.position, UnityEngine.Quaternion.identity);
-            yield return new UnityEngine.WaitForSeconds(0.05f);
+            TempGO = Instantiate(Enemy5Prefab, SpawnerPoint.transform.position, Quaternion.identity);
+            yield return new WaitForSeconds(0.05f);
         }
     }
     void DropHealth()
     {
-        TempCreatePoint = BonusCreatePoints[UnityEngine.Random.Range(0, BonusCreatePoints.Length)];
-        UnityEngine.Object.Instantiate(HealthBonusPrefab, (TempCreatePoint.transform.position + UnityEngine.Random.insideUnitSphere * 0.5f), UnityEngine.Quaternion.identity);
+        TempCreatePoint = BonusCreatePoints[Random.Range(0, BonusCreatePoints.Length)];
+        Instantiate(HealthBonusPrefab, (TempCreatePoint.transform.position + Random.insideUnitSphere * 0.5f), Quaternion.identity);
     }
 
     void DropSlowMoBonusPrefab()
     {
-        TempCreatePoint = BonusCreatePoints[UnityEngine.Random.Range(0, BonusCreatePoints.Length)];
-        UnityEngine.Object.Instantiate(SlowMoBonusPrefab, (TempCreatePoint.transform.position + UnityEngine.Random.insideUnitSphere * 0.5f), UnityEngine.Quaternion.identity);
+        TempCreatePoint = BonusCreatePoints[Random.Range(0, BonusCreatePoints.Length)];
+        Instantiate(SlowMoBonusPrefab, (TempCreatePoint.transform.position + Random.insideUnitSphere * 0.5f), Quaternion.identity);
     }
     void DropEnergyBonusPrefab()
     {
-        TempCreatePoint = BonusCreatePoints[UnityEngine.Random.Range(0, BonusCreatePoints.Length)];
-        UnityEngine.Object.Instantiate(EnergyBonusPrefab, (TempCreatePoint.transform.position + UnityEngine.Random.insideUnitSphere * 0.5f), UnityEngine.Quaternion.identity);
+        TempCreatePoint = BonusCreatePoints[Random.Range(0, BonusCreatePoints.Length)];
+        Instantiate(EnergyBonusPrefab, (TempCreatePoint.transform.position + Random.insideUnitSphere * 0.5f), Quaternion.identity);
     }
     void DropHealthBonusPrefab()
     {
-        TempCreatePoint = BonusCreatePoints[UnityEngine.Random.Range(0, BonusCreatePoints.Length)];
-        UnityEngine.Object.Instantiate(HealthBonusPrefab, (TempCreatePoint.transform.position + UnityEngine.Random.insideUnitSphere * 0.5f), UnityEngine.Quaternion.identity);
+        TempCreatePoint = BonusCreatePoints[Random.Range(0, BonusCreatePoints.Length)];
+        Instantiate(HealthBonusPrefab, (TempCreatePoint.transform.position + Random.insideUnitSphere * 0.5f), Quaternion.identity);
     } 
 
     void DrawText()
