@@ -208,7 +208,7 @@ public class TimelineScene1 : MonoBehaviour
 
         if (TimerSpawn < 5)
         {
-            TimerSpawn += 1 * Time.deltaTime;
+            TimerSpawn += Time.deltaTime;
         }
         else
         {
