@@ -497,5 +497,5 @@ public static class global
     public static int WeaponSelect;
     public static float WhitePanelFadeAlpha;
     public static float YouBrokeTextAlpha;
-    public static int СollectedCoins;
+    public static int CollectedCoins;
 }

@@ -194,7 +194,7 @@ public class BonusTests : BonusScene
         var sphere = Put<DeadSphere>("DeadSphere", new Vector3(-20, 0, 0));
         var cowMouth = Points("CowCoinAcceptorPoint", new Vector3(20, 1, 0), Vector3.down);
         var cowCoin = Put<CoinForCow>("CoinForCow", new Vector3(20, 1, 3), "Point");
-        global.Coins = 9; global.СollectedCoins = 0;
+        global.Coins = 9; global.CollectedCoins = 0;
         Engine.Frame();
         Assert.Equal("00:10", bas.TimerTextMeshPro.text);
         Assert.Equal(("-42", Quaternion.Euler(10, 30, 0)), (number.DamageText.text, number.transform.rotation));
@@ -206,14 +206,14 @@ public class BonusTests : BonusScene
         Assert.Contains(cowCoin.audioS.OneShots, s => s.clip == cowCoin.DroppingCoinSound);
         Engine.RunSeconds(2.5f);
         Assert.True(number == null && cowCoin == null);
-        Assert.Equal((0, 9), (global.Coins, global.СollectedCoins));
+        Assert.Equal((0, 9), (global.Coins, global.CollectedCoins));
         Assert.Equal(0, Clones("CoinForAcceptor"));
         Assert.Equal("9", acceptor.CoinsTextMeshPro.text);
         Assert.True(global.SetSave); // a second after the last coin
         Assert.Contains("open", mini._Animation.Played); // 4 coins collected in all: the mini acceptor opens
 
         acceptor.SendMessage("Damage", 1); // a shot spills a coin
-        Assert.Equal((8, 2f), (global.СollectedCoins, global.ImpossibilityOfCollectingCoinsTimer));
+        Assert.Equal((8, 2f), (global.CollectedCoins, global.ImpossibilityOfCollectingCoinsTimer));
         Assert.Equal(new Vector3(0, 0, 5), Engine.Objects.Single(g => g.name == "CoinBonus(Clone)").transform.position, new Vec(0.11f));
         Engine.RunSeconds(0.3f);
         Assert.Equal("normal", acceptor.EnemyRenderers[0].material.name);
@@ -226,7 +226,7 @@ public class BonusTests : BonusScene
         Assert.Contains(mini.audioS.OneShots, s => s.clip == mini.LastСoinSound);
         Assert.Equal(new[] { "open" }, turret.TurretAnimation.Played); // issue 14: the full mini opens its turret
         Engine.RunSeconds(2.5f);
-        Assert.Equal(8, global.СollectedCoins); // the mini's coins are not counted
+        Assert.Equal(8, global.CollectedCoins); // the mini's coins are not counted
 
         player.transform.position = new Vector3(0, 0, -30); // the player steps on the crowning pad
         Engine.Frame();
@@ -236,9 +236,9 @@ public class BonusTests : BonusScene
         Engine.RunSeconds(3.2f); // the acceptor's opening countdown (11 s) runs out
         Assert.Equal(("00:00", 0f), (bas.TimerTextMeshPro.text, global.TimerCoinAcceptorOpen));
         Assert.Equal(new[] { "CoinAcceptorBas" }, bas._Animation.Played);
-        global.СollectedCoins = 3; int spilled = Clones("CoinBonus"); // issue 21: an explosion spills only the coins collected
+        global.CollectedCoins = 3; int spilled = Clones("CoinBonus"); // issue 21: an explosion spills only the coins collected
         acceptor.SendMessage("ExplosionDamage", 1);
-        Assert.Equal((0, spilled + 3), (global.СollectedCoins, Clones("CoinBonus")));
+        Assert.Equal((0, spilled + 3), (global.CollectedCoins, Clones("CoinBonus")));
         NoExceptions();
     }
 

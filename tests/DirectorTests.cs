@@ -128,7 +128,7 @@ public class DirectorTests : HudScene
             "DestroyedBoxesNText PlayerBonusesCollectedCounts PlayerBonusesCollectedNCounts StatRoomExitText StatRoomText")) Ui(n, typeof(Text), stat.transform);
         foreach (var i in Enumerable.Range(1, 30)) Ui("PlayerDeathColumn" + i, typeof(Image), stat.transform);
         Make("CanvasArena", typeof(CanvasArena));
-        global.WaveNumber = 5; global.СollectedCoins = 42; global.TotalKillCount = 100; global.Enemy5KillCount = 7;
+        global.WaveNumber = 5; global.CollectedCoins = 42; global.TotalKillCount = 100; global.Enemy5KillCount = 7;
         global.PlayerDeathWave3 = 45; global.PlayerDeathWave4 = 2;
         Engine.Run(2);
         Assert.False(stat.activeSelf);

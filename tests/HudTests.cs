@@ -48,7 +48,7 @@ public class HudTests : HudScene
         Engine.RunSeconds(1.5f);
         Assert.Equal(39, Clones("Coin"));
 
-        global.Health = 0; global.CurrentScene = "Arena"; global.СollectedCoins = 42; global.Wave10Visited = true;
+        global.Health = 0; global.CurrentScene = "Arena"; global.CollectedCoins = 42; global.Wave10Visited = true;
         float timer = global.ArenaTimer;
         Engine.Run(3);
         Assert.True(Names("GameOverText1 GameOverText2 GameOverText3 GameOverText4").All(On));

@@ -64,12 +64,12 @@ public class LevelTests : LevelScene
         m.NeedCollectedCoins = 2;
         DeliverCoins(1);
         Engine.RunSeconds(1.6f);
-        Assert.Equal(1, global.СollectedCoins);
+        Assert.Equal(1, global.CollectedCoins);
         Assert.Empty(m._Animation.Played);
 
         DeliverCoins(1);
         Engine.RunSeconds(1.6f);
-        Assert.Equal(2, global.СollectedCoins);
+        Assert.Equal(2, global.CollectedCoins);
         Assert.Equal(new[] { "open" }, m._Animation.Played);
         var arrow = Clone(m.ArrowPrefab);
         Assert.Equal(m.ArrowPoint.position, arrow.transform.position);

@@ -208,7 +208,7 @@ public class MenuTests : MenuTestScene
         StartMenu();
         Assert.Equal(("English", "Not found", "0"), (Saved("save.txt", 11), Saved("figurines.txt", 4), Saved("stat.txt", 34)));
         global.Coins = 7;
-        global.СollectedCoins = 12;
+        global.CollectedCoins = 12;
         global.Wave20Visited = true;
         global.Figurines3WasFound = true;
         global.TotalKillCount = 5;
@@ -218,11 +218,11 @@ public class MenuTests : MenuTestScene
         Engine.RunSeconds(2f); // the menu saves stat.txt every 2 s of game time
 
         Restart();
-        Assert.Equal((7, 12, true, 1, true, 5), (global.Coins, global.СollectedCoins, global.Wave20Visited, global.FigurinesCount, global.Figurines3WasFound, global.TotalKillCount));
+        Assert.Equal((7, 12, true, 1, true, 5), (global.Coins, global.CollectedCoins, global.Wave20Visited, global.FigurinesCount, global.Figurines3WasFound, global.TotalKillCount));
         Assert.True(Shown("CheckpointUnlocked20Button"));
 
         Click("OpenOptionsButton", "OpenDeleteDataButton", "DeleteDataButton");
-        Assert.Equal((0, 0, false, 0, 0), (global.Coins, global.СollectedCoins, global.Wave20Visited, global.FigurinesCount, global.TotalKillCount));
+        Assert.Equal((0, 0, false, 0, 0), (global.Coins, global.CollectedCoins, global.Wave20Visited, global.FigurinesCount, global.TotalKillCount));
         Assert.Equal(("0", "0", "Not found", "0"), (Saved("save.txt", 3), Saved("save.txt", 7), Saved("figurines.txt", 4), Saved("stat.txt", 34)));
 
         var save = File.ReadAllLines(Path.Combine(Dir, "saves", "save.txt"));

@@ -232,7 +232,7 @@ public partial class Menu : MonoBehaviour
 		@global.BlackPanelFadeAlpha = 3f;
 		@global.GameSavedImageAlpha = 3.2f;
 		@global.DestroyedPuzzleBoxes = 0;
-		@global.СollectedCoins = 0;
+		@global.CollectedCoins = 0;
 		@global.Coins = 0;
 		@global.Wave10Visited = false;
 		@global.Wave20Visited = false;
@@ -253,7 +253,7 @@ public partial class Menu : MonoBehaviour
 		StreamWriter sw = new StreamWriter(Application.persistentDataPath + "/saves/save.txt");
         sw.WriteLine("======= box & coins ======");
         sw.WriteLine(@global.DestroyedPuzzleBoxes);
-		sw.WriteLine(@global.СollectedCoins);
+		sw.WriteLine(@global.CollectedCoins);
 		sw.WriteLine(@global.Coins);
         sw.WriteLine("======= checkpoints ======");
         if(@global.Wave10Visited == true){
@@ -294,7 +294,7 @@ public partial class Menu : MonoBehaviour
 		using StreamReader sr = new StreamReader(Application.persistentDataPath + "/saves/save.txt");
 		sr.ReadLine();
 		@global.DestroyedPuzzleBoxes = int.Parse(sr.ReadLine());
-		@global.СollectedCoins = int.Parse(sr.ReadLine());
+		@global.CollectedCoins = int.Parse(sr.ReadLine());
 		@global.Coins = int.Parse(sr.ReadLine());
 		sr.ReadLine();
 		if(sr.ReadLine() == "1"){

@@ -1678,7 +1678,7 @@ public class GameInterface : MonoBehaviour
 
             if (global.CurrentScene != "Scene1")
             {
-                GameOverText2.text = StrCoinsCollected + " " + global.СollectedCoins;
+                GameOverText2.text = StrCoinsCollected + " " + global.CollectedCoins;
 
                 if (global.Wave10Visited == true || global.Wave20Visited == true || global.Wave30Visited == true || global.Wave31Visited == true)
                 {
@@ -1748,7 +1748,7 @@ public class GameInterface : MonoBehaviour
             if (!SlowMoKeyText.enabled) SlowMoKeyText.enabled = true;
             if (!SlowMoKeyPanel.enabled) SlowMoKeyPanel.enabled = true;
             if (Input.GetKey(global.KeySlowMo)) SlowMoKeyPanel2.enabled = true;
-            if (!SlowMoInstructionText.enabled && global.InstructionTextTimer > 0f && global.СollectedCoins < 50) SlowMoInstructionText.enabled = true;
+            if (!SlowMoInstructionText.enabled && global.InstructionTextTimer > 0f && global.CollectedCoins < 50) SlowMoInstructionText.enabled = true;
         }
     }
 
@@ -1853,7 +1853,7 @@ public class GameInterface : MonoBehaviour
             if (!EnergyKeyPanel.enabled) EnergyKeyPanel.enabled = true;
             if (Input.GetKey(global.KeyDash)) EnergyKeyPanel2.enabled = true;
             if (!EnergyImageFill.enabled) EnergyImageFill.enabled = true;
-            if (!EnergyInstructionText.enabled && global.InstructionTextTimer > 0f && global.СollectedCoins < 50) EnergyInstructionText.enabled = true;
+            if (!EnergyInstructionText.enabled && global.InstructionTextTimer > 0f && global.CollectedCoins < 50) EnergyInstructionText.enabled = true;
         }
     }
 
@@ -2970,7 +2970,7 @@ public class GameInterface : MonoBehaviour
             if (global.HealthMax > 8 && !GrayHeart9Image.enabled) GrayHeart9Image.enabled = true;
             if (global.HealthMax > 9 && !GrayHeart10Image.enabled) GrayHeart10Image.enabled = true;
 
-            if (!HeartsInstructionText.enabled && global.InstructionTextTimer > 0f && global.СollectedCoins < 50) HeartsInstructionText.enabled = true;
+            if (!HeartsInstructionText.enabled && global.InstructionTextTimer > 0f && global.CollectedCoins < 50) HeartsInstructionText.enabled = true;
         }
     }
 

@@ -85,7 +85,7 @@ public class Jumper : MonoBehaviour
             JumpCollider.enabled = false;
         }
 
-        if (global.СollectedCoins >= NeedCollectedCoins)
+        if (global.CollectedCoins >= NeedCollectedCoins)
         {
             JumperAnimationOpen();
         }

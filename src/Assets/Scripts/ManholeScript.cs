@@ -29,7 +29,7 @@ public class ManholeScript : MonoBehaviour
         if (TimerOpen > 0){
             TimerOpen -= Time.deltaTime;
         }
-        if (global.СollectedCoins >= NeedCollectedCoins)
+        if (global.CollectedCoins >= NeedCollectedCoins)
             ManholeAnimationOpen();
     }
 

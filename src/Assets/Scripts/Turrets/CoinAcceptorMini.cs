@@ -110,21 +110,21 @@ public class CoinAcceptorMini : MonoBehaviour
 
         if (CoinAcceptorMiniType == 1)
         {
-            if (global.СollectedCoins >= NeedCollectedCoins)
+            if (global.CollectedCoins >= NeedCollectedCoins)
             {
                 CoinAcceptorMiniAnimation();
             }
         }
         if (CoinAcceptorMiniType == 2)
         {
-            if (global.СollectedCoins >= NeedCollectedCoins)
+            if (global.CollectedCoins >= NeedCollectedCoins)
             {
                 CoinAcceptorMiniAnimation();
             }
         }
         if (CoinAcceptorMiniType == 3)
         {
-            if (global.СollectedCoins >= NeedCollectedCoins)
+            if (global.CollectedCoins >= NeedCollectedCoins)
             {
                 CoinAcceptorMiniAnimation();
             }

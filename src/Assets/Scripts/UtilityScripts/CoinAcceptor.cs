@@ -111,9 +111,9 @@ public class CoinAcceptor : MonoBehaviour
 
     private void SpawnOneCoin()
     {
-        if (global.СollectedCoins <= 0) return;
+        if (global.CollectedCoins <= 0) return;
         Instantiate(CoinBonusPrefab, CoinAcceptorCreatePoint.transform.position + Random.insideUnitSphere * 0.1f + new Vector3(0.0f, 0.0f, 0.0f), Quaternion.identity);
-        global.СollectedCoins--;
+        global.CollectedCoins--;
     }
 
     private void SpawnCoins()
@@ -148,23 +148,23 @@ public class CoinAcceptor : MonoBehaviour
 
     private void AchievementSend()
     {
-        if (global.СollectedCoins > 49)
+        if (global.CollectedCoins > 49)
         {
             global.Ach11 = true;
         }
 
-        if (global.СollectedCoins > 99)
+        if (global.CollectedCoins > 99)
         {
             global.Ach13 = true;
         }
 
 
-        if (global.СollectedCoins > 199)
+        if (global.CollectedCoins > 199)
         {
             global.Ach14 = true;
         }
 
-        if (global.СollectedCoins > 999)
+        if (global.CollectedCoins > 999)
         {
             global.Ach15 = true;
         }
@@ -228,7 +228,7 @@ public class CoinAcceptor : MonoBehaviour
 
     private void CoinsTextMeshProDraw()
     {
-        CoinsTextMeshPro.text = "" + global.СollectedCoins;
+        CoinsTextMeshPro.text = "" + global.CollectedCoins;
     }
 
 

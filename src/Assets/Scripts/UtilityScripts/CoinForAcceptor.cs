@@ -168,7 +168,7 @@ public class CoinForAcceptor : MonoBehaviour
     {
         if (CoinAcceptorSelect == 0)
         {
-            global.СollectedCoins = global.СollectedCoins + 1;
+            global.CollectedCoins = global.CollectedCoins + 1;
             CoinAcceptor.SendMessage("CoinCountChange", SendMessageOptions.DontRequireReceiver);
         }
     }

@@ -567,7 +567,7 @@ public class CanvasArena : MonoBehaviour
 
        
         TotalCoinsCollectedText.text = LANG.STR117.ToUpper();
-        TotalCoinsCollectedNText.text = ""+global.СollectedCoins;
+        TotalCoinsCollectedNText.text = ""+global.CollectedCoins;
         
         DestroyedRobotsTotalText.text = LANG.STR118.ToUpper();
         DestroyedRobotsTotalNText.text = ""+global.TotalKillCount;
