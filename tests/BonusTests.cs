@@ -223,7 +223,7 @@ public class BonusTests : BonusScene
         player.transform.position = new Vector3(40, 0, 1); // at the mini acceptor
         Engine.RunSeconds(2.2f); // it looks for the player every 1.5 s when far
         Assert.Equal((2, "3/3"), (global.Coins, mini.CoinsTextMeshPro.text));
-        Assert.Contains(mini.audioS.OneShots, s => s.clip == mini.LastСoinSound);
+        Assert.Contains(mini.audioS.OneShots, s => s.clip == mini.LastCoinSound);
         Assert.Equal(new[] { "open" }, turret.TurretAnimation.Played); // issue 14: the full mini opens its turret
         Engine.RunSeconds(2.5f);
         Assert.Equal(8, global.CollectedCoins); // the mini's coins are not counted

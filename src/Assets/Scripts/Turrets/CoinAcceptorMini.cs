@@ -29,7 +29,7 @@ public class CoinAcceptorMini : MonoBehaviour
 
     public AudioSource audioS;
     public AudioClip DroppingCoinSound;
-    public AudioClip LastСoinSound;
+    public AudioClip LastCoinSound;
     public AudioClip CoinAcceptorMiniOpenSound;
     public AudioClip CoinAcceptorMiniCloseSound;
     public TextMeshPro CoinsTextMeshPro;
@@ -105,7 +105,7 @@ public class CoinAcceptorMini : MonoBehaviour
         {
             OneShotSetAmmo = true;
             Invoke("SetAmmo", 0.5f);
-            audioS.PlayOneShot(LastСoinSound);
+            audioS.PlayOneShot(LastCoinSound);
         }
 
         if (CoinAcceptorMiniType == 1)
