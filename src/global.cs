@@ -60,7 +60,7 @@ public static class global
     public static bool BarrelDrop;
     public static bool BarrelInHand;
     public static float BlackPanelFadeAlpha;
-    public static int BlackPortalCountConract;
+    public static int BlackPortalContactCount;
     public static float BossFightTextAlpha;
     public static float BossNoDamage;
     public static int BoxCount;

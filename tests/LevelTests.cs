@@ -96,7 +96,7 @@ public class LevelTests : LevelScene
             Engine.Frame();
             Assert.Equal(fall < 3 ? 20f : 100f, body.transform.position.z);
             Assert.Equal(0f, rb.velocity.x);
-            Assert.Equal(fall % 3, global.BlackPortalCountConract);
+            Assert.Equal(fall % 3, global.BlackPortalContactCount);
         }
         Assert.True(global.Ach18);
         Assert.Equal(2f, global.FoundSecretPlaceTextAlpha);

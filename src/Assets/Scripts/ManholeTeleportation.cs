@@ -28,17 +28,17 @@ public class ManholeTeleportation : MonoBehaviour
     {
         if (other.gameObject.tag == "Player")
         {
-            global.BlackPortalCountConract += 1;
+            global.BlackPortalContactCount += 1;
             global.PlayerTimerInAir = 0;
 
             rb = other.gameObject.GetComponent<Rigidbody>();
             rb.velocity = new Vector3(0, rb.velocity.y, 0);
-            if (global.BlackPortalCountConract <= 2){
+            if (global.BlackPortalContactCount <= 2){
                 other.gameObject.transform.position = TeleportPoint.position;
             }
             else{
                 other.gameObject.transform.position = TeleportAnotherPoint.position;
-                global.BlackPortalCountConract = 0;
+                global.BlackPortalContactCount = 0;
                 global.Ach18 = true;
                 global.FoundSecretPlaceTextAlpha = 2;
             }

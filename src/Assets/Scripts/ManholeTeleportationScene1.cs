@@ -27,7 +27,7 @@ public class ManholeTeleportationScene1 : MonoBehaviour
     {
         if (other.gameObject.tag == "Player")
         {
-            global.BlackPortalCountConract += 1;
+            global.BlackPortalContactCount += 1;
             global.PlayerTimerInAir = 0;
 
             rb = other.gameObject.GetComponent<Rigidbody>();
