@@ -90,7 +90,7 @@ void Update ()
 {
 	
 	DistanceToPlayer();
-	if (CoinAcceptorDistancePoint != null) DistanceToCoinAcceptorDistancePointToPlayer();
+	if (CoinAcceptorDistancePoint != null) DistanceToCoinAcceptor();
 	DeletionBonus();
 	
 	CoinTransformationToCoinForAcceptor();
@@ -189,7 +189,7 @@ Instantiate(CoinForAcceptorPrefab, gameObject.transform.position, gameObject.tra
 	
 	
 	
-		void DistanceToCoinAcceptorDistancePointToPlayer()
+		void DistanceToCoinAcceptor()
 	{
 	
 	
