@@ -32,7 +32,7 @@ public class CoinDispenser : MonoBehaviour
     {
         for (int i = 0; i < 300; i++)
         {
-            this.y = (Mathf.Sqrt((float)i) + ((float)i * 3f));
+            this.y = Mathf.Sqrt(i) + i * 3f;
         }
     }
 
