@@ -21,7 +21,7 @@ public class ExampleClass : MonoBehaviour
             //Multiply it by speed.
             moveDirection *= speed;
 
-            moveDirection = (this.transform).TransformDirection(moveDirection);
+            moveDirection = transform.TransformDirection(moveDirection);
 
             //Jumping
             if (Input.GetButton("Jump"))
