@@ -4,8 +4,8 @@ public class FloatingObject : MonoBehaviour
 {
 	private Rigidbody _Rigidbody;
 	public GameObject Center;
-	private float ad;
-	private float d;
+	private float AngularDrag;
+	private float Drag;
 	public ParticleSystem FireInLavaParticleSystem;
 
 	private float Underlava;
@@ -55,18 +55,18 @@ public class FloatingObject : MonoBehaviour
 			{
 				_Rigidbody.AddForce(0, 150 , 0,ForceMode.Force);
 				_Rigidbody.AddForce(65, 0, 0,ForceMode.Force);
-				ad = 18.05f;
-				d = 18.05f;
+				AngularDrag = 18.05f;
+				Drag = 18.05f;
 				Underlava = 1.3f;
 			}
 			else
 			{
-				ad = 0.05f;
-				d = 0.05f;
+				AngularDrag = 0.05f;
+				Drag = 0.05f;
 			}
 			
-			_Rigidbody.angularDrag = ad;
-			_Rigidbody.drag = d;
+			_Rigidbody.angularDrag = AngularDrag;
+			_Rigidbody.drag = Drag;
 		}
 
 	}
