@@ -46,14 +46,14 @@ public class GoogleSheet : MonoBehaviour
     public void GetSheet()
     {
  
-        string[][] a = GoSheets.GetGoogleSheet("https://docs.google.com/spreadsheets/d/SPREADSHEET_ID/edit?usp=sharing","0");
+        string[][] sheet = GoSheets.GetGoogleSheet("https://docs.google.com/spreadsheets/d/SPREADSHEET_ID/edit?usp=sharing","0");
 
-        print("(A1): " + a[0][0]);
-        if(a[0][0] == $"{global.RandomIDText}")
+        print("(A1): " + sheet[0][0]);
+        if(sheet[0][0] == $"{global.RandomIDText}")
         {
-            TerminalText.text = a[1][2];
+            TerminalText.text = sheet[1][2];
         }
-        print("(с2): " + a[1][2]);
+        print("(с2): " + sheet[1][2]);
 
     }
 

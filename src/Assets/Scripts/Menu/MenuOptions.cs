@@ -328,20 +328,20 @@ public partial class Menu : MonoBehaviour
         CheckpointUnlocked31TextAlpha = 0;
     }
 
-    void TrueSelect(Button Button)
+    void TrueSelect(Button button)
     {        
-        Button.Select();                
-        Button.OnSelect(null);        
+        button.Select();                
+        button.OnSelect(null);        
     }
-    void TrueSelect(Dropdown Button)
+    void TrueSelect(Dropdown dropdown)
     {
-        Button.Select();
-        Button.OnSelect(null);
+        dropdown.Select();
+        dropdown.OnSelect(null);
     }
-    void TrueSelect(Slider Button)
+    void TrueSelect(Slider slider)
     {
-        Button.Select();
-        Button.OnSelect(null);
+        slider.Select();
+        slider.OnSelect(null);
     }
     
     public void PreviewOption()
