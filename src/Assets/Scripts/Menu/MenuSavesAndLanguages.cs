@@ -371,7 +371,7 @@ public partial class Menu : MonoBehaviour
 		StreamReader sr = new StreamReader( Application.dataPath + "/Languages/" + lang_name + ".lang");
 		print ("global.Language = " + @global.Language);
 		
-		DrawLanguageChek();
+		DrawLanguageCheck();
         LANG.STR1 = sr.ReadLine();
 LANG.STR2 = sr.ReadLine();
 LANG.STR3 = sr.ReadLine();

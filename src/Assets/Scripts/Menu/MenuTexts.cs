@@ -17,7 +17,7 @@ public partial class Menu : MonoBehaviour
 	private int _Shadows = 1;
 	private int _InvertYLook = 1;
 	
-	void DrawLanguageChek()
+	void DrawLanguageCheck()
 	{
 		// English
 		if (global.Language == "English") { this.English_button_chek.enabled = true; } else { this.English_button_chek.enabled = false; }
