@@ -16,7 +16,7 @@ private int TSet;
  
  void Awake()
 	{
-		Speech = GetComponent<Text>() as Text;
+		Speech = GetComponent<Text>();
 
 	}
 
@@ -26,7 +26,7 @@ void Update ()
 		if (OneShot == false && Speech.enabled == true)
 			{
 				OneShot = true;
-				Speech = GetComponent<Text>() as Text;
+				Speech = GetComponent<Text>();
 				story = Speech.text;
 				Speech.text = "";
 				StartCoroutine("PlayText");
@@ -41,7 +41,7 @@ IEnumerator PlayText ()
 			{
 				Speech.text += letter;
 
-                if (letter.ToString()==" ")
+                if (letter == ' ')
                 {
 				yield return new WaitForSeconds (0.054f);	
                 }

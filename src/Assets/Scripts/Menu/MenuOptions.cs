@@ -367,7 +367,7 @@ public partial class Menu : MonoBehaviour
 
         @global.CameraFramerate = (int) FramerateSlider.value;
         FramerateSliderValueText.text = "" + (@global.CameraFramerate);
-        Application.targetFrameRate = (int) @global.CameraFramerate;
+        Application.targetFrameRate = @global.CameraFramerate;
 
         _ShadowQuality = ShadowQualityDropdown.value;
         _TextureQuality = TextureQualityDropdown.value;
@@ -686,10 +686,10 @@ public partial class Menu : MonoBehaviour
         PlayerPrefs.SetInt("Difficulty", @global.Difficulty);
         PlayerPrefs.SetInt("GeneralVolume", (int) GeneralVolumeSlider.value);
 
-        PlayerPrefs.SetInt("Brightness", (int) @global.Brightness);
-        PlayerPrefs.SetInt("LookSensitivity", (int) @global.LookSensitivity);
-        PlayerPrefs.SetInt("FOV", (int) @global.CameraFOV);
-        PlayerPrefs.SetInt("Framerate", (int) @global.CameraFramerate);
+        PlayerPrefs.SetInt("Brightness", @global.Brightness);
+        PlayerPrefs.SetInt("LookSensitivity", @global.LookSensitivity);
+        PlayerPrefs.SetInt("FOV", @global.CameraFOV);
+        PlayerPrefs.SetInt("Framerate", @global.CameraFramerate);
         PlayerPrefs.SetInt("ShadowQuality", ShadowQualityDropdown.value);        
         PlayerPrefs.SetInt("TextureQuality", TextureQualityDropdown.value);
         PlayerPrefs.SetInt("AnisoFiltering", AnisoFilteringDropdown.value);
