@@ -246,19 +246,15 @@ public partial class Menu : MonoBehaviour
         QuitGameGO = UnityEngine.GameObject.Find("QuitGame");
 
         BlackPanelFade = UnityEngine.GameObject.Find("BlackPanelFade").GetComponent<UnityEngine.UI.Image>();
-        Color BlackPanelFadeColor = BlackPanelFade.color;
         BlackPanelFadeGO = UnityEngine.GameObject.Find("BlackPanelFade");
 
         PainPanelFade = UnityEngine.GameObject.Find("PainPanelFade").GetComponent<UnityEngine.UI.Image>();
-        Color PainPanelFadeColor = PainPanelFade.color;
         PainPanelFadeGO = UnityEngine.GameObject.Find("PainPanelFade");
 
         WhitePanelFade = UnityEngine.GameObject.Find("WhitePanelFade").GetComponent<UnityEngine.UI.Image>();
-        Color WhitePanelFadeColor = WhitePanelFade.color;
         WhitePanelFadeGO = UnityEngine.GameObject.Find("WhitePanelFade");
 
         DeathPanelFade = UnityEngine.GameObject.Find("DeathPanelFade").GetComponent<UnityEngine.UI.Image>();
-        Color DeathPanelFadeColor = DeathPanelFade.color;
         DeathPanelFadeGO = UnityEngine.GameObject.Find("DeathPanelFade");
 
         LoadingText = UnityEngine.GameObject.Find("LoadingText").GetComponent<Text>();
