@@ -146,7 +146,7 @@ ChineseSimplified_button:lang_ChineseSimplified Belarusian_button:lang_Belarusia
         res.resDropdown = scene["ScreenResolutionDropdown"].GetComponent<Dropdown>();
         res.applyButton = scene["ApplyResolutionButton"].GetComponent<Button>();
         res.fullscreenToggle = scene["FullscreenToggle"].GetComponent<Toggle>();
-        res.fullscreenToggle.onValueChanged.AddListener(_ => res.SendMessage("ApplyFULLS\u0421REEN"));
+        res.fullscreenToggle.onValueChanged.AddListener(_ => res.SendMessage("ApplyFULLSCREEN"));
 
         var dev = scene["DevButton"];
         var laugh = dev.AddComponent<DevButtonSoundEvent>();

@@ -112,7 +112,7 @@ public class SetResolutionsAndFullscreen : MonoBehaviour
             Screen.SetResolution(resolutionsList[resolutionsList_id].width, resolutionsList[resolutionsList_id].height, fullscreenToggle.isOn);
     }
 
-    public void ApplyFULLSСREEN()
+    public void ApplyFULLSCREEN()
     {
         if (fullscreenToggle.isOn)
         {
