@@ -667,7 +667,7 @@ public class GameInterface : MonoBehaviour
         {
             DefferedTSet -= Time.deltaTime;
 
-            Tset_language();
+            Set_language();
         }
 
         ScreenCoeff = Screen.width * 0.01f;
@@ -765,7 +765,7 @@ public class GameInterface : MonoBehaviour
         if (global.Weapon10Ammo > 999) { global.Weapon10Ammo = 999; }
     }
 
-    public void Tset_language()
+    public void Set_language()
     {
         WeaponName1 = LANG.STR48.ToUpper();
         StrComboText = LANG.STR42.ToUpper();

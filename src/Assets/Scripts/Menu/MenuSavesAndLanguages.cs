@@ -600,7 +600,7 @@ LANG.STR220 = sr.ReadLine();
 	{
 		@global.Language = "English";
         load_language();
-        Tset_language();
+        Set_language();
         SaveProgress();
 	}
 
@@ -608,7 +608,7 @@ LANG.STR220 = sr.ReadLine();
 	{
         @global.Language = "Russian";
         load_language();
-        Tset_language();
+        Set_language();
         SaveProgress();
 	}
 
@@ -616,7 +616,7 @@ LANG.STR220 = sr.ReadLine();
 	{
         @global.Language = "Spanish";
         load_language();
-        Tset_language();
+        Set_language();
         SaveProgress();
 	}
 
@@ -624,49 +624,49 @@ LANG.STR220 = sr.ReadLine();
 	{
         @global.Language = "Turkish";
         load_language();
-        Tset_language();
+        Set_language();
         SaveProgress();
 	}
     public void lang_French()
 	{
         @global.Language = "French";
         load_language();
-        Tset_language();
+        Set_language();
         SaveProgress();
 	}
     public void lang_Italian()
 	{
         @global.Language = "Italian";
         load_language();
-        Tset_language();
+        Set_language();
         SaveProgress();
 	}
     public void lang_ChineseSimplified()
 	{
         @global.Language = "ChineseSimplified";
         load_language();
-        Tset_language();
+        Set_language();
         SaveProgress();
 	}
     public void lang_Belarusian()
 	{
         @global.Language = "Belarusian";
         load_language();
-        Tset_language();
+        Set_language();
         SaveProgress();
 	}
 	public void lang_Polish()
 	{
         @global.Language = "Polish";
         load_language();
-        Tset_language();
+        Set_language();
         SaveProgress();
 	}
 	public void lang_Ukrainian()
 	{
         @global.Language = "Ukrainian";
         load_language();
-        Tset_language();
+        Set_language();
         SaveProgress();
 	}
 }

@@ -307,7 +307,7 @@ public partial class Menu : MonoBehaviour
         LoadProgress();
 
         load_language();
-        Tset_language();
+        Set_language();
         PreviewOption();
         Debug.Log("Язык : " + @global.Language);
 

@@ -50,7 +50,7 @@ public partial class Menu : MonoBehaviour
 		if (global.Language == "Ukrainian") { this.Ukrainian_button_chek.enabled = true; } else { this.Ukrainian_button_chek.enabled = false; }
 	}
 
-	void Tset_language()
+	void Set_language()
 	{
 		
 		LoadingText.text = LANG.STR2.ToUpper();

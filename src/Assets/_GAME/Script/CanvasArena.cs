@@ -500,7 +500,7 @@ public class CanvasArena : MonoBehaviour
                     
 
 
-                Tset_language();
+                Set_language();
 
 
                 if (global.GobletInLava)
@@ -528,7 +528,7 @@ public class CanvasArena : MonoBehaviour
 
  
 
-    private void Tset_language()
+    private void Set_language()
     {
         
       
