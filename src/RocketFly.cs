@@ -11,15 +11,15 @@ public class RocketFly : MonoBehaviour
     public float RocketSpeed = 40f;
     public float TurnSpeed = 180f; //градусов в секунду при наведении
 
-    float TimerDetanation;
-    bool TimerDetanationTumbler;
+    float TimerDetonation;
+    bool TimerDetonationTumbler;
     GameObject Target;
     float FindClosestEnemyTimer;
 
     void Start()
     {
         audioS.volume = global.GeneralVolume * 0.05f;
-        TimerDetanation = 5f;
+        TimerDetonation = 5f;
         rb.useGravity = false;
         rb.velocity = transform.forward * RocketSpeed;
     }
@@ -45,8 +45,8 @@ public class RocketFly : MonoBehaviour
         }
         rb.velocity = transform.forward * RocketSpeed;
 
-        TimerDetanation -= Time.deltaTime;
-        if (TimerDetanation <= 0)
+        TimerDetonation -= Time.deltaTime;
+        if (TimerDetonation <= 0)
         {
             Burst();
         }
@@ -79,9 +79,9 @@ public class RocketFly : MonoBehaviour
 
     void Damage(float damage)
     {
-        if (TimerDetanation > 0.1f)
+        if (TimerDetonation > 0.1f)
         {
-            TimerDetanation = 0.1f;
+            TimerDetonation = 0.1f;
         }
     }
 
@@ -92,9 +92,9 @@ public class RocketFly : MonoBehaviour
 
     void Burst()
     {
-        if (TimerDetanationTumbler == false)
+        if (TimerDetonationTumbler == false)
         {
-            TimerDetanationTumbler = true;
+            TimerDetonationTumbler = true;
             audioS.Stop();
             Instantiate(ExplosionPrefab, transform.position, transform.rotation);
             DestroyEx();

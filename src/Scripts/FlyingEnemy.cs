@@ -121,8 +121,8 @@ public class FlyingEnemy : MonoBehaviour
     public float DistanceToRandomPoint;
     public float DistanceToRandomPointTimer;
 
-    private float TimerDetanation;
-    private bool TimerDetanationTumbler;
+    private float TimerDetonation;
+    private bool TimerDetonationTumbler;
 
     private float TorqueSpeed;
     private float StartSpeed;
@@ -253,7 +253,7 @@ public class FlyingEnemy : MonoBehaviour
             EnemySpeed += EnemySpeed / 4f;
         }
 
-        TimerDetanation = 110f;
+        TimerDetonation = 110f;
 
         RandomPoints = GameObject.FindGameObjectsWithTag("random_point_in_air");
         RandomPoint = RandomPoints[Random.Range(0, RandomPoints.Length)];
@@ -563,7 +563,7 @@ public class FlyingEnemy : MonoBehaviour
             audioS.PlayOneShot(EnemyEngineStartSound);
         }
 
-        TimerDetanation -= Time.deltaTime;
+        TimerDetonation -= Time.deltaTime;
 
         if (global.DevMode && Input.GetKeyUp(KeyCode.LeftAlt))
         {
@@ -932,7 +932,7 @@ public class FlyingEnemy : MonoBehaviour
 
     private void OnCollisionEnter(Collision info)
     {
-        TimerDetanation = 0;
+        TimerDetonation = 0;
 
         if (EnemyType == 8)
         {

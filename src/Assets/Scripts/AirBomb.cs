@@ -4,8 +4,8 @@ public class AirBomb : MonoBehaviour {
 
 	public Transform ExplosionPrefab;
 
-    private float TimerDetanation;
-    private bool TimerDetanationTumbler;
+    private float TimerDetonation;
+    private bool TimerDetonationTumbler;
 
     private bool OneShotExp;
 

@@ -12,8 +12,8 @@ public class Barrel : MonoBehaviour {
     public string Type;
     public int Health;
     public Transform ExplosionPrefab;
-    float TimerDetanation;
-    bool TimerDetanationTumbler;
+    float TimerDetonation;
+    bool TimerDetonationTumbler;
     bool OneShotExp;
     bool OneShotRevive;
     public GameObject LightRing;
@@ -97,7 +97,7 @@ public class Barrel : MonoBehaviour {
     void Start () {
         ZeroRotDir = new Vector3(0, 0, 0);
         LightRingTimerOn = 3f;
-        TimerDetanation = 1f;
+        TimerDetonation = 1f;
         _Rigidbody = GetComponent<Rigidbody>();
         PlayerBarrelPoint = GameObject.Find("PlayerBarrelPoint");
         MainCamera = GameObject.Find("MainCamera");
@@ -126,8 +126,8 @@ public class Barrel : MonoBehaviour {
 
                 ArtifactExplosionTimer -= Time.deltaTime;
                 if (ArtifactExplosionTimer <= 0) {
-                    TimerDetanation = 0;
-                    TimerDetanationTumbler = true;
+                    TimerDetonation = 0;
+                    TimerDetonationTumbler = true;
                     Health = 0;
                     global.BarrelInHand = false;
                 }
@@ -136,8 +136,8 @@ public class Barrel : MonoBehaviour {
                 TurninIntoPumpkinTimer -= Time.deltaTime;
                 if (TurninIntoPumpkinTimer <= 0) {
                     Instantiate(PumpkinPrefab, transform.position, transform.rotation);
-                    TimerDetanation = 0;
-                    TimerDetanationTumbler = true;
+                    TimerDetonation = 0;
+                    TimerDetonationTumbler = true;
                     Health = 0;
                     global.BarrelInHand = false;
                 }
@@ -146,8 +146,8 @@ public class Barrel : MonoBehaviour {
                 PumpkinExplosionTimer -= Time.deltaTime;
                 if (PumpkinExplosionTimer <= 0) {
                     Instantiate(ExplosionPrefab, transform.position, transform.rotation);
-                    TimerDetanation = 0;
-                    TimerDetanationTumbler = true;
+                    TimerDetonation = 0;
+                    TimerDetonationTumbler = true;
                     Health = 0;
                     global.BarrelInHand = false;
                 }
@@ -163,12 +163,12 @@ public class Barrel : MonoBehaviour {
                     }
                 }
             }
-            if (TimerDetanationTumbler) {
-                if (TimerDetanation > 0) {
-                    TimerDetanation -= Time.deltaTime;
+            if (TimerDetonationTumbler) {
+                if (TimerDetonation > 0) {
+                    TimerDetonation -= Time.deltaTime;
                 }
             }
-            if (TimerDetanation <= 0) {
+            if (TimerDetonation <= 0) {
                 if (!OneShotExp) {
                     OneShotExp = true;
                     if (Type == "Artifact") {
@@ -344,8 +344,8 @@ public class Barrel : MonoBehaviour {
             if (Type == "Enemy5" || Type == "Enemy8") {
                 if (!OneShotRevive) {
                     OneShotRevive = true;
-                    TimerDetanation = 0;
-                    TimerDetanationTumbler = true;
+                    TimerDetonation = 0;
+                    TimerDetonationTumbler = true;
                     BarrelFlyToHand = false;
                     global.BarrelInHand = false;
                     if (Type == "Enemy5") {
@@ -384,14 +384,14 @@ public class Barrel : MonoBehaviour {
         Health -= damage;
         StartCoroutine(DamageBlink());
         if (Health == 0) {
-            TimerDetanation = 0;
-            TimerDetanationTumbler = true;
+            TimerDetonation = 0;
+            TimerDetonationTumbler = true;
             BarrelFlyToHand = false;
             global.BarrelInHand = false;
         }
         if (Health < 0) {
-            TimerDetanation = 0;
-            TimerDetanationTumbler = true;
+            TimerDetonation = 0;
+            TimerDetonationTumbler = true;
             BarrelFlyToHand = false;
             global.BarrelInHand = false;
         }
@@ -402,14 +402,14 @@ public class Barrel : MonoBehaviour {
         Health -= damage;
         StartCoroutine(DamageBlink());
         if (Health == 0) {
-            TimerDetanation = 0.1f;
-            TimerDetanationTumbler = true;
+            TimerDetonation = 0.1f;
+            TimerDetonationTumbler = true;
             BarrelFlyToHand = false;
             global.BarrelInHand = false;
         }
         if (Health < 0) {
-            TimerDetanation = 0;
-            TimerDetanationTumbler = true;
+            TimerDetonation = 0;
+            TimerDetonationTumbler = true;
             BarrelFlyToHand = false;
             global.BarrelInHand = false;
         }
@@ -475,8 +475,8 @@ public class Barrel : MonoBehaviour {
             var magnitude = Mathf.Abs(collision.relativeVelocity.magnitude);
             if (magnitude > 10 && collision.collider.tag == "enemy") {
                 Damage(2);
-                TimerDetanation = 0;
-                TimerDetanationTumbler = true;
+                TimerDetonation = 0;
+                TimerDetonationTumbler = true;
                 print("попадание летящей бочкой по роботу!");
             }
         }
@@ -588,8 +588,8 @@ public class Barrel : MonoBehaviour {
             }
             if (TimerBurning <= 0) {
                 Health = 0;
-                TimerDetanation = 0;
-                TimerDetanationTumbler = true;
+                TimerDetonation = 0;
+                TimerDetonationTumbler = true;
                 BarrelFlyToHand = false;
                 global.BarrelInHand = false;
                 if (Type == "Goblet") {

@@ -10,8 +10,8 @@ public class DestructorFly : MonoBehaviour
 
     public Rigidbody rb;
 
-    float TimerDetanation;
-    bool TimerDetanationTumbler;
+    float TimerDetonation;
+    bool TimerDetonationTumbler;
     bool CollisionTumbler;
     bool SoundActivateOneShot;
     float TorqueSpeed;
@@ -25,7 +25,7 @@ public class DestructorFly : MonoBehaviour
         audioS.volume = @global.GeneralVolume * 0.05f;
         TorqueSpeed = 150f;
         StartSpeed = 2500f;
-        TimerDetanation = 3.5f;
+        TimerDetonation = 3.5f;
         rb.AddForce(transform.forward * StartSpeed);
         rb.AddTorque(transform.right * TorqueSpeed*100);
         CollisionTumbler = true;
@@ -35,10 +35,10 @@ public class DestructorFly : MonoBehaviour
         audioS.volume = @global.GeneralVolume * 0.05f;
         audioS.pitch = @global.timeScaleG * @global.timeScaleF;
 
-        TimerDetanation -= Time.deltaTime;
-        if(TimerDetanation<=0 && !TimerDetanationTumbler)
+        TimerDetonation -= Time.deltaTime;
+        if(TimerDetonation<=0 && !TimerDetonationTumbler)
         {
-            TimerDetanationTumbler = true;
+            TimerDetonationTumbler = true;
             if (DestructorTrailParticleSystem != null)
             {
                 DestructorTrailParticleSystem.Stop();
@@ -60,12 +60,12 @@ public class DestructorFly : MonoBehaviour
     {
         if (damage>1)
         {
-            TimerDetanation = 0.1f;
+            TimerDetonation = 0.1f;
             CollisionTumbler = false;
         }
         else
         {
-            TimerDetanation = 0.1f;
+            TimerDetonation = 0.1f;
             CollisionTumbler = false;
         }
     }
@@ -94,7 +94,7 @@ public class DestructorFly : MonoBehaviour
 		if (!InLavaOneShot) 
 		{
 			InLavaOneShot = true;
-			TimerDetanation = 0;
+			TimerDetonation = 0;
 			CollisionTumbler = false;
 		}
 

@@ -17,8 +17,8 @@ public class GrenadeFly : MonoBehaviour
     public Rigidbody rb;
     public Rigidbody rbTemp;
     
-     private float TimerDetanation;
-     private bool TimerDetanationTumbler;
+     private float TimerDetonation;
+     private bool TimerDetonationTumbler;
      private bool CollisionTumbler;
      private bool SoundActivateOneShot;
 
@@ -59,11 +59,11 @@ public class GrenadeFly : MonoBehaviour
         
         if(Sticky)
         {
-            TimerDetanation = 10.4f;
+            TimerDetonation = 10.4f;
         }
         else
         {
-            TimerDetanation = 0.4f;
+            TimerDetonation = 0.4f;
         }
 
         rb.AddForce(transform.forward*StartSpeed*0.5f);
@@ -90,12 +90,12 @@ public class GrenadeFly : MonoBehaviour
 
         if (CollisionTumbler == false)
         {
-            TimerDetanation -= Time.deltaTime;
+            TimerDetonation -= Time.deltaTime;
         }
 
-        if (TimerDetanation <= 0 && TimerDetanationTumbler == false)
+        if (TimerDetonation <= 0 && TimerDetonationTumbler == false)
         {
-            TimerDetanationTumbler = true;
+            TimerDetonationTumbler = true;
             if (GrenadeTrailParticleSystem != null)
             {
                 GrenadeTrailParticleSystem.Stop();
@@ -162,19 +162,19 @@ public class GrenadeFly : MonoBehaviour
 
     void GrenadeDetonation(float damage)
     {
-        TimerDetanation = 0;
+        TimerDetonation = 0;
         CollisionTumbler = false;
     }
     void Damage(float damage)
     {
         if (damage > 1)
         {
-            TimerDetanation = 0;
+            TimerDetonation = 0;
             CollisionTumbler = false;
         }
         else
         {
-            TimerDetanation = 0.1f;
+            TimerDetonation = 0.1f;
             CollisionTumbler = false;
         }
 
@@ -183,12 +183,12 @@ public class GrenadeFly : MonoBehaviour
     {
         if (damage > 1)
         {
-            TimerDetanation = 0.1f;
+            TimerDetonation = 0.1f;
             CollisionTumbler = false;
         }
         else
         {
-            TimerDetanation = 0.1f;
+            TimerDetonation = 0.1f;
             CollisionTumbler = false;
         }
 
@@ -219,7 +219,7 @@ public class GrenadeFly : MonoBehaviour
                     GetTag = info.gameObject.tag;
                     if (GetTag == "enemy" || GetTag == "dynamic_metal")
                     {
-                        TimerDetanation = 0;
+                        TimerDetonation = 0;
                         CollisionTumbler = false;
                     }
 
@@ -289,7 +289,7 @@ public class GrenadeFly : MonoBehaviour
                 if (GetTag == "enemy" || GetTag == "bullet")
                 {
                     audioS.PlayOneShot(GrenadeActivate2Sound);
-                    TimerDetanation = 4.1f;
+                    TimerDetonation = 4.1f;
                     CollisionTumbler = false;
                 }
             }
@@ -363,7 +363,7 @@ public class GrenadeFly : MonoBehaviour
         if (InLavaOneShot == false)
         {
             InLavaOneShot = true;
-            TimerDetanation = 0;
+            TimerDetonation = 0;
             CollisionTumbler = false;
         }
     }

@@ -19,8 +19,8 @@ public class LaserBulletFly : MonoBehaviour
 
     public ParticleSystem LaserBulletTrailParticleSystem;
     public Rigidbody rb;
-    private float TimerDetanation;
-    private bool TimerDetanationTumbler;
+    private float TimerDetonation;
+    private bool TimerDetonationTumbler;
     private bool SoundActivateOneShot;
 
     private float TorqueSpeed;
@@ -38,7 +38,7 @@ public class LaserBulletFly : MonoBehaviour
 
         MaxSphereScale = 0.7f;
 
-        TimerDetanation = 4f;
+        TimerDetonation = 4f;
 
         rb.AddForce((transform.forward * StartSpeed));
 
@@ -63,11 +63,11 @@ public class LaserBulletFly : MonoBehaviour
 
         DeletionOutsideLevel();
 
-        TimerDetanation -= Time.deltaTime;
+        TimerDetonation -= Time.deltaTime;
 
-        if (TimerDetanation <= 0 && TimerDetanationTumbler == false)
+        if (TimerDetonation <= 0 && TimerDetonationTumbler == false)
         {
-            TimerDetanationTumbler = true;
+            TimerDetonationTumbler = true;
             LaserBulletTrailParticleSystem.Stop();
             audioS.Stop();
             Instantiate(PlasmaExplosionParticleSystemPrefab, transform.position, transform.rotation);
@@ -88,13 +88,13 @@ public class LaserBulletFly : MonoBehaviour
 
     void Damage()
     {
-        TimerDetanation = 0;
+        TimerDetonation = 0;
     }
 
     void OnCollisionEnter(Collision info)
     {
 
-        TimerDetanation = 0;
+        TimerDetonation = 0;
 
         if (SoundActivateOneShot == false)
         {

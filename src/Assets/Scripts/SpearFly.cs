@@ -10,8 +10,8 @@ public class SpearFly : MonoBehaviour {
 	public AudioClip SpearActivateSound;
 	public ParticleSystem SpearTrailParticleSystem;
 	private float bulletSpeed = 20; 
-	private float TimerDetanation;
-	private bool TimerDetanationTumbler;
+	private float TimerDetonation;
+	private bool TimerDetonationTumbler;
 	private bool TorqueTumbler;
 	private bool SoundActivateOneShot;
 	private float TorqueSpeed;
@@ -33,9 +33,9 @@ public class SpearFly : MonoBehaviour {
 
 		if (Sticky==true)
 			{
-			TimerDetanation = 10.4f; //время детанации
+			TimerDetonation = 10.4f; //время детанации
 			}else{
-			TimerDetanation = 0.4f; //время детанации	
+			TimerDetonation = 0.4f; //время детанации	
 				}
 		rb.AddForce(transform.forward*StartSpeed);
 		rb.AddTorque(transform.forward*TorqueSpeed*100);
@@ -52,12 +52,12 @@ public class SpearFly : MonoBehaviour {
 		//время детанации
 		if (TorqueTumbler == false)
 		{
-			TimerDetanation -= Time.deltaTime;
+			TimerDetonation -= Time.deltaTime;
 		}
 		
-		if (TimerDetanation <= 0 && TimerDetanationTumbler == false)
+		if (TimerDetonation <= 0 && TimerDetonationTumbler == false)
 		{
-			TimerDetanationTumbler = true;
+			TimerDetonationTumbler = true;
 			SpearTrailParticleSystem.Stop();
 			audioS.Stop();
 			Instantiate(ExplosionPrefab, transform.position, transform.rotation);
@@ -77,12 +77,12 @@ public class SpearFly : MonoBehaviour {
 	{
 		if (damage > 1)
 		{
-			TimerDetanation = 0.1f;
+			TimerDetonation = 0.1f;
 			TorqueTumbler = false;
 		}
 		else
 		{
-			TimerDetanation = 0.1f;
+			TimerDetonation = 0.1f;
 			TorqueTumbler = false; 
 		}//END DAMAGE
 	}//END DAMAGE

@@ -17,8 +17,8 @@ public class EnergySphere : MonoBehaviour
 
     public Rigidbody rb;
 
-    float TimerDetanation;
-    bool TimerDetanationTumbler;
+    float TimerDetonation;
+    bool TimerDetonationTumbler;
 
     float SphereScale = 0.1f;
     float MaxSphereScale = 1f;
@@ -46,7 +46,7 @@ public class EnergySphere : MonoBehaviour
 
         TorqueSpeed = 300f;
 
-        TimerDetanation = 8f;
+        TimerDetonation = 8f;
 
         MaxSphereScale = 1f;
 
@@ -81,11 +81,11 @@ public class EnergySphere : MonoBehaviour
 
         DeletionOutsideLevel();
 
-        TimerDetanation = TimerDetanation - Time.deltaTime;
+        TimerDetonation = TimerDetonation - Time.deltaTime;
 
-        if(TimerDetanation <= 0 && TimerDetanationTumbler == false)
+        if(TimerDetonation <= 0 && TimerDetonationTumbler == false)
         {
-            TimerDetanationTumbler = true;
+            TimerDetonationTumbler = true;
             audioS.Stop();
             Instantiate(ExplosionEnergyPrefab, transform.position, transform.rotation);
 
@@ -103,17 +103,17 @@ public class EnergySphere : MonoBehaviour
 
     void Damage()
     {
-        TimerDetanation = 0;
+        TimerDetonation = 0;
     }
 
     void ExplosionDamage()
     {
-        TimerDetanation = 0;
+        TimerDetonation = 0;
     }
 
     void OnCollisionEnter(Collision info)
     {
-        TimerDetanation = 0;
+        TimerDetonation = 0;
         if (SoundActivateOneShot == false)
         {
             SoundActivateOneShot = true;
@@ -130,7 +130,7 @@ public class EnergySphere : MonoBehaviour
         if (InLavaOneShot == false)
         {
             InLavaOneShot = true;
-            TimerDetanation = 0;
+            TimerDetonation = 0;
         }
     }
 }
