@@ -93,7 +93,7 @@ public class BonusTests : BonusScene
         Assert.Equal(0, Clones("CoinForAcceptorPrefab"));
     }
 
-    [Fact] // issue 21: frames pass before a coin goes, yet each becomes one coin for the acceptor
+    [Fact] // frames pass before a coin goes, yet each becomes one coin for the acceptor
     public void CoinsNearTheCoinAcceptorBecomeOneCoinForTheAcceptorEach()
     {
         Player(new Vector3(0, 0, -30));
@@ -224,7 +224,7 @@ public class BonusTests : BonusScene
         Engine.RunSeconds(2.2f); // it looks for the player every 1.5 s when far
         Assert.Equal((2, "3/3"), (global.Coins, mini.CoinsTextMeshPro.text));
         Assert.Contains(mini.audioS.OneShots, s => s.clip == mini.LastCoinSound);
-        Assert.Equal(new[] { "open" }, turret.TurretAnimation.Played); // issue 14: the full mini opens its turret
+        Assert.Equal(new[] { "open" }, turret.TurretAnimation.Played); // the full mini opens its turret
         Engine.RunSeconds(2.5f);
         Assert.Equal(8, global.CollectedCoins); // the mini's coins are not counted
 
@@ -236,7 +236,7 @@ public class BonusTests : BonusScene
         Engine.RunSeconds(3.2f); // the acceptor's opening countdown (11 s) runs out
         Assert.Equal(("00:00", 0f), (bas.TimerTextMeshPro.text, global.TimerCoinAcceptorOpen));
         Assert.Equal(new[] { "CoinAcceptorBas" }, bas._Animation.Played);
-        global.CollectedCoins = 3; int spilled = Clones("CoinBonus"); // issue 21: an explosion spills only the coins collected
+        global.CollectedCoins = 3; int spilled = Clones("CoinBonus"); // an explosion spills only the coins collected
         acceptor.SendMessage("ExplosionDamage", 1);
         Assert.Equal((0, spilled + 3), (global.CollectedCoins, Clones("CoinBonus")));
         NoExceptions();

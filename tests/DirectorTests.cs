@@ -56,7 +56,7 @@ public class DirectorTests : HudScene
         Assert.DoesNotContain(Engine.Log, l => l.Contains("Exception") || l.Contains("Error"));
     }
 
-    [Fact] // issue 14: wave 10's flyers from the teleports (FlyingEnemy, not EnemyControl) start for the player at once
+    [Fact] // wave 10's flyers from the teleports (FlyingEnemy, not EnemyControl) start for the player at once
     public void Wave10FlyersFromTheTeleportsSkipTheirWanderAtTheStart()
     {
         var timeline = Arena();
@@ -101,7 +101,7 @@ public class DirectorTests : HudScene
         Assert.DoesNotContain(Engine.Log, l => l.Contains("Exception") || l.Contains("Error"));
     }
 
-    [Fact] // issue 21: the single enemy 8 (60-90 s) and enemy 4 (90-150 s) leave their timers short, so later waves spawn them again
+    [Fact] // the single enemy 8 (60-90 s) and enemy 4 (90-150 s) leave their timers short, so later waves spawn them again
     public void TutorialWavesSpawnEnemies8And4AgainAfterTheirSingleSpawn()
     {
         var t = Tutorial();

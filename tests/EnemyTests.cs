@@ -88,7 +88,7 @@ public class EnemyTests : EnemyScene
         Assert.True(RunUntil(() => cow.Enemy2Coins == 0, 10));
         Assert.Equal(2, Clones("CoinForAcceptor"));
         Assert.InRange(Vector3.Distance(cow.AttackPoint.transform.position, GameObject.Find("CoinAcceptorPoint4").transform.position), 0, 4);
-        cow.EnemyBody.SendMessage("ExplosionDamage", 1);    // issue 19: a blast on the empty thief drops no coin, as a bullet does
+        cow.EnemyBody.SendMessage("ExplosionDamage", 1);    // a blast on the empty thief drops no coin, as a bullet does
         Assert.Equal((0, 0), (cow.Enemy2Coins, Clones("Coin")));
         NoExceptions();
     }
@@ -168,7 +168,7 @@ public class EnemyTests : EnemyScene
         NoExceptions();
     }
 
-    [Fact] // issue 14: below y -200 a flyer dies once, as when its health runs out
+    [Fact] // below y -200 a flyer dies once, as when its health runs out
     public void FlyingEnemyFallingOutOfTheLevelDiesOnce()
     {
         Arena(new Vector3(0, 3, 40));
@@ -234,7 +234,7 @@ public class EnemyTests : EnemyScene
         Assert.Same(GameObject.Find("PlayerDistancePoint").transform, c._LookAtIK.solver.target);
         Assert.True(c._LookAtIK.solver.IKPositionWeight >= 1);   // its head turns to the player at 10 m
         Assert.Equal(0f, c._Animation["pose1"].speed);
-        e.SendMessage("FreeAnimation", 0.3f);               // issue 19: a free animation lets the head go for its length only
+        e.SendMessage("FreeAnimation", 0.3f);               // a free animation lets the head go for its length only
         Engine.RunSeconds(0.3f);
         Assert.True(c._LookAtIK.solver.IKPositionWeight < 1);
         Engine.RunSeconds(0.8f);

@@ -7,7 +7,7 @@ using Xunit;
 
 public class MenuTests : MenuTestScene
 {
-    [Fact] // issue 2: the start program's own code shows the English main menu
+    [Fact] // the start program's own code shows the English main menu
     public void StartProgramShowsEnglishMainMenuWithVersion()
     {
         var output = new StringWriter();
@@ -24,7 +24,7 @@ public class MenuTests : MenuTestScene
         Assert.Contains("  LookSensitivitySliderValueText: 7.5\n", shown);
     }
 
-    [Fact] // 1, issue 12: PLAY starts the game
+    [Fact] // PLAY starts the game
     public void PlayStartsTheGameAndEscapeOpensAndClosesThePauseMenu()
     {
         StartMenu();
@@ -43,7 +43,7 @@ public class MenuTests : MenuTestScene
         Assert.Equal(1f, Time.timeScale);
     }
 
-    [Fact] // 2
+    [Fact]
     public void PanelHandlersShowTheirWindowWithCheckpointsHoverTextsAndTimeline()
     {
         StartMenu();
@@ -81,7 +81,7 @@ public class MenuTests : MenuTestScene
         Assert.Equal("TimelineSlider7", Assert.Single(Engine.All<Image>(), i => i.name.StartsWith("TimelineSlider") && i.enabled).name);
     }
 
-    [Fact] // issue 20, find 3: Back (Escape) from the video or the audio options returns to the options panel
+    [Fact] // Back (Escape) from the video or the audio options returns to the options panel
     public void BackFromVideoOrAudioOptionsReturnsToOptions()
     {
         StartMenu();
@@ -95,7 +95,7 @@ public class MenuTests : MenuTestScene
         }
     }
 
-    [Fact] // 3
+    [Fact]
     public void OptionsLoadDefaultsPreviewIntoGlobalSaveOnLeavingAndReadBack()
     {
         StartMenu();
@@ -125,7 +125,7 @@ public class MenuTests : MenuTestScene
         Assert.Equal((1, 60, 40f), (QualitySettings.vSyncCount, Application.targetFrameRate, Get<Slider>("FOVSlider").value));
     }
 
-    [Fact] // 4
+    [Fact]
     public void ResolutionDropdownListsFrom720AndAppliesFullscreenIsSavedAndReadBack()
     {
         Screen.SetResolution(1920, 1080, true);
@@ -146,7 +146,7 @@ public class MenuTests : MenuTestScene
         Assert.Equal(1, Get<Dropdown>("ScreenResolutionDropdown").value);
     }
 
-    [Fact] // 5
+    [Fact]
     public void KeyToggleThenPressedKeyRebindsDuplicateTurnsRedDefaultsRestore()
     {
         StartMenu();
@@ -170,7 +170,7 @@ public class MenuTests : MenuTestScene
         Assert.Equal(("D", Color.white, "MOUSE 1"), (Get<Text>("KeyRight_value").text, Get<Text>("KeyRight_value").color, Get<Text>("KeyAttack1_value").text));
     }
 
-    [Fact] // 6
+    [Fact]
     public void EachLanguageButtonLoadsItsFileRelabelsMovesTheCheckAndSaves()
     {
         StartMenu();
@@ -189,7 +189,7 @@ public class MenuTests : MenuTestScene
         }
     }
 
-    [Fact] // issue 20, find 8: each language file has 220 lines, and line n becomes LANG.STRn up to the last
+    [Fact] // each language file has 220 lines, and line n becomes LANG.STRn up to the last
     public void LanguageFileLineNBecomesStrNUpToStr220()
     {
         StartMenu();
@@ -202,7 +202,7 @@ public class MenuTests : MenuTestScene
         Assert.Equal(("line 209", "line 210", "line 211", "line 220"), (LANG.STR209, LANG.STR210, LANG.STR211, LANG.STR220));
     }
 
-    [Fact] // 7
+    [Fact]
     public void ProgressFilesAreCreatedSavedReadBackAndDeleteDataResetsThem()
     {
         StartMenu();
@@ -233,7 +233,7 @@ public class MenuTests : MenuTestScene
         Assert.Equal("PLAY", Get<Text>("PlayButtonText").text);
     }
 
-    [Fact] // 8
+    [Fact]
     public void SlowMoKeyWheelDeathAndDevKeysControlTime()
     {
         StartMenu();
@@ -279,7 +279,7 @@ public class MenuTests : MenuTestScene
         Assert.Equal((0.4f, 0.4f), (global.timeScaleG, Time.timeScale));
     }
 
-    [Fact] // 9
+    [Fact]
     public void ScreenFadesFollowTheirAlphasAndFadeOut()
     {
         StartMenu();
@@ -304,7 +304,7 @@ public class MenuTests : MenuTestScene
         Assert.Equal((false, 0f), (Get<Image>("DeathPanelFade").enabled, global.DeathPanelFadeAlpha));
     }
 
-    [Fact] // 10
+    [Fact]
     public void TenVersionClicksOpenCheatsDevButtonFollowsDevModeF1F3Unlocks()
     {
         StartMenu();
@@ -337,7 +337,7 @@ public class MenuTests : MenuTestScene
         Assert.Equal((true, true, 1), (global.GameIsAvailable, Shown("PlayButton"), Played("GameUnlockedSound")));
     }
 
-    [Fact] // 11
+    [Fact]
     public void EachMenuSoundPlaysItsClipAtGeneralVolumeAndNoneWhileNoSoundOnStart()
     {
         StartMenu();
@@ -351,14 +351,14 @@ public class MenuTests : MenuTestScene
         global.NoSoundOnStart = 3;
         Engine.Frame();
         Assert.Equal(0f, menu.audioS.volume);
-        menu.SendMessage("PlaySoundPlay"); // PLAY's own click starts the game (issue 12)
+        menu.SendMessage("PlaySoundPlay"); // PLAY's own click starts the game
         Assert.Equal(1, Played("PlaySound"));
         Engine.Run(3);
         menu.SendMessage("PlaySoundPlay");
         Assert.Equal(2, Played("PlaySound"));
     }
 
-    [Fact] // 12
+    [Fact]
     public void EndGameTriggerOpensThanksForPlayingOnce()
     {
         StartMenu();
@@ -377,7 +377,7 @@ public class MenuTests : MenuTestScene
         Assert.False(Shown("ThanksForPlaying"));
     }
 
-    [Fact] // 13
+    [Fact]
     public void LinksOpenTheirAddressesAndQuitQuits()
     {
         StartMenu();
@@ -388,7 +388,7 @@ public class MenuTests : MenuTestScene
         Assert.True(Application.QuitRequested);
     }
 
-    [Fact] // 14
+    [Fact]
     public void ChangeImageLoadsLavaPngIntoTheMenuRawImage()
     {
         StartMenu();
@@ -399,7 +399,7 @@ public class MenuTests : MenuTestScene
         Assert.Equal((8, 8), (texture.width, texture.height));
     }
 
-    [Fact] // 15
+    [Fact]
     public void CursorIsFreeInTheMenuAndLockedInGame()
     {
         Cursor.visible = false;
@@ -410,7 +410,7 @@ public class MenuTests : MenuTestScene
         Assert.Equal((false, CursorLockMode.Locked), (Cursor.visible, Cursor.lockState));
     }
 
-    [Fact] // 16
+    [Fact]
     public void TypewriterTypesItsTextLetterByLetter()
     {
         var go = Make("Hint", typeof(Text));
@@ -429,7 +429,7 @@ public class MenuTests : MenuTestScene
         Assert.Equal("AB C", text.text);
     }
 
-    [Fact] // 17
+    [Fact]
     public void DevButtonAnimationEventsLaughAndClickStartsItsAnimator()
     {
         StartMenu();

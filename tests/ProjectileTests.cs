@@ -14,7 +14,7 @@ public class ProjectileTests : WeaponScene
         return wall;
     }
 
-    [Fact] // issue 13: the blast's Explosion hurts the enemy through its own ExplosionDamage, not the one outside its radius
+    [Fact] // the blast's Explosion hurts the enemy through its own ExplosionDamage, not the one outside its radius
     public void AGrenadeFiredIntoAnEnemyBurstsAtOnceAndItsBlastHurtsItAndBlowsUpTheBarrelBeside()
     {
         var gun = Rig();

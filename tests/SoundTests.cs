@@ -50,7 +50,7 @@ public class SoundTests : LevelScene
         global.PlayerFallSpeed = 0;
         Engine.RunSeconds(0.5f);
         Assert.True(!audio.enabled && audio.mute);
-        global.PlayerFallSpeed = 1; global.isAlive = false; // issue 21: the player has died; the fall sound keeps that
+        global.PlayerFallSpeed = 1; global.isAlive = false; // the player has died; the fall sound keeps that
         Engine.Run(50);
         Assert.True(!global.isAlive && !audio.enabled && audio.mute);
     }
