@@ -28,7 +28,6 @@ namespace UnityEngine
             ["Fire1"] = new[] { "left ctrl", "mouse 0" }, ["Fire2"] = new[] { "left alt", "mouse 1" }, ["Fire3"] = new[] { "left shift", "mouse 2" },
             ["Jump"] = new[] { "space" },
         };
-        public static Vector3 mousePosition { get; set; }
 
         /// <summary>Stand-in only: presses (true) or releases (false) a key by its Unity name ("w", "left shift", "mouse 0").</summary>
         public static void SetKey(string name, bool pressed)
@@ -45,7 +44,7 @@ namespace UnityEngine
             down.Clear(); up.Clear();
             foreach (var k in axes.Keys.Where(k => k.StartsWith("Mouse")).ToList()) axes[k] = 0f;
         }
-        internal static void Reset() { held.Clear(); down.Clear(); up.Clear(); axes.Clear(); mousePosition = default; }
+        internal static void Reset() { held.Clear(); down.Clear(); up.Clear(); axes.Clear(); }
 
         public static string NameOf(KeyCode key)
         {
@@ -99,7 +98,6 @@ namespace UnityEngine
         public static string streamingAssetsPath { get; set; } = Path.Combine(AppContext.BaseDirectory, "Data", "StreamingAssets");
         public static SystemLanguage systemLanguage { get; set; } = SystemLanguage.English;
         public static int targetFrameRate { get; set; } = -1;
-        public static bool isPlaying => true;
         public static bool QuitRequested { get; set; }
         public static void OpenURL(string url) { OpenedURLs.Add(url); Debug.Log("OpenURL " + url); }
         public static void Quit() { QuitRequested = true; Debug.Log("Application.Quit"); }

@@ -7,7 +7,6 @@ namespace UnityEngine.AI
     {
         public Vector3 startPos { get; internal set; }
         public Vector3 endPos { get; internal set; }
-        public bool valid { get; internal set; }
     }
 
     public sealed class NavMeshPath
@@ -33,7 +32,6 @@ namespace UnityEngine.AI
         public Vector3 velocity { get; set; }
         public bool isOnOffMeshLink { get; private set; }
         public OffMeshLinkData currentOffMeshLinkData { get; private set; }
-        public Vector3 destination { get => dest; set => SetDestination(value); }
         public NavMeshPath path
         {
             get => new NavMeshPath { corners = hasPath ? new[] { transform.position, dest } : new Vector3[0] };
@@ -50,7 +48,7 @@ namespace UnityEngine.AI
         // Stand-in only: lets a host or test put the agent on an off-mesh link (there is no navmesh to find links on).
         public void StartOffMeshLink(Vector3 start, Vector3 end)
         {
-            isOnOffMeshLink = true; currentOffMeshLinkData = new OffMeshLinkData { startPos = start, endPos = end, valid = true };
+            isOnOffMeshLink = true; currentOffMeshLinkData = new OffMeshLinkData { startPos = start, endPos = end };
         }
         public void CompleteOffMeshLink() { isOnOffMeshLink = false; currentOffMeshLinkData = default; }
 

@@ -100,7 +100,6 @@ namespace UnityEngine
         internal override Vector3 LocalSize => Vector3.one * (2f * radius) + Bounds.Axis(direction, Math.Max(0f, height - 2f * radius));
     }
 
-    public class MeshCollider : Collider { }
 
     public class CharacterController : Collider
     {
@@ -108,17 +107,15 @@ namespace UnityEngine
         public float radius { get; set; } = 0.5f;
         public float height { get; set; } = 2f;
         public bool isGrounded { get; private set; }
-        public Vector3 velocity { get; private set; }
         internal override Vector3 LocalCenter => center;
         internal override Vector3 LocalSize => new Vector3(2f * radius, Math.Max(height, 2f * radius), 2f * radius);
 
         public CollisionFlags Move(Vector3 motion)
         {
-            var start = transform.position; var f = CollisionFlags.None;
+            var f = CollisionFlags.None;
             if (Step(new Vector3(0f, motion.y, 0f))) f |= motion.y < 0f ? CollisionFlags.Below : CollisionFlags.Above;
             if (Step(new Vector3(motion.x, 0f, 0f)) | Step(new Vector3(0f, 0f, motion.z))) f |= CollisionFlags.Sides;
             isGrounded = (f & CollisionFlags.Below) != 0;
-            velocity = Time.deltaTime > 0f ? (transform.position - start) / Time.deltaTime : Vector3.zero;
             return f;
         }
 
@@ -214,7 +211,6 @@ namespace UnityEngine
         public Collider collider { get; internal set; }
         public GameObject gameObject => collider.gameObject;
         public Transform transform => collider.transform;
-        public Rigidbody rigidbody { get; internal set; }
         public Vector3 relativeVelocity { get; internal set; }
         public ContactPoint[] contacts { get; internal set; }
     }
@@ -318,7 +314,7 @@ namespace UnityEngine
             var rel = (ro != null ? ro.velocity : Vector3.zero) - (rs != null ? rs.velocity : Vector3.zero);
             var p = (lo + hi) * 0.5f;
             p += Bounds.Axis(ax, Bounds.C(Bounds.C(n, ax) > 0f ? bmax : bmin, ax) - Bounds.C(p, ax)); // on other's surface, as PhysX reports it
-            return new Collision { collider = other, rigidbody = ro, relativeVelocity = rel, contacts = new[] { new ContactPoint { point = p, normal = n } } };
+            return new Collision { collider = other, relativeVelocity = rel, contacts = new[] { new ContactPoint { point = p, normal = n } } };
         }
     }
 }

@@ -11,7 +11,6 @@ namespace UnityEngine
         public string name;
         public float speed = 1f, time, length = 1f;
         public bool enabled;
-        public float normalizedTime { get => time / length; set => time = value * length; }
     }
 
     public sealed class AnimationClip : Object
@@ -169,10 +168,8 @@ namespace UnityEngine
 
     public class Material : Object
     {
-        public Shader shader;
         readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
-        public Material(Shader shader) { this.shader = shader; }
-        public Material(Material source) { shader = source.shader; name = source.name; foreach (var c in source.colors) colors[c.Key] = c.Value; }
+        public Material(Shader shader) { }
         public Color color { get => GetColor("_Color"); set => SetColor("_Color", value); }
         public void SetColor(string name, Color value) => colors[name] = value;
         public Color GetColor(string name) => colors.TryGetValue(name, out var c) ? c : Color.white;
@@ -184,7 +181,7 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
         public bool castShadows { get; set; } = true;
         public bool receiveShadows { get; set; } = true;
-        public Material material { get => own ??= new Material((Shader)null); set => own = value; }
+        public Material material { get => own ??= new Material(null); set => own = value; }
     }
 
     public class LineRenderer : Renderer
@@ -192,10 +189,9 @@ namespace UnityEngine
         public Vector3[] positions = new Vector3[2];
         public Color startColor = Color.white, endColor = Color.white;
         public float startWidth = 1f, endWidth = 1f;
-        public int positionCount { get => positions.Length; set => System.Array.Resize(ref positions, value); }
         public void SetColors(Color start, Color end) { startColor = start; endColor = end; }
         public void SetWidth(float start, float end) { startWidth = start; endWidth = end; }
-        public void SetVertexCount(int count) => positionCount = count;
+        public void SetVertexCount(int count) => System.Array.Resize(ref positions, count);
         public void SetPosition(int index, Vector3 position) => positions[index] = position;
     }
 

@@ -58,11 +58,10 @@ namespace UnityEngine
     {
         public int width { get; set; }
         public int height { get; set; }
-        public static int anisoForcedMin { get; private set; } = 1;
         public static int anisoGlobalMax { get; private set; } = 16;
         public static void SetGlobalAnisotropicFilteringLimits(int forcedMin, int globalMax)
         {
-            anisoForcedMin = forcedMin; anisoGlobalMax = globalMax;
+            anisoGlobalMax = globalMax;
         }
     }
 
@@ -76,8 +75,6 @@ namespace UnityEngine
     public class WWW : CustomYieldInstruction, IDisposable
     {
         public bool isDone { get; }
-        public byte[] bytes { get; } = new byte[0];
-        public string error { get; }
         public Texture2D texture { get; }
         public override bool keepWaiting => !isDone;
 
@@ -85,9 +82,8 @@ namespace UnityEngine
         {
             isDone = true;
             string path = url.StartsWith("file://") ? url.Substring(7) : null;
-            if (path == null || !File.Exists(path)) { error = "Couldn't open file " + (path ?? url); return; }
-            bytes = File.ReadAllBytes(path);
-            byte[] b = bytes;
+            if (path == null || !File.Exists(path)) return;
+            byte[] b = File.ReadAllBytes(path);
             bool png = b.Length >= 24 && b[0] == 0x89 && b[1] == 'P' && b[2] == 'N' && b[3] == 'G';
             texture = png ? new Texture2D(b[16] << 24 | b[17] << 16 | b[18] << 8 | b[19], b[20] << 24 | b[21] << 16 | b[22] << 8 | b[23])
                           : new Texture2D(8, 8);
@@ -106,7 +102,6 @@ namespace UnityEngine.SceneManagement
 
     public static class SceneManager
     {
-        public static string activeSceneName { get; set; } = "";
-        public static Scene GetActiveScene() => new Scene { name = activeSceneName };
+        public static Scene GetActiveScene() => new Scene { name = "" };
     }
 }

@@ -15,7 +15,6 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction> calls = new List<UnityAction>();
         public void AddListener(UnityAction call) { calls.Add(call); }
-        public void RemoveAllListeners() { calls.Clear(); }
         public void Invoke() { foreach (UnityAction c in calls.ToArray()) c(); }
     }
 
@@ -23,7 +22,6 @@ namespace UnityEngine.Events
     {
         readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
         public void AddListener(UnityAction<T0> call) { calls.Add(call); }
-        public void RemoveAllListeners() { calls.Clear(); }
         public void Invoke(T0 arg0) { foreach (UnityAction<T0> c in calls.ToArray()) c(arg0); }
     }
 }
@@ -61,8 +59,7 @@ namespace UnityEngine.UI
 
     public class Selectable : UIBehaviour
     {
-        public static Selectable current { get; private set; }
-        public virtual void Select() { current = this; }
+        public virtual void Select() { }
         public virtual void OnSelect(BaseEventData eventData) { }
     }
 
