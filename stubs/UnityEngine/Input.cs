@@ -48,8 +48,8 @@ namespace UnityEngine
 
         public static string NameOf(KeyCode key)
         {
-            if (key >= KeyCode.Alpha0 && key <= KeyCode.Alpha9) return ((int)key - 48).ToString();
-            if (key >= KeyCode.Mouse0 && key <= KeyCode.Mouse4) return "mouse " + ((int)key - 323);
+            if (key >= KeyCode.Alpha0 && key <= KeyCode.Alpha9) return (key - KeyCode.Alpha0).ToString();
+            if (key >= KeyCode.Mouse0 && key <= KeyCode.Mouse4) return "mouse " + (key - KeyCode.Mouse0);
             switch (key)
             {
                 case KeyCode.UpArrow: return "up";

@@ -194,7 +194,7 @@ namespace UnityEngine
                 if (w.magnitude > 7f) w = w * (7f / w.magnitude); // Unity's default maxAngularVelocity
                 angularVelocity = w;
                 var t = transform; t.position += velocity * dt;
-                if (w.sqrMagnitude > 0f) t.rotation = Quaternion.Euler(w.x * dt * 57.29578f, w.y * dt * 57.29578f, w.z * dt * 57.29578f) * t.rotation;
+                if (w.sqrMagnitude > 0f) t.rotation = Quaternion.Euler(w.x * dt * Mathf.Rad2Deg, w.y * dt * Mathf.Rad2Deg, w.z * dt * Mathf.Rad2Deg) * t.rotation;
             }
             accel = dv = angAccel = dw = Vector3.zero;
         }
