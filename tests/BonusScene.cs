@@ -45,7 +45,7 @@ public abstract class BonusScene : TestScene
             Type t = f.FieldType, e = t.IsArray ? t.GetElementType() : t;
             if (!typeof(UnityEngine.Object).IsAssignableFrom(e)) continue;
             object x = e == typeof(AudioClip) ? new AudioClip { name = f.Name }
-                : e == typeof(Material) ? new Material((Shader)null) { name = f.Name }
+                : e == typeof(Material) ? new Material(null) { name = f.Name }
                 : f.Name.EndsWith("Prefab") || f.Name.EndsWith("Stack") ? (e == typeof(Transform) ? Prefab(f.Name).transform : Prefab(f.Name))
                 : Child(c, f.Name, e);
             if (t.IsArray) { var a = Array.CreateInstance(e, 1); a.SetValue(x, 0); x = a; }

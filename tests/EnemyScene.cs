@@ -27,7 +27,7 @@ public abstract class EnemyScene : TestScene
     protected static GameObject Point(string name, Vector3 at, string tag = "Untagged") { var g = Make(name); g.transform.position = at; g.tag = tag; return g; }
     protected static AudioClip Clip(string n) => new AudioClip { name = n };
     protected static AudioClip[] Clips(string n) => new[] { Clip(n) };
-    protected static Material Mat(string n) => new Material((Shader)null) { name = n };
+    protected static Material Mat(string n) => new Material(null) { name = n };
     protected static int Clones(string name) => Engine.Objects.Count(g => g.name == name + "(Clone)" && g.activeInHierarchy);
     protected static bool Played(AudioSource s, AudioClip c) => s.OneShots.Any(o => o.clip == c);
     /// <summary>An animation event: the clip calls the function on every script of the object that holds the Animation.</summary>

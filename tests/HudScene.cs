@@ -49,7 +49,7 @@ public abstract class HudScene : TestScene
                 else if (ft == typeof(Animation)) v = c.GetComponent<Animation>() ?? Anim(c.gameObject, c.name + "Anim");
                 else if (ft == typeof(AudioClip)) v = new AudioClip { name = f.Name };
                 else if (ft == typeof(Sprite)) v = new Sprite { name = f.Name };
-                else if (ft == typeof(Material)) v = new Material((Shader)null) { name = f.Name };
+                else if (ft == typeof(Material)) v = new Material(null) { name = f.Name };
                 else if (ft == typeof(TextMeshPro)) v = Make(f.Name, typeof(TextMeshPro)).GetComponent<TextMeshPro>();
                 else if (ft == typeof(Transform)) v = Make(f.Name).transform;
                 if (v != null) f.SetValue(c, v);

@@ -61,7 +61,7 @@ public abstract class WeaponScene : TestScene
     static object Placeholder(Component owner, Type t, string name)
     {
         if (t == typeof(AudioClip)) return new AudioClip { name = name };
-        if (t == typeof(Material)) return new Material((Shader)null) { name = name };
+        if (t == typeof(Material)) return new Material(null) { name = name };
         if ((name == "rb" || name == "audioS") && owner.GetComponent(t) is Component own) return own;
         var go = name.Contains("Prefab") ? Prefab(name) : Obj(name, owner.transform.position, owner.transform);
         if (t == typeof(GameObject)) return go;
