@@ -1,6 +1,4 @@
 using System;
-using System.ComponentModel.Design.Serialization;
-using System.Runtime.CompilerServices;
 using UnityEngine;
 using UnityEngine.EventSystems;
 using System.IO;
