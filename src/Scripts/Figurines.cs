@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Security.Cryptography;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using TMPro;
