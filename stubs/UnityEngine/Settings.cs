@@ -102,6 +102,7 @@ namespace UnityEngine.SceneManagement
 
     public static class SceneManager
     {
-        public static Scene GetActiveScene() => new Scene { name = "" };
+        public static string activeSceneName { get; set; } = "";
+        public static Scene GetActiveScene() => new Scene { name = activeSceneName };
     }
 }
